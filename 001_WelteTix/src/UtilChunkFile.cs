@@ -1,0 +1,33 @@
+using System;
+using System.Collections;
+using System.IO;
+using System.Linq;
+
+namespace WelteTix
+{
+    internal class UtilChunkFile
+    {
+        private void PegaListaImagensPDF(string documento, string caminho, ref ArrayList lista, ref Int32 tamanho)
+        {
+            // lista starts empty on each call, but tamanho is added onto the value passed in.
+            lista = new ArrayList();
+
+            // EndsWith is case-sensitive, so ".PDF" files are skipped.
+            var files = from file in Directory.EnumerateFiles(caminho, "*.*", SearchOption.AllDirectories)
+                        where file.EndsWith(".pdf")
+                        select file;
+
+            foreach (string sFileName in files)
+            {
+                // Matches file names that start with documento. Each match adds documento itself,
+                // not the file path.
+                if (Path.GetFileName(sFileName).IndexOf(documento) == 0)
+                {
+                    var rd = new FileInfo(sFileName);
+                    tamanho = tamanho + Convert.ToInt32(rd.Length);
+                    lista.Add(documento);
+                }
+            }
+        }
+    }
+}
