@@ -128,7 +128,7 @@ namespace WelteTix
             data["Settings"]["Verifica_Base"] = "S";
             data["Settings"]["Versao"] = version;
             data["Settings"]["Exibe_Mensagem"] = "S";
-            data["Settings"]["BuscaTransacao"] = "N";
+            data["Settings"]["BuscarTransacao"] = "N";
                 data["Settings"]["Tipo_DB"] = "SQLITE";
                 data["Settings"]["LockReSend"] = "S";
                 data["Settings"]["ReSendHour"] = "12";
@@ -140,7 +140,11 @@ namespace WelteTix
         public enum TipoCampoOper
         {
             Carteira,
-            Guia
+            Guia,
+            tcoCarteira = Carteira,
+            tcoGuia = Guia,
+            CAMPO_CARTEIRA = Carteira,
+            CAMPO_GUIA_NUM_NORMALMENTE_IGUAL_SEQUENCIAL = Guia
         }
 
         public static bool ValidaCaracterOperadora(string campo, TipoCampoOper tipo)
@@ -856,7 +860,7 @@ namespace WelteTix
 
         public static string GetInifilePath()
         {
-            return Path.GetDirectoryName(Assembly.GetExecutingAssembly().CodeBase).Replace(@"file:\", "");
+            return Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().CodeBase).LocalPath);
         }
 
         public static bool VerificaWebException(string erro)

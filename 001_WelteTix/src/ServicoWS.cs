@@ -77,9 +77,9 @@ namespace WelteTix
         /// Método que retorna configurações do servico WS
         /// </summary>
         /// <returns></returns>
-        public enviosms.EnvioSmsSeldetia GetServiceSMS()
+        public enviosms.EnvioSmsSline GetServiceSMS()
         {
-            _enviosmsWS = new EnvioSmsSeldetia();
+            _enviosmsWS = new EnvioSmsSline();
 
             if (File.Exists(Configuracoes.PegaCaminhoApp() + "Conecta.proxy.xml"))
             {
@@ -169,7 +169,7 @@ namespace WelteTix
         /// </summary>
         private WebProxy _proxy;
         private envioservidor _instanceWS;
-        private enviosms.EnvioSmsSeldetia _enviosmsWS;
+        private enviosms.EnvioSmsSline _enviosmsWS;
         #endregion
     }
 }

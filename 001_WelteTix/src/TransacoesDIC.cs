@@ -119,5 +119,27 @@ namespace WelteTix
                 + PARM_DADOSOPER
                 + ")";
         }
+
+        /// <summary>
+        /// RETORNA OS CAMPOS PARA O UPDATE
+        /// </summary>
+        public static string GetAllColumnsForUpdate()
+        {
+            return "UPDATE " + TABLE + " SET " + COL_CLIENTE + " = " + PARM_CLIENTE + ","
+                + COL_ARQUIVO + " = " + PARM_ARQUIVO + ","
+                + COL_DTENVIO + " = " + PARM_DTENVIO + ","
+                + COL_SERVICO + " = " + PARM_SERVICO + ","
+                + COL_TITULO + " = " + PARM_TITULO + ","
+                + COL_TPUSUA + " = " + PARM_TPUSUA + ","
+                + COL_CHAVE + " = " + PARM_CHAVE + ","
+                + COL_SENHA + " = " + PARM_SENHA + ","
+                + COL_NUMDOC + " = " + PARM_NUMDOC + ","
+                + COL_FORMATO + " = " + PARM_FORMATO + ","
+                + COL_CHAVEADIC + " = " + PARM_CHAVEADIC + ","
+                + COL_DTREAL + " = " + PARM_DTREAL + ","
+                + COL_MSGSMS + " = " + PARM_MSGSMS + ","
+                + COL_DADOSOPER + " = " + PARM_DADOSOPER
+                + " WHERE " + COL_SEQUENCIA + " = " + PARM_SEQUENCIA;
+        }
     }
 }

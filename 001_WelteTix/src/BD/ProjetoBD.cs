@@ -398,6 +398,16 @@ namespace WelteTix.BD
         public abstract DataSet GetDataSet(string sql, System.Collections.ArrayList cmdParms);
         public abstract int ExecuteCommand(string sql, System.Collections.ArrayList cmdParms);
         public abstract int ExecuteNonQuery(CommandType cmdType, string cmdText, System.Collections.ArrayList cmdParms);
+
+        public DataSet GetDataSet(string sql)
+        {
+            return GetDataSet(sql, null);
+        }
+
+        public int ExecuteCommand(string sql)
+        {
+            return ExecuteCommand(sql, null);
+        }
     }
 
 

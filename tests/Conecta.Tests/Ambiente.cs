@@ -1,0 +1,32 @@
+using System;
+using System.IO;
+using WelteTix;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Conecta.Tests
+{
+    /// <summary>
+    /// Prepara o Conecta.ini ao lado de WelteTix.dll com Caminho_Inst numa pasta nova, com uma
+    /// cópia da base vazia SLConecta.sqlite que o build gera.
+    /// </summary>
+    public static class Ambiente
+    {
+        public static string BinPath
+        {
+            get { return Configuracoes.GetInifilePath(); }
+        }
+
+        public static string Novo()
+        {
+            string pasta = Path.Combine(Path.GetTempPath(), "conecta-teste-" + Guid.NewGuid().ToString("N")) + Path.DirectorySeparatorChar;
+            Directory.CreateDirectory(pasta);
+            File.Copy(Path.Combine(BinPath, "SLConecta.sqlite"), pasta + "SLConecta.sqlite");
+            new Configuracoes().CorrigeConectaINI("5.42");
+            string ini = Path.Combine(BinPath, "Conecta.ini");
+            File.WriteAllText(ini, File.ReadAllText(ini).Replace("Caminho_Inst=" + BinPath, "Caminho_Inst=" + pasta));
+            return pasta;
+        }
+    }
+}
