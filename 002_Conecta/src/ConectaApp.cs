@@ -12,8 +12,6 @@ using System.Diagnostics;
 using System.Text;
 using System.Net;
 using WelteTix.Services;
-using WelteTix.Comm;
-using WelteTix.DataDomain;
 using SLineAutoupdater;
 
 

@@ -821,7 +821,7 @@ namespace Conecta
         private bool ValidaChave(string Chave)
         {
 
-            string[] chaves = Configuracoes.ParseToArray(Chave, ";");
+            ArrayList chaves = Configuracoes.ParseToArray(Chave, ";");
             foreach(string chave in chaves)
             {
                 if (chave.Length > 20)
@@ -933,7 +933,7 @@ namespace Conecta
         /// </summary>
         private bool ValidaGuia(string autorizacao)
         {
-            string[] g = Configuracoes.ParseToArray(autorizacao, ";");
+            ArrayList g = Configuracoes.ParseToArray(autorizacao, ";");
             foreach (string g1 in g)
             {
                 if (g1 == null || g1 == "")

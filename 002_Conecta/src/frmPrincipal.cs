@@ -1412,7 +1412,7 @@ namespace Conecta
             cliente = ConectaApp.ClienteAtual;
 
             // msgErro is filled by reference here and passed on to CriptografarArquivos.
-            criptoOperadora = ConectaApp.PegaSeldetiaOpCripto(ref msgErro);
+            criptoOperadora = ConectaApp.PegaSlineOpCripto(ref msgErro);
 
             comunicador.GeraErroArquivos();
 

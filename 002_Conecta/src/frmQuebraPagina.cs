@@ -1,0 +1,46 @@
+using System;
+using System.Collections;
+using System.ComponentModel;
+using System.Windows.Forms;
+using WelteTix.Dominio;
+
+namespace Conecta
+{
+    public class frmQuebraPagina : Form
+    {
+        #region Atributos
+        private IContainer components = null;
+
+        public int LinhasPorPagina;
+
+        #endregion
+
+        #region Construtor
+        public frmQuebraPagina()
+        {
+            InitializeComponent();
+        }
+        #endregion
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region Designer generated code
+        private void InitializeComponent()
+        {
+            this.SuspendLayout();
+            this.ClientSize = new System.Drawing.Size(400, 200);
+            this.Name = "frmQuebraPagina";
+            this.StartPosition = FormStartPosition.CenterScreen;
+            this.Text = "Quebra de Página";
+            this.ResumeLayout(false);
+        }
+        #endregion
+    }
+}
