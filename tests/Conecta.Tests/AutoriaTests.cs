@@ -38,6 +38,35 @@ namespace Conecta.Tests
             return (T)form.Controls.Find(nome, true)[0];
         }
 
+        private static MenuItem Menu(string texto)
+        {
+            foreach (MenuItem grupo in frmPrincipal.GetInstance().Menu.MenuItems)
+                foreach (MenuItem item in grupo.MenuItems)
+                    if (item.Text == texto)
+                        return item;
+            return null;
+        }
+
+        /// <summary>
+        /// Escolhe os arquivos na janela de abrir arquivo do Mono (nomes entre aspas, botão Open).
+        /// </summary>
+        private static void EscolheArquivos(Form dialogo, params string[] arquivos)
+        {
+            foreach (Control c in dialogo.Controls)
+                if (c is ComboBox && c.Text == "")
+                    c.Text = "\"" + string.Join("\" \"", arquivos) + "\"";
+            foreach (Control c in dialogo.Controls)
+                if (c is Button && c.Text == "Open")
+                    ((Button)c).PerformClick();
+        }
+
+        private string Pdf(string nome)
+        {
+            string arquivo = Path.Combine(_pasta, nome);
+            File.WriteAllText(arquivo, "%PDF-1.4 teste");
+            return arquivo;
+        }
+
         private string[] Fila()
         {
             return Directory.GetFiles(_cliente.DirEnvio);
@@ -76,6 +105,97 @@ namespace Conecta.Tests
             string xml = File.ReadAllText(Path.Combine(_cliente.DirEnvio, "LAB01-OS1.XML"));
             Assert.Contains("<OPER_REGANS>123456</OPER_REGANS>", xml);
             Assert.Contains("<OPER_NUMGUIA>G123\r\n<OPER_EXAME>EX1</OPER_EXAME>\r\n</OPER_NUMGUIA>", xml.Replace(Environment.NewLine, "\r\n"));
+        }
+
+        [Fact]
+        public void ChaveCadastradaGeraPdfESms()
+        {
+            using (PortalTeste p = new PortalTeste())
+            using (Dialogos d = new Dialogos(f =>
+            {
+                if (f is frmConfiguraChaveCad)
+                {
+                    Controle<ComboBox>(f, "cmbPaciente").SelectedIndex = 0;
+                    Controle<CheckBox>(f, "chkMedico").Checked = true;
+                    Controle<ComboBox>(f, "cmbMedico").SelectedIndex = 0;
+                    Controle<Button>(f, "btnOK").PerformClick();
+                }
+                else if (f.GetType().Name == "DialogForm")
+                {
+                    EscolheArquivos(f, Pdf("RES01.pdf"));
+                }
+                return true;
+            }))
+            {
+                p.Cliente("LAB01", "abc123", "www.lab.example");
+                p.Usuario("LAB01", "1;PAC01;P;MARIA SILVA;maria@x.example;11987654321;;");
+                p.Usuario("LAB01", "2;MED01;M;JOSE SOUZA;;;;");
+                Menu("Incluir Doc. Chave Cadastrada").PerformClick();
+                Assert.Contains("Arquivos gerados com sucesso!", d.Mensagens);
+            }
+
+            string xml = File.ReadAllText(Path.Combine(_cliente.DirEnvio, "LAB01-RES01.XML"));
+            Assert.Contains("<SL_CHAVE>PAC01</SL_CHAVE>", xml);
+            Assert.Contains("<SL_CHAVE_ADICIONAL>MED01</SL_CHAVE_ADICIONAL>", xml);
+            Assert.Contains("<SL_TITULO>MARIA SILVA - RES01</SL_TITULO>", xml);
+            Assert.True(File.Exists(Path.Combine(_cliente.DirEnvioImagem, "RES01.PDF")));
+            Assert.Contains("<SMS_NUM>11987654321</SMS_NUM>", File.ReadAllText(Path.Combine(_cliente.DirEnvio, "SMS_PAC01.XML")));
+        }
+
+        [Fact]
+        public void LoteDeDoisPdfsGeraDoisDocumentos()
+        {
+            frmIncluirDocLote lote = new frmIncluirDocLote();
+            lote.Show();
+            Controle<RadioButton>(lote, "rdoMedico").Checked = true;
+            Controle<CheckBox>(lote, "chkChaveIgualOS").Checked = true;
+            Controle<CheckBox>(lote, "chkTituloIgualOS").Checked = true;
+            Controle<CheckBox>(lote, "chkExcluiPDFOrigem").Checked = true;
+            ListBox arquivos = Controle<ListBox>(lote, "lstArquivos");
+            arquivos.Items.Add(Pdf("OS001.pdf"));
+            arquivos.Items.Add(Pdf("OS002.pdf"));
+            using (Dialogos d = new Dialogos())
+            {
+                Controle<Button>(lote, "btnGerar").PerformClick();
+                Assert.Contains("Arquivos gerados com sucesso!", d.Mensagens);
+            }
+
+            foreach (string os in new[] { "OS001", "OS002" })
+            {
+                string xml = File.ReadAllText(Path.Combine(_cliente.DirEnvio, "LAB01-" + os + ".XML"));
+                Assert.Contains("<SL_CHAVE>" + os + "</SL_CHAVE>", xml);
+                Assert.Contains("<SL_SN>S</SL_SN>", xml);
+                Assert.True(File.Exists(Path.Combine(_cliente.DirEnvioImagem, os + ".PDF")));
+                Assert.False(File.Exists(Path.Combine(_pasta, os + ".pdf")));
+            }
+            Assert.Contains("ChaveIgualOS=\"S\"", File.ReadAllText(_pasta + "Conecta.lote.xml"));
+        }
+
+        [Fact]
+        public void SmsIncluidoEAlteradoLidoPelaFila()
+        {
+            frmIncluirSMS sms = new frmIncluirSMS(frmIncluirSMS.tipo.Inclui, "");
+            sms.Show();
+            Controle<TextBox>(sms, "txtCelular").Text = "11987654321";
+            Controle<ComboBox>(sms, "cmbTipo").SelectedIndex = 1;
+            Controle<TextBox>(sms, "txtMensagem").Text = "Resultado pronto";
+            using (new Dialogos())
+                Controle<Button>(sms, "btnSalvar").PerformClick();
+
+            string arquivo = Path.Combine(_cliente.DirEnvio, "SMS_11987654321.XML");
+            frmIncluirSMS altera = new frmIncluirSMS(frmIncluirSMS.tipo.Altera, arquivo);
+            altera.Show();
+            Assert.Equal("L - Laudo", Controle<ComboBox>(altera, "cmbTipo").Text);
+            Controle<TextBox>(altera, "txtMensagem").Text = "Resultado disponivel";
+            using (new Dialogos())
+                Controle<Button>(altera, "btnSalvar").PerformClick();
+
+            Documento doc = new Documento();
+            Assert.True(new Comunicador(_pasta, _cliente).LeDocumentoXML(Comunicador.TipoLedoc.DocumentoCompleto, arquivo, ref doc));
+            Assert.Equal("11987654321", doc.celular);
+            Assert.Equal("Resultado disponivel", doc.msg_sms);
+            Assert.Equal("L", doc.smstipo);
+            Assert.Single(Fila());
         }
 
         [Fact]
