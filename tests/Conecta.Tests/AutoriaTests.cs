@@ -1,5 +1,9 @@
 using System;
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using WelteTix;
 using WelteTix.Dominio;
@@ -196,6 +200,94 @@ namespace Conecta.Tests
             Assert.Equal("Resultado disponivel", doc.msg_sms);
             Assert.Equal("L", doc.smstipo);
             Assert.Single(Fila());
+        }
+
+        [Fact]
+        public void SmsLoteRecusaNumeroInvalidoEGravaUmPorNumero()
+        {
+            frmIncluirSMSLote lote = new frmIncluirSMSLote();
+            lote.Show();
+            TextBox numeros = Controle<TextBox>(lote, "txtNumeros");
+            numeros.Text = "11987654321\r\n123\r\n";
+            Controle<TextBox>(lote, "txtMensagem").Text = "Resultado pronto";
+            using (Dialogos d = new Dialogos())
+            {
+                Controle<Button>(lote, "btnSalvar").PerformClick();
+                Assert.Contains("123", d.Mensagens[0]);
+                Assert.Empty(Fila());
+
+                numeros.Text = "11987654321\r\n1133334444\r\n";
+                Controle<Button>(lote, "btnSalvar").PerformClick();
+            }
+            Assert.Contains("<SMS_NUM>1133334444</SMS_NUM>", File.ReadAllText(Path.Combine(_cliente.DirEnvio, "SMS_1133334444.XML")));
+            Assert.Equal(2, Fila().Length);
+        }
+
+        /// <summary>
+        /// Um servidor SMTP mínimo: aceita uma conexão e devolve o diálogo recebido.
+        /// </summary>
+        private static string RecebeEmail(TcpListener tcp)
+        {
+            using (TcpClient cliente = tcp.AcceptTcpClient())
+            {
+                StreamReader r = new StreamReader(cliente.GetStream(), Encoding.ASCII);
+                StreamWriter w = new StreamWriter(cliente.GetStream(), Encoding.ASCII) { AutoFlush = true, NewLine = "\r\n" };
+                StringBuilder recebido = new StringBuilder();
+                string linha;
+                w.WriteLine("220 teste");
+                while ((linha = r.ReadLine()) != null)
+                {
+                    recebido.AppendLine(linha);
+                    if (linha.StartsWith("DATA"))
+                    {
+                        w.WriteLine("354 dados");
+                        while ((linha = r.ReadLine()) != ".")
+                            recebido.Append(linha.EndsWith("=") ? linha.TrimEnd('=') : linha + "\n");
+                        w.WriteLine("250 ok");
+                    }
+                    else if (linha.StartsWith("QUIT"))
+                    {
+                        w.WriteLine("221 fim");
+                        break;
+                    }
+                    else
+                        w.WriteLine("250 ok");
+                }
+                return recebido.ToString();
+            }
+        }
+
+        [Fact]
+        public void EnviarParaMandaODocumentoMarcadoPorEmail()
+        {
+            StringBuilder sb = new StringBuilder();
+            Configuracoes.MontaArquivo("RE", "Hemograma", "S", "MED01", "", "OS1", "HTML", "", "Resultado normal", "", "", "", "", "", "", null, null, "N", null, ref sb);
+            Configuracoes.GravaLaudo(Path.Combine(_cliente.DirEnvio, "LAB01-OS1.XML"), sb, "");
+            TcpListener tcp = new TcpListener(IPAddress.Loopback, 0);
+            tcp.Start();
+            File.WriteAllText(_pasta + "Conecta.email.xml", "<EmailSettings><Configuracao Email=\"lab@x.example\" Smtp=\"127.0.0.1\" Login=\"\" Senha=\"\" Porta=\"" + ((IPEndPoint)tcp.LocalEndpoint).Port + "\"/></EmailSettings>");
+            Task<string> recebido = Task.Run(() => RecebeEmail(tcp));
+
+            frmPrincipal principal = frmPrincipal.GetInstance();
+            principal.CarregaDocumentos(new frmWait());
+            principal.listView1.Items[0].Checked = true;
+            using (Dialogos d = new Dialogos(f =>
+            {
+                if (f is frmEnviarPara)
+                {
+                    Controle<TextBox>(f, "txtEmail").Text = "dest@x.example";
+                    Controle<Button>(f, "btnEnviar").PerformClick();
+                }
+                return true;
+            }))
+            {
+                Menu("Enviar para").PerformClick();
+                Assert.Equal(new[] { "1 documento(s) enviado(s) para dest@x.example." }, d.Mensagens);
+            }
+            tcp.Stop();
+            Assert.Contains("RCPT TO:<dest@x.example>", recebido.Result);
+            Assert.Contains("Subject: Hemograma", recebido.Result);
+            Assert.Contains("Resultado normal", recebido.Result);
         }
 
         [Fact]
