@@ -113,7 +113,7 @@ namespace Conecta
             // 
             this.lblNumeros.Location = new Point(12, 12);
             this.lblNumeros.Name = "lblNumeros";
-            this.lblNumeros.Size = new Size(160, 18);
+            this.lblNumeros.Size = new Size(150, 18);
             this.lblNumeros.Text = "Celulares (um por linha):";
             // 
             // txtNumeros
@@ -122,12 +122,12 @@ namespace Conecta
             this.txtNumeros.Multiline = true;
             this.txtNumeros.Name = "txtNumeros";
             this.txtNumeros.ScrollBars = ScrollBars.Vertical;
-            this.txtNumeros.Size = new Size(130, 160);
+            this.txtNumeros.Size = new Size(140, 160);
             this.txtNumeros.TabIndex = 0;
             // 
             // lblTipo
             // 
-            this.lblTipo.Location = new Point(156, 12);
+            this.lblTipo.Location = new Point(168, 12);
             this.lblTipo.Name = "lblTipo";
             this.lblTipo.Size = new Size(80, 18);
             this.lblTipo.Text = "Tipo:";
@@ -135,25 +135,25 @@ namespace Conecta
             // cmbTipo
             // 
             this.cmbTipo.DropDownStyle = ComboBoxStyle.DropDownList;
-            this.cmbTipo.Location = new Point(156, 32);
+            this.cmbTipo.Location = new Point(168, 32);
             this.cmbTipo.Name = "cmbTipo";
             this.cmbTipo.Size = new Size(120, 21);
             this.cmbTipo.TabIndex = 1;
             // 
             // lblMensagem
             // 
-            this.lblMensagem.Location = new Point(156, 62);
+            this.lblMensagem.Location = new Point(168, 62);
             this.lblMensagem.Name = "lblMensagem";
             this.lblMensagem.Size = new Size(80, 18);
             this.lblMensagem.Text = "Mensagem:";
             // 
             // txtMensagem
             // 
-            this.txtMensagem.Location = new Point(156, 82);
+            this.txtMensagem.Location = new Point(168, 82);
             this.txtMensagem.MaxLength = 160;
             this.txtMensagem.Multiline = true;
             this.txtMensagem.Name = "txtMensagem";
-            this.txtMensagem.Size = new Size(220, 110);
+            this.txtMensagem.Size = new Size(210, 110);
             this.txtMensagem.TabIndex = 2;
             // 
             // btnSalvar
