@@ -682,6 +682,43 @@ namespace Conecta
             return xmlDoc;
         }
 
+        /// <summary>
+        /// Configuração de envio de e-mail (Conecta.email.xml): o primeiro filho de EmailSettings é
+        /// Configuracao, com os atributos Email, Smtp, Login, Senha e Porta de WelteTix.EmailSL.
+        /// </summary>
+        public static XmlDocument PegaConfiguracaoEmail()
+        {
+            XmlDocument xmlDoc = new XmlDocument();
+            string arqEmail = AppPath + @"Conecta.email.xml";
+            try
+            {
+                xmlDoc.Load(arqEmail);
+            }
+            catch (System.IO.FileNotFoundException)
+            {
+                XmlTextWriter writer = new XmlTextWriter(arqEmail, System.Text.Encoding.UTF8);
+                writer.Formatting = Formatting.Indented;
+                writer.WriteProcessingInstruction("xml", "version='1.0' encoding='UTF-8'");
+                writer.WriteStartElement("EmailSettings");
+                writer.Close();
+                xmlDoc.Load(arqEmail);
+
+                XmlNode xmlnode = xmlDoc.DocumentElement;
+                XmlElement subnode = xmlDoc.CreateElement("Configuracao");
+                xmlnode.AppendChild(subnode);
+                // Os padrões são os de EmailSL: tudo vazio e a porta 25.
+                subnode.SetAttribute("Email", "");
+                subnode.SetAttribute("Smtp", "");
+                subnode.SetAttribute("Login", "");
+                subnode.SetAttribute("Senha", "");
+                subnode.SetAttribute("Porta", "25");
+
+                xmlDoc.Save(arqEmail);
+            }
+
+            return xmlDoc;
+        }
+
         public static bool PegaSlineOpCripto(ref string pathorigem)
         {
             bool retorno = false;

@@ -162,6 +162,10 @@ namespace Conecta
         private MenuItem mnuDocsReenviar;
         private ToolBarButton btnReenvioDoc;
         private MenuItem menuItem19;
+        private MenuItem menuTipoArquivo;
+        private MenuItem menuQuebraPagina;
+        private MenuItem menuNomeRemSMS;
+        private MenuItem menuIdInstalacao;
         public ListView listView1;
         /// <summary>
         /// Written by bw_DoWork and read by IncluirDocumentoPaciente after the wait dialog closes.
@@ -284,6 +288,10 @@ namespace Conecta
             this.menuItem11 = new MenuItem();
             this.menuItemConexao = new MenuItem();
             this.menuItem9 = new MenuItem();
+            this.menuTipoArquivo = new MenuItem();
+            this.menuQuebraPagina = new MenuItem();
+            this.menuNomeRemSMS = new MenuItem();
+            this.menuIdInstalacao = new MenuItem();
             this.menuAjuda = new MenuItem();
             this.menuAjudaOnLine = new MenuItem();
             this.menuManual = new MenuItem();
@@ -651,7 +659,11 @@ namespace Conecta
             this.menuItem16,
             this.menuItem11,
             this.menuItemConexao,
-            this.menuItem9});
+            this.menuItem9,
+            this.menuTipoArquivo,
+            this.menuQuebraPagina,
+            this.menuNomeRemSMS,
+            this.menuIdInstalacao});
             this.menuConfigurar.Text = "&Configurar";
             // 
             // menuHoraExecucao
@@ -717,6 +729,30 @@ namespace Conecta
             this.menuItem9.Index = 10;
             this.menuItem9.Text = "Envio de Email";
             this.menuItem9.Click += new EventHandler(this.menuItem9_Click);
+            // 
+            // menuTipoArquivo
+            // 
+            this.menuTipoArquivo.Index = 11;
+            this.menuTipoArquivo.Text = "Tipo de Arquivo";
+            this.menuTipoArquivo.Click += new EventHandler(this.menuTipoArquivo_Click);
+            // 
+            // menuQuebraPagina
+            // 
+            this.menuQuebraPagina.Index = 12;
+            this.menuQuebraPagina.Text = "Quebra de Página";
+            this.menuQuebraPagina.Click += new EventHandler(this.menuItem3_Click);
+            // 
+            // menuNomeRemSMS
+            // 
+            this.menuNomeRemSMS.Index = 13;
+            this.menuNomeRemSMS.Text = "Nome do Remetente SMS";
+            this.menuNomeRemSMS.Click += new EventHandler(this.menuItemNomeRemSMS_Click);
+            // 
+            // menuIdInstalacao
+            // 
+            this.menuIdInstalacao.Index = 14;
+            this.menuIdInstalacao.Text = "ID da Instalação";
+            this.menuIdInstalacao.Click += new EventHandler(this.menuIdInstalacao_Click);
             // 
             // menuAjuda
             // 
