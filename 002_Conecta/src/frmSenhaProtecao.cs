@@ -1,15 +1,29 @@
 using System;
-using System.Collections;
 using System.ComponentModel;
+using System.Drawing;
 using System.Windows.Forms;
 using WelteTix.Dominio;
+using WelteTix.Services;
 
 namespace Conecta
 {
+    /// <summary>
+    /// Cria ("I") ou altera ("A") a senha de segurança do cliente atual, que protege as exclusões
+    /// de documentos. É gravada como o hash MD5 de frmPrincipal.getMD5Hash.
+    /// </summary>
     public class frmSenhaProtecao : Form
     {
         #region Atributos
         private IContainer components = null;
+        private static CommandHandler _handler = new CommandHandler();
+        private Label lblSenhaAtual;
+        private Label lblNovaSenha;
+        private Label lblConfirma;
+        private TextBox txtSenhaAtual;
+        private TextBox txtNovaSenha;
+        private TextBox txtConfirma;
+        private Button btnOK;
+        private Button btnCancelar;
 
         public string TipoJanela = "";
 
@@ -19,6 +33,45 @@ namespace Conecta
         public frmSenhaProtecao()
         {
             InitializeComponent();
+        }
+        #endregion
+
+        #region Eventos
+        private void frmSenhaProtecao_Load(object sender, EventArgs e)
+        {
+            // Só a alteração pede a senha atual.
+            txtSenhaAtual.Enabled = TipoJanela == "A";
+        }
+
+        private void btnOK_Click(object sender, EventArgs e)
+        {
+            Clientes cliente = ConectaApp.ClienteAtual;
+            frmPrincipal principal = frmPrincipal.GetInstance();
+
+            if (TipoJanela == "A" && principal.getMD5Hash(txtSenhaAtual.Text) != cliente.SenhaProtecao)
+            {
+                MessageBox.Show("Senha atual inválida.", "Atenção!");
+                return;
+            }
+            if (txtNovaSenha.Text.Length == 0)
+            {
+                MessageBox.Show("Digite a nova senha.", "Atenção!");
+                return;
+            }
+            if (txtNovaSenha.Text != txtConfirma.Text)
+            {
+                MessageBox.Show("A nova senha e a confirmação são diferentes.", "Atenção!");
+                return;
+            }
+
+            cliente.SenhaProtecao = principal.getMD5Hash(txtNovaSenha.Text);
+            _handler.Run(new SalvarClientes(cliente));
+            this.Close();
+        }
+
+        private void btnCancelar_Click(object sender, EventArgs e)
+        {
+            this.Close();
         }
         #endregion
 
@@ -34,12 +87,102 @@ namespace Conecta
         #region Designer generated code
         private void InitializeComponent()
         {
+            this.lblSenhaAtual = new Label();
+            this.lblNovaSenha = new Label();
+            this.lblConfirma = new Label();
+            this.txtSenhaAtual = new TextBox();
+            this.txtNovaSenha = new TextBox();
+            this.txtConfirma = new TextBox();
+            this.btnOK = new Button();
+            this.btnCancelar = new Button();
             this.SuspendLayout();
-            this.ClientSize = new System.Drawing.Size(400, 200);
+            // 
+            // lblSenhaAtual
+            // 
+            this.lblSenhaAtual.Location = new Point(12, 18);
+            this.lblSenhaAtual.Name = "lblSenhaAtual";
+            this.lblSenhaAtual.Size = new Size(110, 18);
+            this.lblSenhaAtual.Text = "Senha atual:";
+            // 
+            // txtSenhaAtual
+            // 
+            this.txtSenhaAtual.Location = new Point(126, 15);
+            this.txtSenhaAtual.Name = "txtSenhaAtual";
+            this.txtSenhaAtual.PasswordChar = '*';
+            this.txtSenhaAtual.Size = new Size(150, 20);
+            this.txtSenhaAtual.TabIndex = 0;
+            // 
+            // lblNovaSenha
+            // 
+            this.lblNovaSenha.Location = new Point(12, 48);
+            this.lblNovaSenha.Name = "lblNovaSenha";
+            this.lblNovaSenha.Size = new Size(110, 18);
+            this.lblNovaSenha.Text = "Nova senha:";
+            // 
+            // txtNovaSenha
+            // 
+            this.txtNovaSenha.Location = new Point(126, 45);
+            this.txtNovaSenha.Name = "txtNovaSenha";
+            this.txtNovaSenha.PasswordChar = '*';
+            this.txtNovaSenha.Size = new Size(150, 20);
+            this.txtNovaSenha.TabIndex = 1;
+            // 
+            // lblConfirma
+            // 
+            this.lblConfirma.Location = new Point(12, 78);
+            this.lblConfirma.Name = "lblConfirma";
+            this.lblConfirma.Size = new Size(110, 18);
+            this.lblConfirma.Text = "Repita a senha:";
+            // 
+            // txtConfirma
+            // 
+            this.txtConfirma.Location = new Point(126, 75);
+            this.txtConfirma.Name = "txtConfirma";
+            this.txtConfirma.PasswordChar = '*';
+            this.txtConfirma.Size = new Size(150, 20);
+            this.txtConfirma.TabIndex = 2;
+            // 
+            // btnOK
+            // 
+            this.btnOK.Location = new Point(60, 112);
+            this.btnOK.Name = "btnOK";
+            this.btnOK.Size = new Size(81, 25);
+            this.btnOK.TabIndex = 3;
+            this.btnOK.Text = "OK";
+            this.btnOK.Click += new EventHandler(this.btnOK_Click);
+            // 
+            // btnCancelar
+            // 
+            this.btnCancelar.Location = new Point(147, 112);
+            this.btnCancelar.Name = "btnCancelar";
+            this.btnCancelar.Size = new Size(81, 25);
+            this.btnCancelar.TabIndex = 4;
+            this.btnCancelar.Text = "Cancelar";
+            this.btnCancelar.Click += new EventHandler(this.btnCancelar_Click);
+            // 
+            // frmSenhaProtecao
+            // 
+            this.AcceptButton = this.btnOK;
+            this.BackColor = Color.FromArgb(190, 224, 222);
+            this.CancelButton = this.btnCancelar;
+            this.ClientSize = new Size(290, 150);
+            this.Controls.Add(this.lblSenhaAtual);
+            this.Controls.Add(this.txtSenhaAtual);
+            this.Controls.Add(this.lblNovaSenha);
+            this.Controls.Add(this.txtNovaSenha);
+            this.Controls.Add(this.lblConfirma);
+            this.Controls.Add(this.txtConfirma);
+            this.Controls.Add(this.btnOK);
+            this.Controls.Add(this.btnCancelar);
+            this.FormBorderStyle = FormBorderStyle.FixedDialog;
+            this.MaximizeBox = false;
+            this.MinimizeBox = false;
             this.Name = "frmSenhaProtecao";
             this.StartPosition = FormStartPosition.CenterScreen;
             this.Text = "Senha de Segurança";
+            this.Load += new EventHandler(this.frmSenhaProtecao_Load);
             this.ResumeLayout(false);
+            this.PerformLayout();
         }
         #endregion
     }
