@@ -43,8 +43,8 @@ namespace Conecta
                 MessageBox.Show("Por favor, informe o e-mail de destino.", "Atenção!");
                 return;
             }
-            XmlElement config = (XmlElement)PegaConfiguracaoEmail().DocumentElement.FirstChild;
-            if (config == null || config.GetAttribute("Smtp") == "" || config.GetAttribute("Email") == "")
+            XmlElement config = (XmlElement)ConectaApp.PegaConfiguracaoEmail().DocumentElement.FirstChild;
+            if (config.GetAttribute("Smtp") == "" || config.GetAttribute("Email") == "")
             {
                 MessageBox.Show("Configure o envio de e-mail em Configurar > Envio de Email.", "Atenção!");
                 return;
@@ -55,8 +55,7 @@ namespace Conecta
             email.Smtp = config.GetAttribute("Smtp");
             email.Login = config.GetAttribute("Login");
             email.Senha = config.GetAttribute("Senha");
-            if (config.GetAttribute("Porta") != "")
-                email.Porta = config.GetAttribute("Porta");
+            email.Porta = config.GetAttribute("Porta");
 
             int enviados = 0;
             try
@@ -111,20 +110,6 @@ namespace Conecta
             return corpo.ToString();
         }
 
-        /// <summary>
-        /// Conecta.email.xml (EmailSettings/Configuracao: Email, Smtp, Login, Senha, Porta), o arquivo
-        /// de Configurar > Envio de Email; sem o arquivo, um documento vazio.
-        /// </summary>
-        private static XmlDocument PegaConfiguracaoEmail()
-        {
-            XmlDocument xmlDoc = new XmlDocument();
-            string arqEmail = ConectaApp.AppPath + @"Conecta.email.xml";
-            if (File.Exists(arqEmail))
-                xmlDoc.Load(arqEmail);
-            else
-                xmlDoc.LoadXml("<EmailSettings/>");
-            return xmlDoc;
-        }
         #endregion
 
         protected override void Dispose(bool disposing)

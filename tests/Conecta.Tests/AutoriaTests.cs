@@ -71,6 +71,17 @@ namespace Conecta.Tests
             return arquivo;
         }
 
+        /// <summary>
+        /// Tipos (coluna 1) da lista principal, recarregada pelo diálogo ao gravar.
+        /// </summary>
+        private static string Lista()
+        {
+            string tipos = "";
+            foreach (ListViewItem item in frmPrincipal.GetInstance().listView1.Items)
+                tipos += item.SubItems[1].Text + ";";
+            return tipos;
+        }
+
         private string[] Fila()
         {
             return Directory.GetFiles(_cliente.DirEnvio);
@@ -135,8 +146,9 @@ namespace Conecta.Tests
                 p.Usuario("LAB01", "1;PAC01;P;MARIA SILVA;maria@x.example;11987654321;;");
                 p.Usuario("LAB01", "2;MED01;M;JOSE SOUZA;;;;");
                 Menu("Incluir Doc. Chave Cadastrada").PerformClick();
-                Assert.Contains("Arquivos gerados com sucesso!", d.Mensagens);
+                Assert.Equal(new[] { "Arquivos gerados com sucesso!" }, d.Mensagens);
             }
+            Assert.Equal(2, frmPrincipal.GetInstance().listView1.Items.Count);
 
             string xml = File.ReadAllText(Path.Combine(_cliente.DirEnvio, "LAB01-RES01.XML"));
             Assert.Contains("<SL_CHAVE>PAC01</SL_CHAVE>", xml);
@@ -161,8 +173,9 @@ namespace Conecta.Tests
             using (Dialogos d = new Dialogos())
             {
                 Controle<Button>(lote, "btnGerar").PerformClick();
-                Assert.Contains("Arquivos gerados com sucesso!", d.Mensagens);
+                Assert.Equal(new[] { "Arquivos gerados com sucesso!" }, d.Mensagens);
             }
+            Assert.Equal("RP;RP;", Lista());
 
             foreach (string os in new[] { "OS001", "OS002" })
             {
@@ -199,7 +212,7 @@ namespace Conecta.Tests
             Assert.Equal("11987654321", doc.celular);
             Assert.Equal("Resultado disponivel", doc.msg_sms);
             Assert.Equal("L", doc.smstipo);
-            Assert.Single(Fila());
+            Assert.Equal("SMS;", Lista());
         }
 
         [Fact]
@@ -220,7 +233,7 @@ namespace Conecta.Tests
                 Controle<Button>(lote, "btnSalvar").PerformClick();
             }
             Assert.Contains("<SMS_NUM>1133334444</SMS_NUM>", File.ReadAllText(Path.Combine(_cliente.DirEnvio, "SMS_1133334444.XML")));
-            Assert.Equal(2, Fila().Length);
+            Assert.Equal("SMS;SMS;", Lista());
         }
 
         /// <summary>
@@ -273,10 +286,12 @@ namespace Conecta.Tests
             principal.listView1.Items[0].Checked = true;
             using (Dialogos d = new Dialogos(f =>
             {
-                if (f is frmEnviarPara)
+                if (f is frmEnviarPara && f.Tag == null)
                 {
+                    // Fora do Tick: a mensagem de sucesso é outra janela modal.
+                    f.Tag = "";
                     Controle<TextBox>(f, "txtEmail").Text = "dest@x.example";
-                    Controle<Button>(f, "btnEnviar").PerformClick();
+                    f.BeginInvoke((Action)Controle<Button>(f, "btnEnviar").PerformClick);
                 }
                 return true;
             }))
