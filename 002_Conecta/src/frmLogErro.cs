@@ -422,7 +422,6 @@ namespace Conecta
          // BtnSalvar
          // 
          this.BtnSalvar.BackColor = System.Drawing.SystemColors.ButtonFace;
-         this.BtnSalvar.DialogResult = System.Windows.Forms.DialogResult.Cancel;
          this.BtnSalvar.Enabled = false;
          this.BtnSalvar.Font = new System.Drawing.Font("Verdana", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
          this.BtnSalvar.Location = new System.Drawing.Point(527, 570);
@@ -750,7 +749,7 @@ namespace Conecta
                txtFormatacao.Text = "TEXTO";
             }
             else
-               txtFormatacao.Text = "";
+               txtFormatacao.Text = erros.Formato;
 
             // Stays as shown when the read below fails; replaced only when it succeeds.
             txtArq.Text = "Arquivo não existe no diretório Arquivos_Errados";
@@ -910,9 +909,10 @@ namespace Conecta
          if (ValidaDoc())
          {
             SalvarDocumento();
-            // BtnSalvar has DialogResult.Cancel, so a modal form closes after this handler;
-            // CloseQuery then makes Closing call back into the main form.
+            // Closed here, after CloseQuery is set, so Closing calls back into the main form (a
+            // DialogResult on the button closes the form before this handler runs on Mono).
             CloseQuery = true;
+            this.Close();
          }
       }
 
