@@ -33,6 +33,10 @@ namespace Conecta
         {
             if (_thread != null)
                 return;
+            // O contexto de sincronização do Windows Forms é criado nesta thread (a da interface),
+            // e não na da tela de abertura, que termina: no Mono ele fica preso à primeira thread
+            // que o cria, e os BackgroundWorker da janela principal não concluiriam.
+            new WindowsFormsSynchronizationContext();
             _thread = new Thread(new ThreadStart(ExibeForm));
             _thread.IsBackground = true;
             _thread.SetApartmentState(ApartmentState.STA);
