@@ -548,6 +548,22 @@ namespace WelteTix.DAO
         }
 
         /// <summary>
+        /// Grava só o site do cliente (nm_site), que o portal informa na autenticação do envio.
+        /// </summary>
+        public void AtualizaSite(string chave, string site)
+        {
+            _persistencia.ItensPersistencia = new ArrayList();
+
+            _persistencia.AdicionarItemPersistencia(ClientesDIC.PARM_NM_SITE, site);
+            _persistencia.AdicionarItemPersistencia(ClientesDIC.PARM_CHAVE, chave);
+
+            string sql = "UPDATE " + ClientesDIC.TABLE + " SET " + ClientesDIC.COL_NM_SITE + "=" + ClientesDIC.PARM_NM_SITE;
+            sql += " WHERE " + ClientesDIC.COL_CHAVE + " = " + ClientesDIC.PARM_CHAVE;
+
+            BDFactory.GetAdapter().ExecuteCommand(sql, _persistencia.ItensPersistencia);
+        }
+
+        /// <summary>
         /// Runs the query with the current parameter list and builds a client from the first row
         /// only. Any further rows are ignored.
         /// </summary>
