@@ -193,7 +193,8 @@ namespace Conecta.Tests
             lista.Items.Add(Linha("PAC001", "05/01/2027")).Checked = true;
             lista.Items.Add(Linha("PAC002", "05/01/2027")).Checked = false;
 
-            ConectaApp.AbreRelatorio();
+            using (new Dialogos())
+                ConectaApp.AbreRelatorio();
             for (int i = 0; i < 50 && !File.Exists(log); i++)
                 System.Threading.Thread.Sleep(100);
 
