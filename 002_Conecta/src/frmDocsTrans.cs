@@ -101,12 +101,12 @@ namespace Conecta
             // colCampo
             // 
             this.colCampo.Text = "Campo";
-            this.colCampo.Width = 150;
+            this.colCampo.Width = 170;
             // 
             // colValor
             // 
             this.colValor.Text = "Valor";
-            this.colValor.Width = 300;
+            this.colValor.Width = 280;
             // 
             // btnFechar
             // 

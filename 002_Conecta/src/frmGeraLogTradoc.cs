@@ -125,7 +125,7 @@ namespace Conecta
             this.dtpData.Format = DateTimePickerFormat.Custom;
             this.dtpData.Location = new Point(134, 12);
             this.dtpData.Name = "dtpData";
-            this.dtpData.Size = new Size(150, 20);
+            this.dtpData.Size = new Size(160, 20);
             this.dtpData.TabIndex = 0;
             // 
             // lblArquivo

@@ -794,6 +794,7 @@ namespace Conecta
 
                txtNumCarteira.Text = doc.carteira;
                txtRegAns.Text = doc.regans;
+               examesJson = doc.examesJson;
 
                // Guides and exams are kept under entry 1; the save path and the editor read and
                // write that entry.
@@ -1125,7 +1126,7 @@ namespace Conecta
             CarregaGuiasExames();
             Configuracoes.MontaArquivo(txtServico.Text, txtTitulo.Text, txtTpUsu.Text, txtChave.Text,
              txtSenha.Text, txtDocumento.Text, txtFormatacao.Text, txtChavesAdicionais.Text, txtArq.Text,
-             "", "", "", "", regans, carteira, this._numguia, this._exameguia, ConectaApp.ClienteAtual.FlagCripto, examesJson, ref(sbDoc));
+             "", "", "", txtDtReal.Text, regans, carteira, this._numguia, this._exameguia, ConectaApp.ClienteAtual.FlagCripto, examesJson, ref(sbDoc));
 
             if (ConectaApp.ClienteAtual.DirEnvio == "")
             {

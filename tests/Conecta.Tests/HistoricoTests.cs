@@ -85,7 +85,7 @@ namespace Conecta.Tests
         private string Escreve(string servico, string codigo, DateTime data)
         {
             StringBuilder sb = new StringBuilder();
-            Configuracoes.MontaArquivo(servico, "Título " + codigo, "N", "PAC-" + codigo, "1234", codigo, "HTML", "", "texto", "", "", "", "",
+            Configuracoes.MontaArquivo(servico, "Título " + codigo, "N", "PAC-" + codigo, "1234", codigo, "HTML", "", "texto", "", "", "", "01/12/2026",
                 "", "", new ArrayList(), null, "N", null, ref sb);
             string arquivo = Path.Combine(_cliente.DirEnvio, "LAB01-" + codigo + ".XML");
             Configuracoes.GravaLaudo(arquivo, sb, arquivo);
@@ -100,9 +100,10 @@ namespace Conecta.Tests
         }
 
         /// <summary>
-        /// Três enviados este mês (e um há 40 dias) e OS4 recusado pelo portal.
+        /// Três enviados este mês (e um há 40 dias) e OS4 recusado pelo portal (ERROS tipo "E", ou "O"
+        /// para operadora, como Comunicador.EnviaDocumento).
         /// </summary>
-        private void Envio(string tipoErro = "R")
+        private void Envio(string tipoErro = "E")
         {
             Transacao("LAB01", "OS0", DateTime.Now.AddDays(-40));
             foreach (string codigo in new[] { "OS1", "OS2", "OS3" })
@@ -185,8 +186,10 @@ namespace Conecta.Tests
             }
 
             string arquivo = Path.Combine(_cliente.DirEnvio, "LAB01-OS4.XML");
-            Assert.Contains("<SL_TITULO>Título corrigido</SL_TITULO>", File.ReadAllText(arquivo, Encoding.GetEncoding(28591)));
-            Assert.Contains("<SL_FORMATO>HTML</SL_FORMATO>", File.ReadAllText(arquivo, Encoding.GetEncoding(28591)));
+            string corrigido = File.ReadAllText(arquivo, Encoding.GetEncoding(28591));
+            Assert.Contains("<SL_TITULO>Título corrigido</SL_TITULO>", corrigido);
+            Assert.Contains("<SL_FORMATO>HTML</SL_FORMATO>", corrigido);
+            Assert.Contains("<SL_DATA_REALIZACAO>01/12/2026</SL_DATA_REALIZACAO>", corrigido);
             Assert.False(File.Exists(_pasta + "Arquivos_Errados/LAB01/LAB01-OS4.XML"));
             Assert.Empty(new ErrosDAO().ObterListaErrosPeriodo("LAB01", DateTime.MinValue, DateTime.Now, ""));
             Assert.Equal("", _principal.listView1.Tag);
