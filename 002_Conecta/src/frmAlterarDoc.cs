@@ -1311,8 +1311,8 @@ namespace Conecta
 			{
 				// Copy with overwrite, then delete. An existing file with the new code is
 				// replaced, and a failed copy throws before the original is deleted.
-				FileInfo fi = new FileInfo(ConectaApp.DirImagem +"\\" + DocAnterior + ".pdf");
-				fi.CopyTo(ConectaApp.DirImagem +"\\" + txtDocumento.Text + ".pdf",true);
+				FileInfo fi = new FileInfo(ConectaApp.DirImagem +"\\" + DocAnterior + ".PDF");
+				fi.CopyTo(ConectaApp.DirImagem +"\\" + txtDocumento.Text + ".PDF",true);
 				fi.Delete();
 			}
 			// Only the code part of the name changes. For example, "ABC123.txt" with new code

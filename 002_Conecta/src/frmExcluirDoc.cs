@@ -170,7 +170,7 @@ namespace Conecta
         // SubItems[4] holds the main list's column 1, a type code. "RP" removes one PDF named by
         // the document code; "RI" removes every image file whose name starts with that code.
         if (listViewItem.Checked && listViewItem.SubItems[4].Text == "RP")
-          File.Delete(ConectaApp.DirImagem + "\\" + listViewItem.SubItems[3].Text + ".pdf");
+          File.Delete(ConectaApp.DirImagem + "\\" + listViewItem.SubItems[3].Text + ".PDF");
         if (listViewItem.Checked && listViewItem.SubItems[4].Text == "RI")
         {
             string codigoDoc = listViewItem.SubItems[3].Text;
