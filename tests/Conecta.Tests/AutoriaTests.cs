@@ -306,6 +306,84 @@ namespace Conecta.Tests
         }
 
         [Fact]
+        public void LaudoMedicoGravaTextoEmHtml()
+        {
+            frmIncluirDocLaudoMedico laudo = new frmIncluirDocLaudoMedico();
+            laudo.Show();
+            Controle<TextBox>(laudo, "txtChave").Text = "MED01";
+            Controle<TextBox>(laudo, "txtOrdemServico").Text = "OS7";
+            Controle<TextBox>(laudo, "txtTitulo").Text = "Laudo";
+            Controle<RichTextBox>(laudo, "richTextBox1").Text = "Sem alteracoes";
+            using (new Dialogos())
+                Controle<Button>(laudo, "btnSalvar").PerformClick();
+            laudo.Close();
+
+            string xml = File.ReadAllText(Path.Combine(_cliente.DirEnvio, "LAB01-OS7.XML"));
+            Assert.Contains("<SL_SN>S</SL_SN>", xml);
+            Assert.Contains("<SL_TEXTO><![CDATA[<pre>", xml);
+            Assert.Contains("Sem alteracoes", xml);
+        }
+
+        /// <summary>
+        /// Um RP na fila, já na lista principal com a linha marcada.
+        /// </summary>
+        private void FilaComRp(string os)
+        {
+            StringBuilder sb = new StringBuilder();
+            Configuracoes.MontaArquivo("RP", "Raio X", "S", "MED01", "", os, "PDF", "", "", "", "", "", "", "", "", null, null, "N", null, ref sb);
+            Configuracoes.GravaLaudo(Path.Combine(_cliente.DirEnvio, "LAB01-" + os + ".XML"), sb, "");
+            File.Copy(Pdf(os + ".pdf"), Path.Combine(_cliente.DirEnvioImagem, os + ".PDF"));
+            frmPrincipal.GetInstance().CarregaDocumentos(new frmWait());
+            frmPrincipal.GetInstance().listView1.Items[0].Checked = true;
+        }
+
+        [Fact]
+        public void DocumentoAPartirDeOutroDaFila()
+        {
+            FilaComRp("OS8");
+            frmLocalizarDoc localizar = new frmLocalizarDoc(frmPrincipal.GetInstance().listView1, "");
+            localizar.Show();
+            Controle<RadioButton>(localizar, "rdoTitulo").Checked = true;
+            Controle<TextBox>(localizar, "txtLocalizar").Text = "raio";
+            Controle<Button>(localizar, "BtnLocalizar").PerformClick();
+            Controle<ListView>(localizar, "lvwLocaliza").Items[0].Checked = true;
+            using (Dialogos d = new Dialogos(f =>
+            {
+                if (f.GetType().Name == "DialogForm")
+                    EscolheArquivos(f, Pdf("complemento.pdf"));
+                return true;
+            }))
+            {
+                Controle<Button>(localizar, "btnIncluirDocApartir").PerformClick();
+                Assert.Equal(new[] { "Arquivo salvo com sucesso!" }, d.Mensagens);
+            }
+
+            Assert.Contains("<SL_COD_DOC>OS8-1</SL_COD_DOC>", File.ReadAllText(Path.Combine(_cliente.DirEnvio, "OS8-1.XML")));
+            Assert.True(File.Exists(Path.Combine(_cliente.DirEnvioImagem, "OS8-1.PDF")));
+            Assert.Equal("RP;RP;", Lista());
+        }
+
+        [Fact]
+        public void ExcluirDocumentoApagaXmlEPdf()
+        {
+            FilaComRp("OS9");
+            using (new Dialogos(f =>
+            {
+                if (f is frmExcluirDoc && f.Tag == null)
+                {
+                    f.Tag = "";
+                    f.BeginInvoke((Action)Controle<Button>(f, "btnExcluir").PerformClick);
+                }
+                return true;
+            }))
+                Menu("Excluir Documento").PerformClick();
+
+            Assert.Empty(Fila());
+            Assert.Empty(Directory.GetFiles(_cliente.DirEnvioImagem));
+            Assert.Equal("", Lista());
+        }
+
+        [Fact]
         public void GuiaComCaracterInvalidoEOkSemGuiaSaoRecusados()
         {
             frmEditarGuiasExames editar = new frmEditarGuiasExames();
