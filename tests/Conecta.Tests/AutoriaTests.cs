@@ -117,9 +117,11 @@ namespace Conecta.Tests
             }
             doc.Close();
 
-            string xml = File.ReadAllText(Path.Combine(_cliente.DirEnvio, "LAB01-OS1.XML"));
-            Assert.Contains("<OPER_REGANS>123456</OPER_REGANS>", xml);
-            Assert.Contains("<OPER_NUMGUIA>G123\r\n<OPER_EXAME>EX1</OPER_EXAME>\r\n</OPER_NUMGUIA>", xml.Replace(Environment.NewLine, "\r\n"));
+            Documento lido = new Documento();
+            new Comunicador(_pasta, _cliente).LeDocumentoXML(Comunicador.TipoLedoc.DocumentoCompleto, Path.Combine(_cliente.DirEnvio, "LAB01-OS1.XML"), ref lido);
+            Assert.Equal("123456", lido.regans);
+            Assert.Equal(new object[] { "G123" }, lido.numguia.ToArray());
+            Assert.Equal(new object[] { new System.Collections.DictionaryEntry("G123", "EX1") }, lido.exameguia.ToArray());
         }
 
         [Fact]
