@@ -1,111 +1,21 @@
 using System;
-using System.Collections;
-using System.ComponentModel;
 using System.Drawing;
-using System.Windows.Forms;
-using WelteTix.Dominio;
 
 namespace Conecta
 {
     /// <summary>
     /// Todos os erros ao listar os documentos do cliente atual (ERROS tipo "R"; a base guarda
-    /// 60 dias). Exibir > Erros ao Listar Documentos à Enviar.
+    /// 60 dias). Exibir > Erros ao Listar Documentos à Enviar. A mesma lista de frmLogArquivos,
+    /// sem o limite de hoje.
     /// </summary>
-    public class frmAbrirLogErroListarDocs : Form
+    public class frmAbrirLogErroListarDocs : frmLogArquivos
     {
-        #region Atributos
-        private IContainer components = null;
-        private ListView lvwErros;
-        private ColumnHeader colData;
-        private ColumnHeader colArquivo;
-        private ColumnHeader colMensagem;
-        private Button btnFechar;
-
-        #endregion
-
         #region Construtor
-        public frmAbrirLogErroListarDocs()
+        public frmAbrirLogErroListarDocs() : base(DateTime.MinValue)
         {
-            InitializeComponent();
-            frmLogArquivos.CarregaErros(lvwErros, DateTime.MinValue);
-        }
-        #endregion
-
-        #region Metodos
-        private void btnFechar_Click(object sender, EventArgs e)
-        {
-            this.Close();
-        }
-        #endregion
-
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && (components != null))
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
-        }
-
-        #region Designer generated code
-        private void InitializeComponent()
-        {
-            this.lvwErros = new ListView();
-            this.colData = new ColumnHeader();
-            this.colArquivo = new ColumnHeader();
-            this.colMensagem = new ColumnHeader();
-            this.btnFechar = new Button();
-            this.SuspendLayout();
-            // 
-            // lvwErros
-            // 
-            this.lvwErros.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
-            this.lvwErros.Columns.AddRange(new ColumnHeader[] { this.colData, this.colArquivo, this.colMensagem });
-            this.lvwErros.FullRowSelect = true;
-            this.lvwErros.Location = new Point(12, 12);
-            this.lvwErros.Name = "lvwErros";
-            this.lvwErros.Size = new Size(576, 300);
-            this.lvwErros.TabIndex = 0;
-            this.lvwErros.View = View.Details;
-            // 
-            // colData
-            // 
-            this.colData.Text = "Data";
-            this.colData.Width = 130;
-            // 
-            // colArquivo
-            // 
-            this.colArquivo.Text = "Arquivo";
-            this.colArquivo.Width = 160;
-            // 
-            // colMensagem
-            // 
-            this.colMensagem.Text = "Mensagem";
-            this.colMensagem.Width = 280;
-            // 
-            // btnFechar
-            // 
-            this.btnFechar.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
-            this.btnFechar.Location = new Point(507, 322);
-            this.btnFechar.Name = "btnFechar";
-            this.btnFechar.Size = new Size(81, 25);
-            this.btnFechar.TabIndex = 1;
-            this.btnFechar.Text = "Fechar";
-            this.btnFechar.Click += new EventHandler(this.btnFechar_Click);
-            // 
-            // frmAbrirLogErroListarDocs
-            // 
-            this.BackColor = Color.FromArgb(190, 224, 222);
-            this.CancelButton = this.btnFechar;
             this.ClientSize = new Size(600, 358);
-            this.Controls.Add(this.lvwErros);
-            this.Controls.Add(this.btnFechar);
-            this.MinimizeBox = false;
             this.Name = "frmAbrirLogErroListarDocs";
-            this.ShowInTaskbar = false;
-            this.StartPosition = FormStartPosition.CenterScreen;
             this.Text = "Erros ao Listar Documentos";
-            this.ResumeLayout(false);
         }
         #endregion
     }

@@ -25,10 +25,17 @@ namespace Conecta
         #endregion
 
         #region Construtor
-        public frmLogArquivos()
+        public frmLogArquivos() : this(DateTime.Today)
+        {
+        }
+
+        /// <summary>
+        /// Lista os erros de listagem desde inicio (frmAbrirLogErroListarDocs: todos).
+        /// </summary>
+        protected frmLogArquivos(DateTime inicio)
         {
             InitializeComponent();
-            CarregaErros(lvwErros, DateTime.Today);
+            CarregaErros(lvwErros, inicio);
         }
         #endregion
 
@@ -36,7 +43,7 @@ namespace Conecta
         /// <summary>
         /// Uma linha (data, arquivo, mensagem) por erro tipo "R" do cliente atual desde inicio.
         /// </summary>
-        internal static void CarregaErros(ListView lista, DateTime inicio)
+        private static void CarregaErros(ListView lista, DateTime inicio)
         {
             IList erros = new ErrosDAO().ObterListaErrosPeriodo(ConectaApp.ClienteAtual.Chave, inicio, DateTime.Now, "R");
             foreach (Erros erro in erros)
