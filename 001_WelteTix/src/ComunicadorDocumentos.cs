@@ -335,10 +335,11 @@ namespace WelteTix
         /// <summary>
         /// true: o documento vai para "a enviar"; false: para "a reenviar". Com LockReSend = S, um
         /// documento enviado (TRANSACOES) há menos de ReSendHour horas só pode ser reenviado.
+        /// Um SMS não tem chave, senha nem código que o identifiquem e nunca é retido.
         /// </summary>
         public bool VerificaReenvio(string arquivo, bool gravaErro, Documento doc)
         {
-            if (Configuracoes.BloqueiaReenvio() != "S")
+            if (Configuracoes.BloqueiaReenvio() != "S" || doc.servico == "SMS")
             {
                 return true;
             }

@@ -1051,6 +1051,9 @@ namespace Conecta
 				// The file is written to the outgoing folder under the name in txtNomeArq, not to
 				// its original location.
 				Configuracoes.GravaLaudo(ConectaApp.ClienteAtual.DirEnvio +"\\" + txtNomeArq.Text,sb, txtNomeArq.Text);
+				// With a new code the file has a new name, and the opened file leaves the queue.
+				if (String.Compare(txtNomeArq.Text, NomeArqAnterior, true) != 0)
+					_arquivo.Delete();
 			}
 
 			catch(System.Exception e)

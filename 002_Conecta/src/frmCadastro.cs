@@ -86,7 +86,6 @@ namespace Conecta
                 return;
 
             _handler.Run(new SalvarClientes(cliente));
-            ConectaApp.SetaClienteAtual(cliente);
             closeQuery = false;
             this.Close();
         }

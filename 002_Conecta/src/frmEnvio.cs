@@ -6,7 +6,6 @@ using System.IO;
 using System.Text;
 using System.Windows.Forms;
 using WelteTix;
-using WelteTix.Services;
 
 namespace Conecta
 {
@@ -25,7 +24,6 @@ namespace Conecta
         private ListBox lstResultado;
         private Button btnFechar;
 
-        private static CommandHandler _handler = new CommandHandler();
         private StringBuilder _log = new StringBuilder();
         #endregion
 
@@ -134,8 +132,6 @@ namespace Conecta
             Registra("Total: " + arquivos.Count + " - Enviados: " + enviados + " - Erros: " + erros);
             Directory.CreateDirectory(ConectaApp.LogPath);
             File.WriteAllText(ConectaApp.LogPath + "\\Envio_" + inicio.ToString("yyyyMMdd_HHmmss") + ".log", _log.ToString());
-            _handler.Run(new AtualizaDataConexao(ConectaApp.Chave, inicio));
-            ConectaApp.ClienteAtual.DataUltimoLog = inicio;
 
             Mostra(interrompido ? "Envio interrompido." : "Envio concluído.");
             if (interrompido)

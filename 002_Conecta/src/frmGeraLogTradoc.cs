@@ -56,7 +56,9 @@ namespace Conecta
                 DataSet lista = new DataSet();
                 string msgErro = "";
                 Comunicador com = new Comunicador(ConectaApp.AppPath, ConectaApp.ClienteAtual);
+                // Em segundos inteiros, como o portal guarda a data de envio.
                 DateTime agora = DateTime.Now;
+                agora = agora.AddTicks(-(agora.Ticks % TimeSpan.TicksPerSecond));
                 if (!com.BuscaTransacoesDocumento(dtpData.Value, ref lista, ref msgErro))
                 {
                     this.Cursor = Cursors.Default;

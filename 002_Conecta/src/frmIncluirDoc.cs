@@ -2094,7 +2094,7 @@ namespace Conecta
                         foreach (Object obj in this.lstImagens.Items)
                         {
                             FileInfo imagem = new FileInfo(obj.ToString());
-                            sb.AppendLine("<center><img name=\"imgRI\" src='" + System.IO.Path.GetTempPath() + imagem.Name + "' width ='100%'></center>");
+                            sb.AppendLine("<center><img name=\"imgRI\" src='" + imagem.FullName + "' width ='100%'></center>");
                         }
                     }
 
@@ -2149,9 +2149,8 @@ namespace Conecta
                 sw_output.Write(sb.ToString());
                 sw_output.Close();
 
-                // The .htm file opens in whatever program the system associates with that
-                // extension.
-                System.Diagnostics.Process.Start(_TmpFile);
+                // The preview opens in the browser, as ConectaApp.AbreRelatorio does.
+                System.Diagnostics.Process.Start("Iexplore.exe", _TmpFile);
                 Cursor = Cursors.Default;
             }
             catch (Exception ex)

@@ -902,7 +902,7 @@ namespace Conecta
 
                 // Process.Start returns without waiting, and the preview file stays in the temp
                 // folder.
-                System.Diagnostics.Process.Start(strTempFile);
+                System.Diagnostics.Process.Start("Iexplore.exe", strTempFile);
 
                 this.Cursor = Cursors.Default;
             }

@@ -110,7 +110,12 @@ namespace Conecta
 				// Load shrinks the window to height 96. Finding results asks for 346, and
 				// MaximumSize caps that at 345, which reveals the list and buttons.
 				if (!flag) { MessageBox.Show("Texto não localizado!", "Localizar Texto - Atenção"); }
-				else Size = new Size(Size.Width, 346);
+				else
+				{
+					Size = new Size(Size.Width, 346);
+					// The list ends above the buttons, also where the form was scaled (Mono).
+					lvwLocaliza.Height = BtnMarcaEnvio.Top - lvwLocaliza.Top - 6;
+				}
 			}
 			catch (Exception ex)
 			{

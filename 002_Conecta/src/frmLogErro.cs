@@ -801,6 +801,7 @@ namespace Conecta
                GuiaExame GE = new GuiaExame(1, doc.numguia, doc.exameguia);
                ExamesGuia.Items.Add(GE);
                CarregaListBoxGuias(doc.numguia);
+               listBoxExames.Items.Clear();
                if (doc.numguia.Count > 0)
                   CarregaListBoxExames(doc.numguia[0].ToString(), doc.exameguia);
 

@@ -99,7 +99,6 @@ namespace Conecta.Tests
             Assert.Equal(new[] { "OS1.XML", "RP", "PAC01", "OS1" }, new[] { transacao.Arquivo, transacao.Servico, transacao.Chave, transacao.Numdoc });
             Clientes gravado = new ClientesDAO().ObterClientesPelaChave("LAB01");
             Assert.Equal("lab01.example", gravado.Site);
-            Assert.Equal(DateTime.Today, gravado.DataUltimoLog.Date);
 
             string log = "";
             using (new Dialogos(f =>
@@ -142,6 +141,56 @@ namespace Conecta.Tests
             Assert.Equal(new[] { "Laudo", "LABORATORIO", "11999998888", agora.AddHours(2).ToString("yyyy-MM-dd HH:mm"), "Resultado pronto" },
                 new[] { sms[1], sms[2], sms[3], sms[4], sms[5] });
             Assert.Single(new TransacoesDAO().ObterListaTransacoesPeriodo("LAB01", DateTime.MinValue, DateTime.Now, ""));
+        }
+
+        [Fact]
+        public void SmsParaOutroNumeroDepoisDeUmEnviadoFicaAEnviar()
+        {
+            IncluiSms("11999998888");
+            Envia();
+            IncluiSms("11977776666");
+
+            frmPrincipal.GetInstance().CarregaDocumentos(new frmWait());
+
+            Assert.Equal(Path.Combine(_cliente.DirEnvio, "SMS_11977776666.XML"), frmPrincipal.GetInstance().listView1.Items[0].Tag);
+        }
+
+        private static void IncluiSms(string celular)
+        {
+            frmIncluirSMS sms = new frmIncluirSMS(frmIncluirSMS.tipo.Inclui, "");
+            sms.Show();
+            sms.Controls.Find("txtCelular", true)[0].Text = celular;
+            ((ComboBox)sms.Controls.Find("cmbTipo", true)[0]).SelectedIndex = 1;
+            sms.Controls.Find("txtMensagem", true)[0].Text = "Resultado pronto";
+            using (new Dialogos())
+                ((Button)sms.Controls.Find("btnSalvar", true)[0]).PerformClick();
+        }
+
+        [Fact]
+        public void BuscaDeTransacoesDepoisDoEnvioTrazOsDocumentosEnviados()
+        {
+            Documento("OS1", "RE", "PAC01", "", "");
+            Envia();
+            Documento("OS2", "RE", "PAC02", "", "");
+            Envia();
+            string arquivo = _pasta + "log-transacoes.txt";
+            Form preenchido = null;
+
+            using (new Dialogos(f =>
+            {
+                if (f is frmGeraLogTradoc && f != preenchido)
+                {
+                    preenchido = f;
+                    f.Controls.Find("txtArquivo", true)[0].Text = arquivo;
+                    f.BeginInvoke(new MethodInvoker(((Button)f.Controls.Find("btnOK", true)[0]).PerformClick));
+                }
+                return true;
+            }))
+                Menu("&Buscar Log Transações");
+
+            string log = File.ReadAllText(arquivo, Encoding.GetEncoding(28591));
+            Assert.Contains(";OS1;", log);
+            Assert.Contains(";OS2;", log);
         }
 
         [Fact]

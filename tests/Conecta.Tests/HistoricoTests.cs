@@ -242,6 +242,7 @@ namespace Conecta.Tests
                 Assert.Contains("3 documentos gravados", dialogos.Mensagens[0]);
                 Assert.True(new ClientesDAO().ObterClientesPelaChave("LAB01").DataUltimoLog >= antes);
                 Assert.True(ConectaApp.ClienteAtual.DataUltimoLog >= antes);
+                Assert.Equal(0, ConectaApp.ClienteAtual.DataUltimoLog.Millisecond);
             }
         }
 

@@ -43,6 +43,8 @@ namespace Conecta.Tests
         public void CadastroRecusaChaveInvalidaEAceitaAutenticadaNoPortal()
         {
             string envio = Directory.CreateDirectory(_pasta + "envio").FullName;
+            Clientes atual = Cadastrado("LAB00", "abc000");
+            ConectaApp.SetaClienteAtual(atual);
             using (PortalTeste portal = new PortalTeste())
             using (Dialogos dialogos = new Dialogos(f =>
             {
@@ -58,7 +60,7 @@ namespace Conecta.Tests
                 Preenche(cadastro, "txtSenha", "abc123");
                 Clica(cadastro, "btnOK");
                 Assert.Contains("apenas letras", dialogos.Mensagens[0]);
-                Assert.Empty(new ClientesDAO().ObterListaDeClientes(""));
+                Assert.Single(new ClientesDAO().ObterListaDeClientes(""));
 
                 Preenche(cadastro, "txtChave", "LAB01");
                 Preenche(cadastro, "txtSenha", "xyz999");
@@ -70,7 +72,7 @@ namespace Conecta.Tests
                 Assert.False(cadastro.closeQuery);
                 Clientes salvo = new ClientesDAO().ObterClientesPelaChave("LAB01");
                 Assert.Equal(envio, salvo.DirEnvio);
-                Assert.Equal("LAB01", ConectaApp.ClienteAtual.Chave);
+                Assert.Same(atual, ConectaApp.ClienteAtual);
             }
         }
 
