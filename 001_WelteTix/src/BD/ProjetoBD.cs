@@ -73,7 +73,9 @@ namespace WelteTix.BD
 
             using (_myConnection)
             {
-                SQLiteDataAdapter myDa = new SQLiteDataAdapter(sql, _myConnection);
+                SQLiteCommand cmd = new SQLiteCommand();
+                PrepareSQLiteCommand(cmd, _myConnection, null, CommandType.Text, sql, cmdParms);
+                SQLiteDataAdapter myDa = new SQLiteDataAdapter(cmd);
                 retorno = new DataSet();
                 myDa.Fill(retorno);
             }
@@ -84,11 +86,12 @@ namespace WelteTix.BD
         {
             SQLiteConnection _myConnection = GetConnection();
             SQLiteDataAdapter myDa;
+            SQLiteCommand cmd = new SQLiteCommand();
 
-            using (_myConnection)
-            {
-                myDa = new SQLiteDataAdapter(sql, _myConnection);
-            }
+            PrepareSQLiteCommand(cmd, _myConnection, null, CommandType.Text, sql, cmdParms);
+            myDa = new SQLiteDataAdapter(cmd);
+            // Closed, not disposed: Fill opens the connection again and closes it afterwards.
+            _myConnection.Close();
             return myDa;
         }
 
@@ -107,13 +110,19 @@ namespace WelteTix.BD
         {
             SQLiteConnection conn = GetConnection();
             SQLiteCommand cmd = new SQLiteCommand(sql, conn);
+            int retorno;
 
-            PrepareSQLiteCommand(cmd, conn, null, CommandType.Text, sql, cmdParms);
-            // Convert.ToInt32 turns a null result (no rows) into 0 and narrows an Int64 such as a
-            // SQLite COUNT. A value outside the Int32 range throws OverflowException.
-            int retorno = Convert.ToInt32(cmd.ExecuteScalar());
-
-            conn.Close();
+            try
+            {
+                PrepareSQLiteCommand(cmd, conn, null, CommandType.Text, sql, cmdParms);
+                // Convert.ToInt32 turns a null result (no rows) into 0 and narrows an Int64 such as a
+                // SQLite COUNT. A value outside the Int32 range throws OverflowException.
+                retorno = Convert.ToInt32(cmd.ExecuteScalar());
+            }
+            finally
+            {
+                conn.Close();
+            }
             return retorno;
         }
 
@@ -124,11 +133,17 @@ namespace WelteTix.BD
         {
             SQLiteConnection conn = GetConnection();
             SQLiteCommand cmd = new SQLiteCommand(sql, conn);
+            int retorno;
 
-            PrepareSQLiteCommand(cmd, conn, null, CommandType.Text, sql, cmdParms);
-            int retorno = cmd.ExecuteNonQuery();
-
-            conn.Close();
+            try
+            {
+                PrepareSQLiteCommand(cmd, conn, null, CommandType.Text, sql, cmdParms);
+                retorno = cmd.ExecuteNonQuery();
+            }
+            finally
+            {
+                conn.Close();
+            }
             return retorno;
         }
 
@@ -243,11 +258,12 @@ namespace WelteTix.BD
         {
             SqlConnection _myConnection = GetConnection();
             SqlDataAdapter myDa;
+            SqlCommand cmd = new SqlCommand();
 
-            using (_myConnection)
-            {
-                myDa = new SqlDataAdapter(sql, _myConnection);
-            }
+            PrepareSqlCommand(cmd, _myConnection, null, CommandType.Text, sql, cmdParms);
+            myDa = new SqlDataAdapter(cmd);
+            // Closed, not disposed: Fill opens the connection again and closes it afterwards.
+            _myConnection.Close();
             return myDa;
         }
 
@@ -258,7 +274,9 @@ namespace WelteTix.BD
 
             using (_myConnection)
             {
-                SqlDataAdapter myDa = new SqlDataAdapter(sql, _myConnection);
+                SqlCommand cmd = new SqlCommand();
+                PrepareSqlCommand(cmd, _myConnection, null, CommandType.Text, sql, cmdParms);
+                SqlDataAdapter myDa = new SqlDataAdapter(cmd);
                 retorno = new DataSet();
                 myDa.Fill(retorno);
             }
@@ -279,11 +297,17 @@ namespace WelteTix.BD
         {
             SqlConnection conn = GetConnection();
             SqlCommand cmd = new SqlCommand(sql, conn);
+            int retorno;
 
-            PrepareSqlCommand(cmd, conn, null, CommandType.Text, sql, cmdParms);
-            int retorno = Convert.ToInt32(cmd.ExecuteScalar());
-
-            conn.Close();
+            try
+            {
+                PrepareSqlCommand(cmd, conn, null, CommandType.Text, sql, cmdParms);
+                retorno = Convert.ToInt32(cmd.ExecuteScalar());
+            }
+            finally
+            {
+                conn.Close();
+            }
             return retorno;
         }
 
@@ -291,11 +315,17 @@ namespace WelteTix.BD
         {
             SqlConnection conn = GetConnection();
             SqlCommand cmd = new SqlCommand(sql, conn);
+            int retorno;
 
-            PrepareSqlCommand(cmd, conn, null, CommandType.Text, sql, cmdParms);
-            int retorno = cmd.ExecuteNonQuery();
-
-            conn.Close();
+            try
+            {
+                PrepareSqlCommand(cmd, conn, null, CommandType.Text, sql, cmdParms);
+                retorno = cmd.ExecuteNonQuery();
+            }
+            finally
+            {
+                conn.Close();
+            }
             return retorno;
         }
 
@@ -349,15 +379,15 @@ namespace WelteTix.BD
         }
 
         /// <summary>
-        /// Same mapping as the SQLite adapter, with Char used for text. Unlisted types fall back to
-        /// Char, and a null Valor throws before a type is chosen.
+        /// Same mapping as the SQLite adapter, with NVarChar used for text. Unlisted types fall back
+        /// to Char, and a null Valor throws before a type is chosen.
         /// </summary>
         private SqlDbType GetDbType(Object item)
         {
             switch (item.GetType().ToString())
             {
                 case "System.String":
-                    return SqlDbType.Char;
+                    return SqlDbType.NVarChar;
                 case "System.Int64":
                     return SqlDbType.BigInt;
                 case "System.Boolean":
@@ -366,7 +396,7 @@ namespace WelteTix.BD
                     return SqlDbType.DateTime;
 
                 case "System.Text.StringBuilder":
-                    return SqlDbType.Char;
+                    return SqlDbType.NVarChar;
                 case "System.Decimal":
                     return SqlDbType.Decimal;
                 case "System.Int32":
