@@ -93,11 +93,11 @@ namespace WelteTix.DAO
         }
 
         /// <summary>
-        /// Deletes by user id only, so every client's row for that id_usua is affected.
+        /// Deletes the single row keyed by client code and user id.
         /// </summary>
         public void Excluir(Chavecad cliente)
         {
-            _persistencia.Excluir("@id_usua", cliente.IdUsua);
+            _persistencia.Excluir("@cd_cliente", cliente.CdCliente, "@id_usua", cliente.IdUsua);
         }
 
         /// <summary>
@@ -235,6 +235,7 @@ namespace WelteTix.DAO
             if (idusua > 0)
             {
                 sql += " WHERE id_usua = @id_usua";
+                _persistencia.ItensPersistencia = new ArrayList();
                 _persistencia.AdicionarItemPersistencia("@id_usua", idusua);
                 resultado = bda.GetData(sql, _persistencia.ItensPersistencia);
             }

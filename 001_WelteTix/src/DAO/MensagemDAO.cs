@@ -151,6 +151,7 @@ namespace WelteTix.DAO
             BDAdapter bda = BDFactory.GetAdapter();            
 
             sql += " WHERE " + MensagemDIC.COL_CD_CLIENTE + " = @" + MensagemDIC.COL_CD_CLIENTE;
+            _persistencia.ItensPersistencia = new ArrayList();
             _persistencia.AdicionarItemPersistencia("@" + MensagemDIC.COL_CD_CLIENTE, chave);
             resultado = bda.GetData(sql, _persistencia.ItensPersistencia);
             

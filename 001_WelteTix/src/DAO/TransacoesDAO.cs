@@ -213,8 +213,7 @@ namespace WelteTix.DAO
             }
 
             sql += " ORDER BY dtenvio ASC";
-            // This parameter name has no "@" prefix, unlike every other name in this class.
-            _persistencia.AdicionarItemPersistencia("codigo", cliente);
+            _persistencia.AdicionarItemPersistencia("@codigo", cliente);
             _persistencia.AdicionarItemPersistencia("@dataInicio", dataincio);
             _persistencia.AdicionarItemPersistencia("@dataFim", datafim);
             

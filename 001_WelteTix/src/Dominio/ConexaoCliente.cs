@@ -536,8 +536,8 @@ namespace WelteTix.DAO
         {
             _persistencia.ItensPersistencia = new ArrayList();
 
-            _persistencia.AdicionarItemPersistencia(ClientesDIC.COL_HORA_INICIO_SMS, horaini);
-            _persistencia.AdicionarItemPersistencia(ClientesDIC.COL_HORA_FIM_SMS, horafim);
+            _persistencia.AdicionarItemPersistencia(ClientesDIC.PARM_HORA_INICIO_SMS, horaini);
+            _persistencia.AdicionarItemPersistencia(ClientesDIC.PARM_HORA_FIM_SMS, horafim);
             _persistencia.AdicionarItemPersistencia(ClientesDIC.PARM_CHAVE, chave);
 
             string sql = "UPDATE " + ClientesDIC.TABLE + " SET " + ClientesDIC.COL_HORA_INICIO_SMS + "=" + ClientesDIC.PARM_HORA_INICIO_SMS + ",";
@@ -622,6 +622,7 @@ namespace WelteTix.DAO
         private QueryResult ObterBDQueryResult(string chave)
         {
             string sql = ObterCabecalhoSqlParaClientes();
+            _persistencia.ItensPersistencia = new ArrayList();
 
             // An empty key adds no WHERE clause and no parameter, so every row of the table is
             // returned.
@@ -800,8 +801,7 @@ namespace WelteTix.DAO
             return true;
         }
         /// <summary>
-        /// Uses the same character set as ValidaChave, including '.', '-' and '_'. An empty string
-        /// returns true.
+        /// Accepts only ASCII digits and ASCII letters. An empty string returns true.
         /// </summary>
         public bool ValidaSenha(string senha)
         {
@@ -809,7 +809,7 @@ namespace WelteTix.DAO
             for (int i = 0; i <= senha.Length - 1; i++)
             {
                 var caracter = Convert.ToChar(senha.Substring(i, 1));
-                if (!(caracter >= '0' && caracter <= '9') && !(caracter >= 'A' && caracter <= 'Z') && !(caracter >= 'a' && caracter <= 'z') && caracter != '.' && caracter != '-' && caracter != '_')
+                if (!(caracter >= '0' && caracter <= '9') && !(caracter >= 'A' && caracter <= 'Z') && !(caracter >= 'a' && caracter <= 'z'))
                 {
                     return false;
                 }
