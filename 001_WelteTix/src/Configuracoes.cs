@@ -736,8 +736,8 @@ namespace WelteTix
         {
             try
             {
-                examesJson = examesJson.Replace("NOME", "@NOME");
-                examesJson = examesJson.Replace("PENDENTE", "@PENDENTE");
+                examesJson = examesJson.Replace("\"NOME\":", "\"@NOME\":");
+                examesJson = examesJson.Replace("\"PENDENTE\":", "\"@PENDENTE\":");
                 return JsonConvert.DeserializeXmlNode(examesJson).InnerXml;
             }
             catch (Exception ex)
@@ -757,9 +757,10 @@ namespace WelteTix
             }
             //Fim
 
-            StreamWriter sw = new StreamWriter(Outputfile, false, Encoding.GetEncoding(28591));
-            sw.Write(sb.ToString());
-            sw.Close();
+            using (StreamWriter sw = new StreamWriter(Outputfile, false, Encoding.GetEncoding(28591)))
+            {
+                sw.Write(sb.ToString());
+            }
         }
 
         public static string CalculaSenhaMestra(string chaveCliente)
@@ -787,7 +788,7 @@ namespace WelteTix
             IniData data = parser.ReadFile(iniPath);
             data.Configuration.AssigmentSpacer = "";
             data["Settings"]["LastClean"] = DateTime.Today.ToShortDateString();
-            
+            parser.WriteFile(iniPath, data);
         }
 
         public static string getTipoSms(int i)

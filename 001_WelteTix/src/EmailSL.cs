@@ -84,6 +84,7 @@ namespace WelteTix
             email.From = new MailAddress(textoNomeRemetente + "<" + email_remetente + ">");
 
             email.To.Add(email_destinatario);
+            email.ReplyToList.Add(email_resposta);
             email.Priority = MailPriority.Normal;
             email.IsBodyHtml = true;
             email.Subject = assunto;
@@ -116,6 +117,7 @@ namespace WelteTix
             {
                 // Runs whether or not sending succeeded.
                 email.Dispose();
+                servidor.Dispose();
             }
         }
         #endregion

@@ -12,20 +12,19 @@ namespace WelteTix
             // lista starts empty on each call, but tamanho is added onto the value passed in.
             lista = new ArrayList();
 
-            // EndsWith is case-sensitive, so ".PDF" files are skipped.
+            // The extension is matched in any case, so ".PDF" files are listed too.
             var files = from file in Directory.EnumerateFiles(caminho, "*.*", SearchOption.AllDirectories)
-                        where file.EndsWith(".pdf")
+                        where file.EndsWith(".pdf", StringComparison.OrdinalIgnoreCase)
                         select file;
 
             foreach (string sFileName in files)
             {
-                // Matches file names that start with documento. Each match adds documento itself,
-                // not the file path.
+                // Matches file names that start with documento. Each match adds the file path.
                 if (Path.GetFileName(sFileName).IndexOf(documento) == 0)
                 {
                     var rd = new FileInfo(sFileName);
                     tamanho = tamanho + Convert.ToInt32(rd.Length);
-                    lista.Add(documento);
+                    lista.Add(sFileName);
                 }
             }
         }

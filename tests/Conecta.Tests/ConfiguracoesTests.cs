@@ -1,6 +1,9 @@
 using System;
 using System.IO;
 using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using System.Xml;
 using WelteTix;
@@ -139,6 +142,27 @@ namespace Conecta.Tests
             Assert.Equal("lab@exemplo.com", config.GetAttribute("Email"));
             Assert.Equal("smtp.exemplo.com", config.GetAttribute("Smtp"));
             Assert.Equal("587", config.GetAttribute("Porta"));
+        }
+
+        [Fact]
+        public void EmailDeTesteRespondeAoRemetente()
+        {
+            TcpListener tcp = new TcpListener(IPAddress.Loopback, 0);
+            tcp.Start();
+            MethodInfo recebe = typeof(AutoriaTests).GetMethod("RecebeEmail", BindingFlags.NonPublic | BindingFlags.Static);
+            Task<string> recebido = Task.Run(() => (string)recebe.Invoke(null, new object[] { tcp }));
+            Dialogos d = Menu("Envio de Email", f =>
+            {
+                Texto(f, "txtEmail", "lab@exemplo.com");
+                Texto(f, "txtSmtp", "127.0.0.1");
+                Texto(f, "txtPorta", ((IPEndPoint)tcp.LocalEndpoint).Port.ToString());
+                Controle<Button>(f, "btnTestar").PerformClick();
+                Controle<Button>(f, "btnCancelar").PerformClick();
+            });
+            tcp.Stop();
+
+            Assert.Contains("E-mail de teste enviado para lab@exemplo.com.", d.Mensagens);
+            Assert.Contains("Reply-To: lab@exemplo.com", recebido.Result);
         }
 
         [Fact]
