@@ -495,9 +495,9 @@ namespace Conecta
             tpResultado.SelectedIndex = 0;
         }
         /// <summary>
-        /// Checks run by Visualizar. It uses the same rules as ValidaDocumento and also requires a
-        /// title. It sets the wait cursor first and resets it on each failure. On success the
-        /// cursor stays busy until VisualizaDoc resets it.
+        /// Checks run by Visualizar. It uses the same rules as ValidaDocumento, less the service
+        /// order characters, and also requires a title. It sets the wait cursor first and resets
+        /// it on each failure. On success the cursor stays busy until VisualizaDoc resets it.
         /// </summary>
         private bool ValidaDoc()
         {
@@ -678,6 +678,7 @@ namespace Conecta
             {
                 // Any error while building or writing the file is only shown in a message, and
                 // nothing is retried.
+                this.Cursor = Cursors.Default;
                 MessageBox.Show(ex.Message, "Erro - Incluir Documento");
             }
         }
@@ -742,6 +743,13 @@ namespace Conecta
             {
                 MessageBox.Show
                     ("Por favor, digite uma ordem de serviço.", "Atenção!");
+                txtOrdemServico.Focus();
+                this.Cursor = Cursors.Default;
+                return false;
+            }
+            if (clientesDAO.ValidaChave(txtOrdemServico.Text) == false)
+            {
+                MessageBox.Show("A Codigo do Documento deve possuir apenas letras, números ou ponto (.), traço (-) e sublinhado (_).", "Atenção!");
                 txtOrdemServico.Focus();
                 this.Cursor = Cursors.Default;
                 return false;
@@ -860,9 +868,9 @@ namespace Conecta
         {
 
             StringBuilder sb = new StringBuilder();
-            // GetTempFileName creates an empty .tmp file. Appending .htm gives a second path, so
-            // the shell opens the preview with the program registered for web pages.
-            string strTempFile = System.IO.Path.GetTempFileName() + ".htm";
+            // A random name in the temp folder, with .htm so the browser shows it as a web page.
+            // No empty .tmp file is created beside it.
+            string strTempFile = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.IO.Path.GetRandomFileName() + ".htm");
             try
             {
                 if (richTextBox1.Text == "")
@@ -908,6 +916,7 @@ namespace Conecta
             }
             catch (Exception ex)
             {
+                this.Cursor = Cursors.Default;
                 MessageBox.Show(ex.Message, "Erro - Visualizar Documento");
             }
         }
@@ -927,6 +936,10 @@ namespace Conecta
             // The new style replaces the whole style, so making text bold clears italic and
             // underline on it.
             System.Drawing.FontStyle _estilo;
+            if (this.richTextBox1.SelectionFont == null)
+            {
+                return;
+            }
             if (this.richTextBox1.SelectionFont.Bold)
             {
                 _estilo = FontStyle.Regular;
@@ -944,6 +957,10 @@ namespace Conecta
         {
             // As with bold, setting italic clears bold and underline on the selection.
             System.Drawing.FontStyle _estilo;
+            if (this.richTextBox1.SelectionFont == null)
+            {
+                return;
+            }
             if (this.richTextBox1.SelectionFont.Italic)
             {
                 _estilo = FontStyle.Regular;
@@ -961,6 +978,10 @@ namespace Conecta
         {
             // As with bold, setting underline clears bold and italic on the selection.
             System.Drawing.FontStyle _estilo;
+            if (this.richTextBox1.SelectionFont == null)
+            {
+                return;
+            }
             if (this.richTextBox1.SelectionFont.Underline)
             {
                 _estilo = FontStyle.Regular;
@@ -1074,13 +1095,13 @@ namespace Conecta
                     strReturn = strReturn + "<u>";
                 }
                 // add the first char
-                strReturn = strReturn + Box.Text.Substring(0, 1);
+                strReturn = strReturn + Box.Text.Substring(0, 1).Replace("&", "&amp;").Replace("<", "&lt;").Replace(">", "&gt;");
 
                 // loop all chars in the RichTextBox
                 for (int i = 1; i <= Box.Text.Length - 1; i++)
                 {
                     // select char
-                    Box.Select((i - 1), 1);
+                    Box.Select(i, 1);
 
                     // check if style info changed
                     if (Box.SelectionColor.ToKnownColor().ToString() != Color | Box.SelectionFont.FontFamily.Name != Align | Box.SelectionFont.Size != Size)
@@ -1154,7 +1175,7 @@ namespace Conecta
 
 
                     // add the char to the output-string
-                    strReturn = strReturn + Box.Text.Substring(i, 1);
+                    strReturn = strReturn + Box.Text.Substring(i, 1).Replace("&", "&amp;").Replace("<", "&lt;").Replace(">", "&gt;");
 
                     // write current style info to compare it with next char
                     Color = Box.SelectionColor.ToKnownColor().ToString();
@@ -1172,12 +1193,17 @@ namespace Conecta
                 // write the last tags
                 if (Bold)
                 {
-                    strReturn = strReturn + "";
+                    strReturn = strReturn + "</b>";
                 }
 
                 if (Italic)
                 {
-                    strReturn = strReturn + "";
+                    strReturn = strReturn + "</i>";
+                }
+
+                if (Underlined)
+                {
+                    strReturn = strReturn + "</u>";
                 }
 
 
