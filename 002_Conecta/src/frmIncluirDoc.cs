@@ -1335,6 +1335,7 @@ namespace Conecta
                     {
                         MessageBox.Show("Se você escolheu tipo de resultado PDF, deve selecionar um arquivo PDF para enviar.", "Atenção!");
                         this.btnLocalizar.Focus();
+                        Cursor = Cursors.Default;
                         return;
                     }
                     #endregion
@@ -1396,6 +1397,7 @@ namespace Conecta
             }
             catch (Exception ex)
             {
+                Cursor = Cursors.Default;
                 MessageBox.Show(ex.Message, "Erro - Incluir Documento");
             }
         }
@@ -1640,6 +1642,24 @@ namespace Conecta
                 }
             }
 
+            if (chkAss.Enabled && chkAss.Checked)
+            {
+                if (this.txtNomeAss.Text == "")
+                {
+                    MessageBox.Show("Você deve digitar o nome da assinatura.", "Atenção!");
+                    this.txtNomeAss.Focus();
+                    Cursor = Cursors.Default;
+                    return (false);
+                }
+
+                if (rdoEsquerda.Checked == false & rdoCentro.Checked == false & rdoDireita.Checked == false)
+                {
+                    MessageBox.Show("Você deve escolher o alinhamento da assinatura.", "Atenção!");
+                    Cursor = Cursors.Default;
+                    return (false);
+                }
+            }
+
             #endregion
             return (true);
         }
@@ -1709,7 +1729,7 @@ namespace Conecta
             }
 
             WelteTix.Configuracoes.MontaArquivo("RE", this.txtTitulo.Text, _TipoUsu, this.txtChave.Text, this.txtSenha.Text,
-                this.txtOrdemServico.Text, _strTipo, chaves, this.txtArq.Text, this.txtCelular.Text, this.txtMensagemSMS.Text,
+                this.txtOrdemServico.Text, _strTipo, chaves, _strConteudo, this.txtCelular.Text, this.txtMensagemSMS.Text,
     "O", "", this.txtRegANS.Text, this.txtNumCarteira.Text, this._numguia, this._exameguia, ConectaApp.ClienteAtual.FlagCripto, null, ref sb);
         }
         void RetornaConteudoRI(ref StringBuilder sb, string chaves)
@@ -1884,14 +1904,14 @@ namespace Conecta
             }
 
             //Adiciona o primeiro caracter do texto
-            StrRet = StrRet + Box.Text.Substring(0, 1);
+            StrRet = StrRet + Box.Text.Substring(0, 1).Replace("&", "&amp;").Replace("<", "&lt;").Replace(">", "&gt;");
 
             //Corre por cada caracter buscando por atributos alterados
             for (int a = 1; a < Box.Text.Length; a++)
             {
 
                 //extrai a onde apontado
-                Box.Select(a - 1, 1);
+                Box.Select(a, 1);
 
                 // A new span opens when the color name, family or size changes. The earlier span
                 // is closed first, so spans never nest.
@@ -1966,7 +1986,7 @@ namespace Conecta
                 }
 
                 //Adiciona o caracter em questão
-                StrRet = StrRet + Box.Text.Substring(a, 1);
+                StrRet = StrRet + Box.Text.Substring(a, 1).Replace("&", "&amp;").Replace("<", "&lt;").Replace(">", "&gt;");
 
                 //reatribui as variáveis de verificação
                 fntcolstr = Box.SelectionColor.ToKnownColor().ToString();
@@ -1983,8 +2003,9 @@ namespace Conecta
 
             //completa a formatação
             if (Bold)
-            { StrRet = StrRet ?? ""; } if (Italic)
-            { StrRet = StrRet ?? ""; }
+            { StrRet = StrRet + "</b>"; } if (Italic)
+            { StrRet = StrRet + "</i>"; } if (Underline)
+            { StrRet = StrRet + "</u>"; }
             // Closes the div and span opened before the loop and the last ones opened inside it.
             StrRet = StrRet + "</div></span>";
 
@@ -2008,10 +2029,9 @@ namespace Conecta
         private void VisualizaDoc()
         {
             StringBuilder sb = new StringBuilder();
-            // GetTempFileName creates a zero-byte .tmp file. Appending ".htm" gives a separate
-            // path, so the shell opens the preview by its extension. The .tmp file is left in
-            // place.
-            string _TmpFile = System.IO.Path.GetTempFileName() + ".htm";
+            // A random name in the temp folder, with ".htm" so the browser shows it as a web page.
+            // No zero-byte .tmp file is created beside it.
+            string _TmpFile = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.IO.Path.GetRandomFileName() + ".htm");
             
             try
             {
@@ -2155,6 +2175,7 @@ namespace Conecta
             }
             catch (Exception ex)
             {
+                Cursor = Cursors.Default;
                 MessageBox.Show(ex.Message, "Erro - Visualizar Documento");
             }
         }
@@ -2176,6 +2197,10 @@ namespace Conecta
             // leaves Regular and drops italic and underline, and likewise for the italic and
             // underline buttons.
             FontStyle _estilo;
+            if (txtArq.SelectionFont == null)
+            {
+                return;
+            }
             if (txtArq.SelectionFont.Bold == true)
             {
                 _estilo = FontStyle.Regular;
@@ -2191,6 +2216,10 @@ namespace Conecta
         private void btnItalico_Click(object sender, EventArgs e)
         {
             FontStyle _estilo;
+            if (txtArq.SelectionFont == null)
+            {
+                return;
+            }
             if (txtArq.SelectionFont.Italic == true)
             {
                 _estilo = FontStyle.Regular;
@@ -2207,6 +2236,10 @@ namespace Conecta
         private void btnSublinhado_Click(object sender, EventArgs e)
         {
             FontStyle _estilo;
+            if (txtArq.SelectionFont == null)
+            {
+                return;
+            }
             if (txtArq.SelectionFont.Underline == true)
             {
                 _estilo = FontStyle.Regular;
@@ -2364,13 +2397,13 @@ namespace Conecta
             //médico
             else if (cmbTipoUsuario.SelectedIndex == 1)
             {
+                // habilita todos os campos da operadora no formulario
+                HabilitaOperadora(false);
+
                 this.txtSenha.Enabled = false;
                 this.txtSenha.Text = "";
                 this.txtSenha.BackColor = SystemColors.Control;
                 this.lblSenha.Enabled = false;
-
-                // habilita todos os campos da operadora no formulario
-                HabilitaOperadora(false);
             }
             // operadora
             else if (cmbTipoUsuario.SelectedIndex == 2)

@@ -326,6 +326,76 @@ namespace Conecta.Tests
             Assert.Contains("Sem alteracoes", xml);
         }
 
+        [Fact]
+        public void LaudoMedicoNegritoNoLugarETextoEscapado()
+        {
+            frmIncluirDocLaudoMedico laudo = new frmIncluirDocLaudoMedico();
+            laudo.Show();
+            Controle<TextBox>(laudo, "txtChave").Text = "MED01";
+            Controle<TextBox>(laudo, "txtOrdemServico").Text = "OS7";
+            Controle<TextBox>(laudo, "txtTitulo").Text = "Laudo";
+            RichTextBox texto = Controle<RichTextBox>(laudo, "richTextBox1");
+            texto.Text = "Um forte dia: <5 & >2";
+            texto.Select(3, 5);
+            Controle<Button>(laudo, "btnNegrito").PerformClick();
+            using (new Dialogos())
+                Controle<Button>(laudo, "btnSalvar").PerformClick();
+            laudo.Close();
+
+            string xml = File.ReadAllText(Path.Combine(_cliente.DirEnvio, "LAB01-OS7.XML"));
+            Assert.Contains("Um <b>forte</b> dia", xml);
+            Assert.Contains("dia: &lt;5 &amp; &gt;2", xml);
+        }
+
+        [Fact]
+        public void TextoComNegritoEAssinaturaGravaHtml()
+        {
+            frmIncluirDoc doc = new frmIncluirDoc();
+            doc.Show();
+            Controle<ComboBox>(doc, "tpResultado").SelectedIndex = 0;
+            Controle<ComboBox>(doc, "cmbTipoUsuario").SelectedIndex = 1;
+            Controle<TextBox>(doc, "txtChave").Text = "MED01";
+            Controle<TextBox>(doc, "txtOrdemServico").Text = "OS2";
+            Controle<TextBox>(doc, "txtTitulo").Text = "Hemograma";
+            RichTextBox texto = Controle<RichTextBox>(doc, "txtArq");
+            texto.Text = "Um forte dia";
+            texto.Select(3, 5);
+            Controle<Button>(doc, "btnNegrito").PerformClick();
+            Controle<CheckBox>(doc, "chkAss").Checked = true;
+            Controle<TextBox>(doc, "txtNomeAss").Text = "dr";
+            Controle<RadioButton>(doc, "rdoCentro").Checked = true;
+            using (new Dialogos())
+                Controle<Button>(doc, "btnSalvar").PerformClick();
+            doc.Close();
+
+            string xml = File.ReadAllText(Path.Combine(_cliente.DirEnvio, "LAB01-OS2.XML"));
+            Assert.Contains("Um <b>forte</b> dia", xml);
+            Assert.Contains("<div align='center'><img src='ass/LAB01-dr'></div>", xml);
+        }
+
+        [Fact]
+        public void ImagemComAssinaturaSemAlinhamentoNaoEGravada()
+        {
+            frmIncluirDoc doc = new frmIncluirDoc();
+            doc.Show();
+            Controle<ComboBox>(doc, "tpResultado").SelectedIndex = 1;
+            Controle<ComboBox>(doc, "cmbTipoUsuario").SelectedIndex = 1;
+            Controle<TextBox>(doc, "txtChave").Text = "MED01";
+            Controle<TextBox>(doc, "txtOrdemServico").Text = "OS3";
+            Controle<TextBox>(doc, "txtTitulo").Text = "Raio X";
+            Controle<ListBox>(doc, "lstImagens").Items.Add(Pdf("raio.jpg"));
+            Controle<CheckBox>(doc, "chkAss").Checked = true;
+            Controle<TextBox>(doc, "txtNomeAss").Text = "dr";
+            using (Dialogos d = new Dialogos())
+            {
+                Controle<Button>(doc, "btnSalvar").PerformClick();
+                Assert.Equal(new[] { "Você deve escolher o alinhamento da assinatura." }, d.Mensagens);
+            }
+            doc.Close();
+            Assert.Empty(Fila());
+            Assert.Empty(Directory.GetFiles(_cliente.DirEnvioImagem));
+        }
+
         /// <summary>
         /// Um RP na fila, já na lista principal com a linha marcada.
         /// </summary>
