@@ -224,7 +224,7 @@ namespace Conecta
                 if (item.Checked)
                 {
                     // This is an exact match on any subitem, using the result's key column.
-                    ListViewItem item2 = listviewdoc.FindItemWithText(item.SubItems[2].Text, true, 0, true);
+                    ListViewItem item2 = listviewdoc.FindItemWithText(item.SubItems[2].Text, true, 0, false);
                     if (item2 != null)
                     {
                         item2.Selected = true;

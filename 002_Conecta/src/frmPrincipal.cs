@@ -133,9 +133,9 @@ namespace Conecta
         /// </summary>
         private BackgroundWorker bw = new BackgroundWorker();
         /// <summary>
-        /// Runs CarregaDocumentos behind the frmListaDoc wait dialog. It must not be started again
-        /// while a load is running, because RunWorkerAsync throws InvalidOperationException when
-        /// the worker is busy.
+        /// Runs CarregaDocumentos behind the frmListaDoc wait dialog, in its RunWorkerCompleted on the
+        /// form's thread. It must not be started again while a load is running, because
+        /// RunWorkerAsync throws InvalidOperationException when the worker is busy.
         /// </summary>
         private BackgroundWorker bwListaDoc = new BackgroundWorker();
         private MenuItem menuItem4;
@@ -190,7 +190,7 @@ namespace Conecta
             // 
             bw.WorkerSupportsCancellation = true;
 
-            // Cancellation support must stay enabled because both DoWork handlers call
+            // Cancellation support must stay enabled because the handlers of both workers call
             // CancelAsync, which throws InvalidOperationException when WorkerSupportsCancellation
             // is false.
             bw.DoWork += new DoWorkEventHandler(bw_DoWork);
@@ -1398,27 +1398,30 @@ namespace Conecta
 
             //Exibe o formulario de espera
             frmListaDoc.ShowDialog();
+            frmListaDoc.Dispose();
 
         }       
         
         //Worker para manter FORM de lista na frente
         private void bwListaDoc_DoWork(object sender, DoWorkEventArgs e)
         {
-            try
-            {
-                CarregaDocumentos((frmWait)e.Argument);
-            }
-            catch (Exception ex)
-            {
-                // The exception is handled here, so RunWorkerCompleted still runs, closes the wait
-                // form and sees no Error.
-                bwListaDoc.CancelAsync();
-                MessageBox.Show(ex.Message, "Erro");
-            }
+            // The list is loaded in RunWorkerCompleted, on the thread of the form, because it
+            // changes the list, labels and buttons and opens dialogs.
+            e.Result = e.Argument;
         }
 
         private void bwListaDoc_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            try
+            {
+                CarregaDocumentos((frmWait)e.Result);
+            }
+            catch (Exception ex)
+            {
+                // The exception is handled here, so the wait form below is still closed.
+                bwListaDoc.CancelAsync();
+                MessageBox.Show(ex.Message, "Erro");
+            }
             // Closing this dialog releases the ShowDialog call in MostraDocumento.
             frmListaDoc.Close();
         }
@@ -1460,6 +1463,10 @@ namespace Conecta
                 // Limpa o ListView
                 listView1.BeginUpdate();
                 listView1.Items.Clear();
+                // An empty Tag marks the list as showing documents. ImprimirRelatorio,
+                // LocalizarDocumento and the mouse handler read Tag.ToString(), so it is set before
+                // the early returns below.
+                listView1.Tag = "";
 
                 // Se a propriedade tiver um valor, entao verifica, caso exista eu atribuo a um objeto que sera utilizado
                 // na leitura dos arquivos, caso ao contrario eu exibo mensagem e termino o metodo.
@@ -1539,7 +1546,7 @@ namespace Conecta
 
                                 totalErro += 1;
 
-                                break;
+                                continue;
                             }
                             // Caso foi extensão invalida eu faco o tratamento de erro (rar, exe, dll, gz, pdf, zip)
                             else if (fileEnvio.Extension == ".rar" | fileEnvio.Extension == ".exe" | fileEnvio.Extension == ".dll" | fileEnvio.Extension == ".gz" | fileEnvio.Extension == ".pdf" | fileEnvio.Extension == ".zip")
@@ -1552,7 +1559,7 @@ namespace Conecta
 
                                 totalErro += 1;
 
-                                break;
+                                continue;
                             }
                             else
                             {
@@ -1611,10 +1618,6 @@ namespace Conecta
                     }
                 }
 
-                // An empty Tag marks the list as showing documents. ImprimirRelatorio,
-                // LocalizarDocumento and the mouse handler read Tag.ToString(), so it must be
-                // non-null before they run.
-                listView1.Tag = "";
                 listView1.EndUpdate();
 
                 if (totalErro > 0)
@@ -1670,8 +1673,8 @@ namespace Conecta
             {
                 listView1.Tag = "";
                 listView1.EndUpdate();
-                // Rethrown with the method name as prefix. bwListaDoc_DoWork catches it and shows
-                // the message.
+                // Rethrown with the method name as prefix. bwListaDoc_RunWorkerCompleted catches it
+                // and shows the message.
                 throw new Exception("CarregaDocumentos: " + ex.Message);
             }
         }
@@ -2286,13 +2289,13 @@ namespace Conecta
         {
             if (habilita)
             {
-                this.toolBarPrincipal.Buttons[8].Enabled = true;
-                this.toolBarPrincipal.Buttons[8].ToolTipText = "Relatório de Documentos a Enviar";
+                this.btnImprimir.Enabled = true;
+                this.btnImprimir.ToolTipText = "Relatório de Documentos a Enviar";
             }
             else
             {
-                this.toolBarPrincipal.Buttons[8].Enabled = false;
-                this.toolBarPrincipal.Buttons[8].ToolTipText = "";
+                this.btnImprimir.Enabled = false;
+                this.btnImprimir.ToolTipText = "";
             }
         }
 
@@ -2314,7 +2317,7 @@ namespace Conecta
             }
             catch (Exception ex)
             {
-                MessageBox.Show("Erro", "LimparLogErro :" + ex.Message);
+                MessageBox.Show("LimparLogErro :" + ex.Message, "Erro");
             }
         }
 

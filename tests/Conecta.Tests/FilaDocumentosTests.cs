@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.IO;
 using System.Text;
+using System.Threading;
 using System.Windows.Forms;
 using WelteTix;
 using WelteTix.DAO;
@@ -82,6 +83,113 @@ namespace Conecta.Tests
             Assert.Equal(new[] { "quebrado.XML", "c.zip" }, new[] { ((Erros)erros[0]).Arquivo, ((Erros)erros[1]).Arquivo });
             Assert.True(File.Exists(_pasta + "Arquivos_Errados/LAB01/quebrado.XML"));
             Assert.False(File.Exists(Path.Combine(_envio, "quebrado.XML")));
+        }
+
+        [Fact]
+        public void ArquivoDeExtensaoInvalidaNaoInterrompeALista()
+        {
+            File.WriteAllText(Path.Combine(_envio, "c.zip"), "zip");
+            File.SetLastWriteTime(Path.Combine(_envio, "c.zip"), DateTime.Now.AddMinutes(-5));
+            string a = Escreve("a.XML", "PAC01", 4);
+            string b = Escreve("b.XML", "PAC02", 2);
+            frmPrincipal principal = frmPrincipal.GetInstance();
+
+            using (Dialogos dialogos = new Dialogos(f =>
+            {
+                f.Close();
+                return true;
+            }))
+            {
+                principal.CarregaDocumentos(Espera(false));
+                Assert.Contains("Foi encontrado 1 arquivo errado", dialogos.Mensagens[0]);
+            }
+
+            Assert.Equal("2 documentos a enviar", principal.lblNumDocs.Text);
+            Assert.Equal(new[] { a, b }, new[] { principal.listView1.Items[0].Tag, principal.listView1.Items[1].Tag });
+        }
+
+        [Fact]
+        public void ListaQueParaAntesDosArquivosAindaEhAFila()
+        {
+            frmPrincipal principal = frmPrincipal.GetInstance();
+            // Sem Tag, como a lista ao abrir o programa.
+            principal.listView1.Tag = null;
+            _cliente.DirEnvio = _pasta + "apagado";
+            using (Dialogos dialogos = new Dialogos())
+            {
+                principal.CarregaDocumentos(Espera(false));
+                Assert.Equal(new[] { "O diretório de Envio não foi encontrado." }, dialogos.Mensagens);
+            }
+            Assert.Equal("", principal.listView1.Tag);
+
+            // Um arquivo de assinatura pendente na pasta de PDF.
+            principal.listView1.Tag = null;
+            _cliente.DirEnvio = _envio;
+            _cliente.EnvioPdf = "S";
+            _cliente.DirEnvioPDF = Directory.CreateDirectory(_pasta + "pdf").FullName;
+            File.WriteAllText(Path.Combine(_cliente.DirEnvioPDF, "laudo.$$$"), "");
+            principal.CarregaDocumentos(Espera(false));
+            Assert.Equal("", principal.listView1.Tag);
+        }
+
+        [Fact]
+        public void ListaCarregadaNaThreadDaJanela()
+        {
+            string a = Escreve("a.XML", "PAC01", 2);
+            frmPrincipal principal = frmPrincipal.GetInstance();
+            principal.lblNumDocs.Text = "";
+            Thread rotulo = null;
+            EventHandler anota = delegate { rotulo = Thread.CurrentThread; };
+            principal.lblNumDocs.TextChanged += anota;
+            try
+            {
+                using (new Dialogos())
+                    principal.MostraDocumento();
+            }
+            finally
+            {
+                principal.lblNumDocs.TextChanged -= anota;
+            }
+
+            Assert.Equal("1 documento a enviar", principal.lblNumDocs.Text);
+            Assert.Equal(a, principal.listView1.Items[0].Tag);
+            Assert.Same(Thread.CurrentThread, rotulo);
+        }
+
+        [Fact]
+        public void LocalizarNosErrosSelecionaALinhaDaChave()
+        {
+            Comunicador com = new Comunicador(_pasta, _cliente);
+            foreach (string chave in new[] { "PAC10", "PAC1" })
+                com.GeraLogErro(new Documento() { chaves = new ArrayList { chave }, documento = "OS-" + chave, nomearq = chave + ".XML" },
+                    10, "Chave não informada", false, "E");
+            frmAbrirLogErro abrir = new frmAbrirLogErro();
+            abrir.Show();
+            ((Button)abrir.Controls.Find("btnOK", true)[0]).PerformClick();
+            ListView lista = frmPrincipal.GetInstance().listView1;
+            IntPtr handle = lista.Handle;
+            try
+            {
+                Assert.Equal("SLERRO", lista.Tag);
+                frmLocalizarDoc localizar = new frmLocalizarDoc(lista, "SLERRO");
+                localizar.Show();
+                ((RadioButton)localizar.Controls.Find("rdoChave", true)[0]).Checked = true;
+                localizar.Controls.Find("txtLocalizar", true)[0].Text = "PAC1";
+                ((Button)localizar.Controls.Find("BtnLocalizar", true)[0]).PerformClick();
+                ListView achados = (ListView)localizar.Controls.Find("lvwLocaliza", true)[0];
+                Assert.Equal("PAC10 PAC1", achados.Items[0].SubItems[2].Text + " " + achados.Items[1].SubItems[2].Text);
+                achados.Items[1].Checked = true;
+                ((Button)localizar.Controls.Find("BtnMarcaEnvio", true)[0]).PerformClick();
+
+                Assert.Single(lista.SelectedItems);
+                Assert.Equal("PAC1", lista.SelectedItems[0].SubItems[3].Text);
+            }
+            finally
+            {
+                lista.Items.Clear();
+                lista.CheckBoxes = true;
+                lista.Tag = "";
+            }
         }
 
         [Fact]
