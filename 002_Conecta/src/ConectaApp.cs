@@ -195,11 +195,11 @@ namespace Conecta
                             Application.Run(frmPrincipal.GetInstance());
                         }
                 }
-                catch
+                catch (Exception ex)
                 {
-                    // Any exception from the login or the main form is replaced by one with the
-                    // message "frmAutenticacao". The outer catch shows that message.
-                    throw new Exception("frmAutenticacao");
+                    // Any exception from the login or the main form is rethrown with the prefix
+                    // "frmAutenticacao: " before its message. The outer catch shows that message.
+                    throw new Exception("frmAutenticacao: " + ex.Message, ex);
                 }
             }
             catch (Exception ex)
@@ -479,8 +479,9 @@ namespace Conecta
                 CriaXslt(ArqTemporarioXSLT, tipoRelatorio);
 
                 XmlReaderSettings settings = new XmlReaderSettings();
-                XmlReader reader = XmlReader.Create(ArqTemporarioXML, settings);
-                XPathDocument XmlOrigem = new XPathDocument(reader);
+                XPathDocument XmlOrigem;
+                using (XmlReader reader = XmlReader.Create(ArqTemporarioXML, settings))
+                    XmlOrigem = new XPathDocument(reader);
                 string ArqTemporarioHTML = System.IO.Path.GetTempFileName();
                 // GetTempFileName creates an empty ".tmp" file. The report is written to a sibling
                 // ".htm" path so the browser renders it as HTML. The empty ".tmp" file is left
@@ -488,15 +489,15 @@ namespace Conecta
                 ArqTemporarioHTML = ArqTemporarioHTML.Replace(".tmp", ".htm");
                 // Code page 28591 is ISO-8859-1, which matches the encoding declared in the
                 // stylesheet CriaXslt writes.
-                StreamWriter outputWriter = new StreamWriter(ArqTemporarioHTML, false, Encoding.GetEncoding(28591));
-                XslCompiledTransform XSLtf = new XslCompiledTransform();
-                XSLtf.Load(ArqTemporarioXSLT);
-                XSLtf.Transform(XmlOrigem, null, outputWriter);
-                outputWriter.Close();
-                reader.Close();
+                using (StreamWriter outputWriter = new StreamWriter(ArqTemporarioHTML, false, Encoding.GetEncoding(28591)))
+                {
+                    XslCompiledTransform XSLtf = new XslCompiledTransform();
+                    XSLtf.Load(ArqTemporarioXSLT);
+                    XSLtf.Transform(XmlOrigem, null, outputWriter);
+                }
                 // The report is opened with Internet Explorer by executable name, whatever the
                 // default browser is.
-                System.Diagnostics.Process.Start("Iexplore.exe", ArqTemporarioHTML);
+                System.Diagnostics.Process.Start("Iexplore.exe", "\"" + ArqTemporarioHTML + "\"");
 
            
             }
@@ -510,9 +511,9 @@ namespace Conecta
         {
             try
             {
-                // A file named temp.txt already in the folder is overwritten and then deleted.
-                // Every failure, not only access denied, returns false.
-                string noFile = dirEnvio + @"\temp.txt";
+                // A new file with a unique name is created and then deleted, so no file already in
+                // the folder is touched. Every failure, not only access denied, returns false.
+                string noFile = dirEnvio + @"\temp" + Guid.NewGuid().ToString("N") + ".txt";
                 System.IO.File.Create(noFile).Close();
                 System.IO.File.Delete(noFile);
                 return true;
@@ -595,7 +596,7 @@ namespace Conecta
             Existe = false;
             // Environment.OSVersion.ToString starts with "Microsoft Windows NT", so the NT 4.0
             // test looks for that text.
-            if (verWindows.IndexOf("Microsoft Windows NT 4.0") > 0)
+            if (verWindows.IndexOf("Microsoft Windows NT 4.0") >= 0)
             {
                 return Existe;
             }
@@ -642,6 +643,7 @@ namespace Conecta
                 t.Comment = "Envio automatico de Resultado de Exames";
                 t.Creator = "CONECTA SLINE";
             }
+            st.Dispose();
             return t;
 
         }
@@ -875,7 +877,7 @@ namespace Conecta
         {
             bool Existe = false;
             string verWindows = Environment.OSVersion.ToString();
-            if (verWindows.IndexOf("Microsoft Windows NT 4.0") > 0)
+            if (verWindows.IndexOf("Microsoft Windows NT 4.0") >= 0)
             {
                 return Existe;
             }
@@ -910,9 +912,11 @@ namespace Conecta
                                     Existe = true;
                                 }
                             }
+                            t.Close();
                         }
                     }
                 }
+                st.Dispose();
                 return Existe;
             }
             
@@ -954,11 +958,11 @@ namespace Conecta
                 if (!com.UltimaVersaoConecta(ref versao, ref linkeInstalador))
                     return;
 
-                // Version strings are compared by dropping the dots and reading the digits as one
-                // integer, so "5.42" becomes 542 and "5.43" becomes 543. Both strings must be
-                // digits and dots only, or int.Parse throws and the outer catch rethrows.
-                var V1 = int.Parse(versaoAtual.Replace(".", ""));
-                var V2 = int.Parse(versao.Replace(".", ""));
+                // Version strings are compared part by part, so "5.42" is below "5.43" and "6.1".
+                // Both strings must be two to four numbers with dots, or Version throws and the
+                // outer catch rethrows.
+                var V1 = new Version(versaoAtual);
+                var V2 = new Version(versao);
 
                 if (V1 < V2)
                 {
@@ -1013,9 +1017,9 @@ namespace Conecta
             }
             catch (Exception ex)
             {
-                // The message of the rethrown exception carries the stack trace of the caught one,
-                // not its message.
-                throw new System.Exception("Erro VerificarAutoUpdate :" + ex.StackTrace);
+                // The message of the rethrown exception carries the message of the caught one, so
+                // InicializaAplicacao can tell a proxy authentication error.
+                throw new System.Exception("Erro VerificarAutoUpdate :" + ex.Message);
             }
         }
 
@@ -1026,7 +1030,7 @@ namespace Conecta
             // The comparison is case-sensitive, so ".xml" is also turned into ".XML". For example,
             // "lote.txt" becomes "lote.XML".
             if (extensao != ".XML")
-                return text.Replace(extensao, ".XML");
+                return System.IO.Path.ChangeExtension(text, ".XML");
 
             return text;
         }

@@ -1,5 +1,11 @@
 using System;
+using System.Configuration;
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Text;
+using System.Threading;
 using System.Windows.Forms;
 using WelteTix;
 using WelteTix.DAO;
@@ -127,6 +133,60 @@ namespace Conecta.Tests
                     File.Delete(novo);
                 }
             }
+        }
+
+        [Fact]
+        public void AtualizacaoPorProxyQuePedeAutenticacaoDizOMotivo()
+        {
+            TcpListener proxy = new TcpListener(IPAddress.Loopback, 0);
+            proxy.Start();
+            Thread respostas = new Thread(() =>
+            {
+                try
+                {
+                    while (true)
+                        using (TcpClient conexao = proxy.AcceptTcpClient())
+                        using (NetworkStream rede = conexao.GetStream())
+                        {
+                            rede.Read(new byte[65536], 0, 65536);
+                            byte[] resposta = Encoding.ASCII.GetBytes("HTTP/1.1 407 Proxy Authentication Required\r\n" +
+                                "Proxy-Authenticate: Basic realm=\"proxy\"\r\nContent-Length: 0\r\nConnection: close\r\n\r\n");
+                            rede.Write(resposta, 0, resposta.Length);
+                        }
+                }
+                catch (Exception)
+                {
+                }
+            });
+            respostas.IsBackground = true;
+            respostas.Start();
+            // O portal pelo endereço de fora (o padrão), que só o proxy alcança.
+            Type tipo = typeof(ServicoWS).Assembly.GetType("WelteTix.Properties.Settings");
+            ApplicationSettingsBase def = (ApplicationSettingsBase)tipo.GetProperty("Default", BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Static).GetValue(null, null);
+            object endereco = def["WelteTix_resultados_envioservidor"];
+            def["WelteTix_resultados_envioservidor"] = "https://portal.exemplo/envioservidor/envioservidor.asmx";
+            File.WriteAllText(_pasta + "Conecta.proxy.xml", "<ProxySettings><Configuracao UsaProxy=\"S\" IntegradaWindows=\"N\" HTTP=\"127.0.0.1\" Porta=\"" +
+                ((IPEndPoint)proxy.LocalEndpoint).Port + "\" Usuario=\"\" Senha=\"\"/></ProxySettings>");
+            try
+            {
+                // A mesma verificação de InicializaAplicacao, que segue para o login.
+                Exception erro = Assert.Throws<Exception>(() => ConectaApp.VerificarAutoUpdate());
+                Assert.True(erro.Message.ToLower().Contains("proxy authentication required"), erro.Message);
+            }
+            finally
+            {
+                def["WelteTix_resultados_envioservidor"] = endereco;
+                proxy.Stop();
+            }
+        }
+
+        [Fact]
+        public void FormularioRegistradoEncontradoPeloNome()
+        {
+            frmPrincipal principal = frmPrincipal.GetInstance();
+            ConectaApp.Forms.Add(principal);
+            Assert.True(ConectaApp.Forms.FindItem("frmPrincipal"));
+            Assert.Same(principal, ConectaApp.Forms.Get("frmPrincipal"));
         }
 
         [Fact]

@@ -56,8 +56,7 @@ namespace Captura
 		}
 		public bool FindItem(string name){
 			foreach(Form i in m_coll){
-				// Case-insensitive, unlike Add and Get, so FindItem can report true where Get
-				// returns null.
+				// Case-insensitive, unlike Add, and the same as Get.
 				if(i.Name.ToLower() == name.ToLower()){
 					return true;
 				}
@@ -66,9 +65,8 @@ namespace Captura
 		}
 		public Form Get(string name){
 			foreach(Form i in m_coll){
-				// Compares the stored Name with the upper-cased argument, so only forms whose Name
-				// is already upper case can be found.
-				if(i.Name == name.ToUpper()){
+				// Case-insensitive, as FindItem, so a form FindItem reports is returned.
+				if(i.Name.ToUpper() == name.ToUpper()){
 					return i;
 				}
 			}
