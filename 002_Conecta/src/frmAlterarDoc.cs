@@ -991,16 +991,17 @@ namespace Conecta
 		{
 			if (ValidaDoc())
 			{
-				SalvarDocumento();
-				// SalvarDocumento catches and shows its own errors and does not throw. This line
-				// and the close run after a failed save too.
+				// SalvarDocumento catches and shows its own errors and does not throw. A failed save
+				// keeps the form open with the user's edits.
+				if (!SalvarDocumento())
+					return;
 				CloseQuery = true;
 				this.Close();
 			}
 
 		}
 
-		private void SalvarDocumento()
+		private bool SalvarDocumento()
 		{
 			StringBuilder sb = new StringBuilder();
 			string _chavesAdicionais = "";
@@ -1035,7 +1036,7 @@ namespace Conecta
 				if (ConectaApp.ClienteAtual.DirEnvio == "")
 				{
 					MessageBox.Show("Para corrigir um arquivo você deve configurar um diretório de envio.","Atenção!");
-					return;
+					return false;
 				}
 
 				// Renaming happens only when the document code changed. Both renamers also update
@@ -1059,7 +1060,9 @@ namespace Conecta
 			catch(System.Exception e)
 			{
 				MessageBox.Show(e.Message,"Erro");
+				return false;
 			}
+			return true;
 		}
 
 		private bool ValidaDoc()
@@ -1328,28 +1331,30 @@ namespace Conecta
 			string[] arquivosRI = Directory.GetFiles(ConectaApp.DirImagem);
 			foreach (string s in arquivosRI)
 			{
-				// Strips the folder and its separator, then matches file names that start with the
-				// old code. For example, with folder "C:\img" (6 characters) and
-				// "C:\img\ABC123_1.jpg", the name "ABC123_1.jpg" matches code "ABC123".
-				if (s.Substring(ConectaApp.DirImagem.Length+1, s.Length - ConectaApp.DirImagem.Length -1).IndexOf(DocAnterior)	== 0)
+				// Strips the folder and its separator, then matches the document's images, named
+				// old code + "$" + original name. For example, with folder "C:\img" (6 characters)
+				// and "C:\img\ABC123$1.jpg", the name "ABC123$1.jpg" matches code "ABC123".
+				if (s.Substring(ConectaApp.DirImagem.Length+1, s.Length - ConectaApp.DirImagem.Length -1).IndexOf(DocAnterior + "$")	== 0)
 				{
-					string novoarquivo = s.Replace(DocAnterior, txtDocumento.Text);
+					string novoarquivo = ConectaApp.DirImagem + "\\" + txtDocumento.Text + s.Substring(ConectaApp.DirImagem.Length + 1 + DocAnterior.Length);
 					System.IO.FileInfo fi = new FileInfo(s);
 					fi.CopyTo(novoarquivo,true);	
 					fi.Delete();
 				}
 			}
 
-			// Every occurrence of the old code in the assembled content is replaced, not only the
-			// code field.
-			sb.Replace(DocAnterior ,txtDocumento.Text);  		
+			// The image links in the assembled content name the images by the old code, as
+			// "RI/<key>/<code>$<name>"; only those follow the renamed images.
+			sb.Replace("/" + DocAnterior + "$", "/" + txtDocumento.Text + "$");  		
 
 			txtNomeArq.Text = txtNomeArq.Text.Replace(DocAnterior, txtDocumento.Text);
 		}
 
 		private void listBoxGuias_SelectedIndexChanged(object sender, EventArgs e)
 		{
-			CarregaListBoxExames(listBoxGuias.SelectedItem.ToString(),_exameguia);
+			// Items.Clear in CarregaListBoxGuias raises this event with no selection.
+			if (listBoxGuias.SelectedItem != null)
+				CarregaListBoxExames(listBoxGuias.SelectedItem.ToString(),_exameguia);
 		}
 
 
@@ -1375,6 +1380,7 @@ namespace Conecta
 					CarregaListBoxExames(_numguia[0].ToString(),_exameguia);
 				}
 			}
+			editarOP.Dispose();
 		}
 
 		private void frmAlterarDoc_Shown(object sender, EventArgs e)

@@ -168,7 +168,7 @@ namespace Conecta
           ++num;
         }
         // SubItems[4] holds the main list's column 1, a type code. "RP" removes one PDF named by
-        // the document code; "RI" removes every image file whose name starts with that code.
+        // the document code; "RI" removes every image file whose name starts with that code + "$".
         if (listViewItem.Checked && listViewItem.SubItems[4].Text == "RP")
           File.Delete(ConectaApp.DirImagem + "\\" + listViewItem.SubItems[3].Text + ".PDF");
         if (listViewItem.Checked && listViewItem.SubItems[4].Text == "RI")
@@ -193,8 +193,9 @@ namespace Conecta
       foreach (string file in Directory.GetFiles(dirAbertos))
       {
         // The substring skips the directory and one separator, so DirImagem must not end in a
-        // separator. IndexOf == 0 makes this a prefix match on the file name.
-        if (file.Substring(dirAbertos.Length + 1, file.Length - dirAbertos.Length - 1).IndexOf(codigoDoc) == 0)
+        // separator. The document's images are named code + "$" + original name, so only names
+        // starting with that prefix are deleted.
+        if (file.Substring(dirAbertos.Length + 1, file.Length - dirAbertos.Length - 1).IndexOf(codigoDoc + "$") == 0)
           File.Delete(file);
       }
     }

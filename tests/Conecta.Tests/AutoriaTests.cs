@@ -432,5 +432,154 @@ namespace Conecta.Tests
             }
             Assert.Empty(Fila());
         }
+
+        /// <summary>
+        /// Um RI na fila como frmIncluirDoc o grava: a imagem em DirEnvioImagem com o nome código +
+        /// "$" + nome e o link "RI/LAB01/código$nome" no texto.
+        /// </summary>
+        private void FilaComRi(string os, string imagem, string texto)
+        {
+            StringBuilder sb = new StringBuilder();
+            string conteudo = "<pre>\n" + texto + "\n</pre>\n<center><img name=\"imgRI\" src='RI/LAB01/" + os + "$" + imagem + "' width ='100%'></center><br/>";
+            Configuracoes.MontaArquivo("RI", "Raio X " + os, "S", "MED01", "", os, "IMG", "", conteudo, "", "", "", "", "", "", null, null, "N", null, ref sb);
+            Configuracoes.GravaLaudo(Path.Combine(_cliente.DirEnvio, "LAB01$" + os + ".XML"), sb, "");
+            File.WriteAllText(Path.Combine(_cliente.DirEnvioImagem, os + "$" + imagem), "imagem");
+        }
+
+        /// <summary>
+        /// Recarrega a lista principal e marca só a linha do código os (coluna 5).
+        /// </summary>
+        private static void Marca(string os)
+        {
+            frmPrincipal.GetInstance().CarregaDocumentos(new frmWait());
+            foreach (ListViewItem item in frmPrincipal.GetInstance().listView1.Items)
+                item.Checked = item.SubItems[5].Text == os;
+        }
+
+        private string[] Imagens()
+        {
+            string[] nomes = Directory.GetFiles(_cliente.DirEnvioImagem);
+            for (int i = 0; i < nomes.Length; i++)
+                nomes[i] = Path.GetFileName(nomes[i]);
+            Array.Sort(nomes, string.CompareOrdinal);
+            return nomes;
+        }
+
+        [Fact]
+        public void ExcluirRiApagaSoAsImagensDele()
+        {
+            FilaComRi("OS1", "a.jpg", "Normal");
+            FilaComRi("OS10", "b.jpg", "Normal");
+            Marca("OS1");
+            using (new Dialogos(f =>
+            {
+                if (f is frmExcluirDoc && f.Tag == null)
+                {
+                    f.Tag = "";
+                    f.BeginInvoke((Action)Controle<Button>(f, "btnExcluir").PerformClick);
+                }
+                return true;
+            }))
+                Menu("Excluir Documento").PerformClick();
+
+            Assert.Equal(new[] { "OS10$b.jpg" }, Imagens());
+            Assert.Equal(new[] { Path.Combine(_cliente.DirEnvio, "LAB01$OS10.XML") }, Fila());
+        }
+
+        /// <summary>
+        /// Abre pelo menu o documento marcado e entrega o frmAlterarDoc, uma vez, a age (o editor de
+        /// guias é confirmado com OK); se age o deixa aberto, ele é fechado. Devolve as mensagens.
+        /// </summary>
+        private static System.Collections.Generic.List<string> AlteraDocumento(Action<Form> age)
+        {
+            using (Dialogos d = new Dialogos(f =>
+            {
+                if (f is frmEditarGuiasExames && f.Tag == null)
+                {
+                    f.Tag = "";
+                    Controle<Button>(f, "btnOK").PerformClick();
+                }
+                else if (f is frmAlterarDoc && f.Tag == null)
+                {
+                    f.Tag = "";
+                    f.BeginInvoke((Action)(() =>
+                    {
+                        bool fechou = false;
+                        f.FormClosing += (s, e) => fechou = true;
+                        age(f);
+                        if (!fechou)
+                            f.Close();
+                    }));
+                }
+                return true;
+            }))
+            {
+                Menu("Alterar Documento").PerformClick();
+                return d.Mensagens;
+            }
+        }
+
+        [Fact]
+        public void AlterarCodigoDeRiLevaSoAsImagensDele()
+        {
+            FilaComRi("100", "a.jpg", "Glicose 100 mg/dL");
+            FilaComRi("1000", "b.jpg", "Normal");
+            Marca("100");
+            AlteraDocumento(f =>
+            {
+                Controle<TextBox>(f, "txtDocumento").Text = "200";
+                Controle<Button>(f, "btnSalvar").PerformClick();
+            });
+
+            Assert.Equal(new[] { "1000$b.jpg", "200$a.jpg" }, Imagens());
+            Assert.False(File.Exists(Path.Combine(_cliente.DirEnvio, "LAB01$100.XML")));
+            string xml = File.ReadAllText(Path.Combine(_cliente.DirEnvio, "LAB01$200.XML"), Encoding.GetEncoding(28591));
+            Assert.Contains("<SL_COD_DOC>200</SL_COD_DOC>", xml);
+            Assert.Contains("Glicose 100 mg/dL", xml);
+            Assert.Contains("src='RI/LAB01/200$a.jpg'", xml);
+        }
+
+        [Fact]
+        public void AlterarGuiasESalvarSemPastaDeEnvio()
+        {
+            StringBuilder sb = new StringBuilder();
+            Configuracoes.MontaArquivo("RP", "Raio X", "S", "MED01", "", "OS3", "PDF", "", "", "", "", "", "", "123456", "C1",
+                new System.Collections.ArrayList { "G1" }, new System.Collections.ArrayList { new System.Collections.DictionaryEntry("G1", "EX1") }, "N", null, ref sb);
+            string arquivo = Path.Combine(_cliente.DirEnvio, "LAB01-OS3.XML");
+            Configuracoes.GravaLaudo(arquivo, sb, "");
+            Marca("OS3");
+            string envio = _cliente.DirEnvio;
+            Exception erro = null;
+            bool fechouSemPasta = true;
+            System.Collections.Generic.List<string> mensagens = AlteraDocumento(f =>
+            {
+                bool fechou = false;
+                f.FormClosing += (s, e) => fechou = true;
+                try
+                {
+                    // Guia selecionada e depois editada com OK: a lista de guias é recarregada.
+                    Controle<ListBox>(f, "listBoxGuias").SelectedIndex = 0;
+                    Controle<Button>(f, "btnAlterarOP").PerformClick();
+                    Controle<TextBox>(f, "txtTitulo").Text = "Raio X corrigido";
+                    _cliente.DirEnvio = "";
+                    Controle<Button>(f, "btnSalvar").PerformClick();
+                    fechouSemPasta = fechou;
+                    _cliente.DirEnvio = envio;
+                    Controle<Button>(f, "btnSalvar").PerformClick();
+                }
+                catch (Exception ex)
+                {
+                    erro = ex;
+                }
+                _cliente.DirEnvio = envio;
+            });
+
+            Assert.Contains("Para corrigir um arquivo você deve configurar um diretório de envio.", mensagens);
+            Assert.Null(erro);
+            Assert.False(fechouSemPasta);
+            string xml = File.ReadAllText(arquivo, Encoding.GetEncoding(28591));
+            Assert.Contains("<SL_TITULO>Raio X corrigido</SL_TITULO>", xml);
+            Assert.Contains("<OPER_NUMGUIA>G1", xml);
+        }
     }
 }
