@@ -765,6 +765,19 @@ namespace Conecta
             txtNomeArq.Text = erros.Arquivo;
             txtDtReal.Text = erros.DtReal;
             txtMsgSms.Text = erros.MsgSms;
+            // Operator data, guides and exams come only from the file, and only an unread CP or
+            // SMS record greys fields out; so each record starts empty under entry 1 and enabled,
+            // and one whose file cannot be read keeps nothing of the record shown before.
+            txtNumCarteira.Text = "";
+            txtRegAns.Text = "";
+            examesJson = "";
+            ExamesGuia.Items.Add(new GuiaExame(1, new ArrayList(), new ArrayList()));
+            listBoxGuias.Items.Clear();
+            listBoxExames.Items.Clear();
+            foreach (Control campo in new Control[] { lblcoddoc, txtDocumento, lblformatacao, txtFormatacao, lblservico,
+               txtServico, lblchaveperm, txtTpUsu, lblchaveadic, txtChavesAdicionais, lbltexto, txtArq, txtMsgSms,
+               txtDtReal, txtRegAns, txtNumCarteira, listBoxGuias, listBoxExames })
+               campo.Enabled = true;
 
             // DocAnterior keeps the code as loaded; SalvarDocumento compares against it to decide
             // whether files must be renamed.
@@ -910,7 +923,9 @@ namespace Conecta
       {
          if (ValidaDoc())
          {
-            SalvarDocumento();
+            // A failed save keeps the form open; SalvarDocumento has shown the error.
+            if (!SalvarDocumento())
+               return;
             // Closed here, after CloseQuery is set, so Closing calls back into the main form (a
             // DialogResult on the button closes the form before this handler runs on Mono).
             CloseQuery = true;
@@ -939,7 +954,7 @@ namespace Conecta
          if (txtTpUsu.Text != "S" && txtTpUsu.Text != "N" && txtTpUsu.Text != "O")
          {
              MessageBox.Show("O campo tipo Chave deve ser (S)im (N)ão ou (O)peradora.", "Alterar Documento - Erro");
-             txtTitulo.Focus();
+             txtTpUsu.Focus();
              return false;
          }
          #endregion
@@ -1109,7 +1124,7 @@ namespace Conecta
          return true;
       }
 
-      private void SalvarDocumento()
+      private bool SalvarDocumento()
       {
 
          string regans = txtRegAns.Text;
@@ -1132,7 +1147,7 @@ namespace Conecta
             if (ConectaApp.ClienteAtual.DirEnvio == "")
             {
                MessageBox.Show("Para corrigir um arquivo você deve configurar um diretório de envio.", "Atenção!");
-               return;
+               return false;
             }
 
             //--- atualização da imagem
@@ -1186,9 +1201,9 @@ namespace Conecta
                foreach (string s in files)
                {
 
-                  // Matches by substring: any file whose name contains DocID, and whose uppercased
-                  // path contains .GIF, .PNG or .JPG, is moved.
-                  if (Path.GetFileName(s).IndexOf(DocID) != -1)
+                  // Matches the document's images, named DocID + "$" + original name, whose
+                  // uppercased path contains .GIF, .PNG or .JPG.
+                  if (Path.GetFileName(s).IndexOf(DocID + "$") == 0)
                   {
                      if (s.ToUpper().IndexOf(".GIF") != -1 | s.ToUpper().IndexOf(".PNG") != -1 |
                          s.ToUpper().IndexOf(".JPG") != -1)
@@ -1211,8 +1226,9 @@ namespace Conecta
          catch (Exception ex)
          {
             MessageBox.Show(ex.Message, "Erro");
+            return false;
          }
-
+         return true;
       }
 
       private void CarregaGuiasExames()
@@ -1274,12 +1290,13 @@ namespace Conecta
           string[] files = Directory.GetFiles(entityClientePath);
           foreach (string s in files)
           {
-              // Matches files whose name, relative to the client folder, starts with DocAnterior.
-              if (s.Substring(entityClientePath.Length, (s.Length - entityClientePath.Length)).IndexOf(DocAnterior) == 0)
+              // Matches the document's own files in the client folder: its PDF,
+              // DocAnterior + ".PDF", and its images, DocAnterior + "$" + original name.
+              string nome = Path.GetFileName(s);
+              if (nome.IndexOf(DocAnterior + "$") == 0 || nome == DocAnterior + ".PDF")
               {
-                  // String.Replace swaps every occurrence of DocAnterior in the path, not only the
-                  // one in the file name.
-                  string newname = s.Replace(DocAnterior, txtDocumento.Text);
+                  // Only the code at the start of the file name changes.
+                  string newname = entityClientePath + txtDocumento.Text + nome.Substring(DocAnterior.Length);
                   FileInfo ArqLaudo = new FileInfo(s);
                   // Copy with overwrite, then delete, acts as a move that may replace an existing
                   // target.
@@ -1287,10 +1304,10 @@ namespace Conecta
                   ArqLaudo.Delete();
               }
           }
-          // Only for RI does the built content carry the old code, so only RI content is
-          // rewritten.
+          // Only for RI does the built content carry the old code, in its image links
+          // "RI/<key>/<code>$<name>", so only those are rewritten.
           if (txtServico.Text == "RI")
-              sb.Replace(DocAnterior, txtDocumento.Text);
+              sb.Replace("/" + DocAnterior + "$", "/" + txtDocumento.Text + "$");
 
           //arquivo corrigido
           FileInfo ArqErro = new FileInfo(ConectaApp.ErradosPath + "\\" + ConectaApp.ClienteAtual.Chave + "\\" + txtNomeArq.Text);

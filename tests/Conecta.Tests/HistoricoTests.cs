@@ -82,11 +82,16 @@ namespace Conecta.Tests
             Controle<Button>(f, botao).PerformClick();
         }
 
-        private string Escreve(string servico, string codigo, DateTime data)
+        /// <summary>
+        /// Com regans, o documento leva também a carteira C1 e a guia G1 da operadora; um RI tem
+        /// por texto o link da sua imagem código$a.jpg.
+        /// </summary>
+        private string Escreve(string servico, string codigo, DateTime data, string regans = "")
         {
             StringBuilder sb = new StringBuilder();
-            Configuracoes.MontaArquivo(servico, "Título " + codigo, "N", "PAC-" + codigo, "1234", codigo, "HTML", "", "texto", "", "", "", "01/12/2026",
-                "", "", new ArrayList(), null, "N", null, ref sb);
+            string texto = servico == "RI" ? "<center><img name=\"imgRI\" src='RI/LAB01/" + codigo + "$a.jpg' width ='100%'></center><br/>" : "texto";
+            Configuracoes.MontaArquivo(servico, "Título " + codigo, "N", "PAC-" + codigo, "1234", codigo, "HTML", "", texto, "", "", "", "01/12/2026",
+                regans, regans == "" ? "" : "C1", regans == "" ? new ArrayList() : new ArrayList { "G1" }, null, "N", null, ref sb);
             string arquivo = Path.Combine(_cliente.DirEnvio, "LAB01-" + codigo + ".XML");
             Configuracoes.GravaLaudo(arquivo, sb, arquivo);
             File.SetLastWriteTime(arquivo, data);
@@ -108,12 +113,66 @@ namespace Conecta.Tests
             Transacao("LAB01", "OS0", DateTime.Now.AddDays(-40));
             foreach (string codigo in new[] { "OS1", "OS2", "OS3" })
                 Transacao("LAB01", codigo, DateTime.Now);
-            string recusado = Escreve("RE", "OS4", DateTime.Now);
+            Recusa("OS4", tipoErro);
+        }
+
+        /// <summary>
+        /// O documento recusado pelo portal: linha ERROS e o arquivo em Arquivos_Errados.
+        /// </summary>
+        private void Recusa(string codigo, string tipoErro = "E", string regans = "", string servico = "RE")
+        {
+            string recusado = Escreve(servico, codigo, DateTime.Now, regans);
             Documento doc = new Documento();
             Comunicador com = new Comunicador(_pasta, _cliente);
             com.LeDocumentoXML(Comunicador.TipoLedoc.DocumentoCompleto, recusado, ref doc);
             com.GeraLogErro(doc, 10, "Chave não informada", false, tipoErro);
             com.MoveArquivoErrado(recusado);
+        }
+
+        /// <summary>
+        /// Um RI recusado como o envio o deixa: o XML e a imagem código$a.jpg em Arquivos_Errados.
+        /// </summary>
+        private void RecusaRi(string codigo)
+        {
+            Recusa(codigo, "E", "", "RI");
+            File.WriteAllText(_pasta + "Arquivos_Errados/LAB01/" + codigo + "$a.jpg", "imagem");
+        }
+
+        /// <summary>
+        /// Abre pela lista de erros a linha do código e entrega o frmLogErro, uma vez, a age; se age
+        /// o deixa aberto, ele é fechado.
+        /// </summary>
+        private void CorrigeErro(string codigo, Action<Form> age)
+        {
+            Menu("Erros de Envio", f => Clica(f, "btnOK"));
+            IntPtr handle = _principal.listView1.Handle;
+            foreach (ListViewItem item in _principal.listView1.Items)
+            {
+                if (item.SubItems[5].Text == codigo)
+                {
+                    item.Selected = true;
+                    item.Focused = true;
+                }
+            }
+            using (new Dialogos(f =>
+            {
+                if (f is frmLogErro && f.Visible && f.Tag == null)
+                {
+                    f.Tag = "";
+                    f.BeginInvoke(new Action(() =>
+                    {
+                        bool fechou = false;
+                        f.FormClosing += (s, e) => fechou = true;
+                        age(f);
+                        if (!fechou)
+                            f.Close();
+                    }));
+                }
+                return true;
+            }))
+            {
+                ConectaApp.AbreDocumentoLista(_principal.listView1);
+            }
         }
 
         [Fact]
@@ -194,6 +253,100 @@ namespace Conecta.Tests
             Assert.Empty(new ErrosDAO().ObterListaErrosPeriodo("LAB01", DateTime.MinValue, DateTime.Now, ""));
             Assert.Equal("", _principal.listView1.Tag);
             Assert.Equal(arquivo.Replace('/', '\\'), _principal.listView1.Items[0].Tag.ToString().Replace('/', '\\'));
+        }
+
+        [Fact]
+        public void RiCorrigidoComNovoCodigoLevaSoAsImagensDele()
+        {
+            RecusaRi("OS5");
+            RecusaRi("OS50");
+            RecusaRi("XOS6");
+            CorrigeErro("OS5", f =>
+            {
+                Clica(f, "BtnCorrigir");
+                Controle<TextBox>(f, "txtDocumento").Text = "OS6";
+                Clica(f, "BtnSalvar");
+            });
+
+            Assert.Equal(new[] { "OS6$a.jpg" }, Nomes(_cliente.DirEnvioImagem));
+            Assert.Equal(new[] { "LAB01-OS50.XML", "LAB01-XOS6.XML", "OS50$a.jpg", "XOS6$a.jpg" }, Nomes(_pasta + "Arquivos_Errados/LAB01"));
+            string corrigido = File.ReadAllText(Path.Combine(_cliente.DirEnvio, "LAB01-OS6.XML"), Encoding.GetEncoding(28591));
+            Assert.Contains("<SL_COD_DOC>OS6</SL_COD_DOC>", corrigido);
+            Assert.Contains("<SL_TITULO>Título OS5</SL_TITULO>", corrigido);
+            Assert.Contains("src='RI/LAB01/OS6$a.jpg'", corrigido);
+        }
+
+        private static string[] Nomes(string pasta)
+        {
+            string[] nomes = Directory.GetFiles(pasta);
+            for (int i = 0; i < nomes.Length; i++)
+                nomes[i] = Path.GetFileName(nomes[i]);
+            Array.Sort(nomes, string.CompareOrdinal);
+            return nomes;
+        }
+
+        [Fact]
+        public void ErroSemArquivoEditarGuiasESalvarSemPastaDeEnvio()
+        {
+            Recusa("OS5");
+            File.Delete(_pasta + "Arquivos_Errados/LAB01/LAB01-OS5.XML");
+            string envio = _cliente.DirEnvio;
+            Exception erro = null;
+            bool fechouSemPasta = true;
+            using (new Dialogos(f =>
+            {
+                if (f is frmEditarGuiasExames)
+                    Clica(f, "btnCancelar");
+                return true;
+            }))
+            {
+                CorrigeErro("OS5", f =>
+                {
+                    bool fechou = false;
+                    f.FormClosing += (s, e) => fechou = true;
+                    try
+                    {
+                        Clica(f, "BtnCorrigir");
+                        Clica(f, "btnAlterarOP");
+                        _cliente.DirEnvio = "";
+                        Clica(f, "BtnSalvar");
+                        fechouSemPasta = fechou;
+                        _cliente.DirEnvio = envio;
+                        Clica(f, "BtnSalvar");
+                    }
+                    catch (Exception ex)
+                    {
+                        erro = ex;
+                    }
+                    _cliente.DirEnvio = envio;
+                });
+            }
+            Assert.Null(erro);
+            Assert.False(fechouSemPasta);
+            Assert.Contains("<SL_COD_DOC>OS5</SL_COD_DOC>", File.ReadAllText(Path.Combine(_cliente.DirEnvio, "LAB01-OS5.XML"), Encoding.GetEncoding(28591)));
+            Assert.Empty(new ErrosDAO().ObterListaErrosPeriodo("LAB01", DateTime.MinValue, DateTime.Now, ""));
+        }
+
+        [Fact]
+        public void ErroSemArquivoDepoisDeUmComGuiasNaoLevaAsGuias()
+        {
+            Recusa("OS4", "E", "123456");
+            Recusa("OS5");
+            File.Delete(_pasta + "Arquivos_Errados/LAB01/LAB01-OS5.XML");
+            int guiasOS4 = -1;
+            CorrigeErro("OS4", f =>
+            {
+                guiasOS4 = Controle<ListBox>(f, "listBoxGuias").Items.Count;
+                // Dois erros: o OS5 é o seguinte ao OS4 na lista, ou o anterior.
+                Clica(f, _principal.listView1.Items[0].SubItems[5].Text == "OS4" ? "btnproximo" : "btnanterior");
+                Clica(f, "BtnCorrigir");
+                Clica(f, "BtnSalvar");
+            });
+
+            Assert.Equal(1, guiasOS4);
+            string corrigido = File.ReadAllText(Path.Combine(_cliente.DirEnvio, "LAB01-OS5.XML"), Encoding.GetEncoding(28591));
+            Assert.Contains("<SL_COD_DOC>OS5</SL_COD_DOC>", corrigido);
+            Assert.DoesNotContain("<SL_OPER>", corrigido);
         }
 
         [Fact]
