@@ -469,26 +469,28 @@ namespace Conecta
         }
 
         //Função para gerar os arquivos depois de preenchido o grid
-        private void GeraArquivos()
+        private bool GeraArquivos()
         {
+            bool gerou = false;
             if (ValidaGridView() == true)
             {
-                SalvaDocumento();
+                gerou = SalvaDocumento();
                 frmPrincipal.GetInstance().Focus();
                 frmPrincipal.GetInstance().MostraDocumento(false);
                 this.Cursor = System.Windows.Forms.Cursors.Default;
 
             }
+            return gerou;
         }       
 
 		/// <summary>
-		/// The form closes after GeraArquivos whatever its outcome, and errors are reported only
-		/// through message boxes.
+		/// The form closes only when GeraArquivos wrote every row; otherwise it stays open with the
+		/// user's entries, and errors are reported only through message boxes.
 		/// </summary>
 		private void btnSalvar_Click(object sender, System.EventArgs e)
 		{
-			GeraArquivos();
-            this.Close();
+			if (GeraArquivos())
+                this.Close();
 		}
 
 		/// <summary>
@@ -623,7 +625,7 @@ namespace Conecta
 			return true;
 		}
 
-		private void SalvaDocumento()
+		private bool SalvaDocumento()
 		{
             ArrayList guias = new ArrayList();
             ArrayList exameguias = new ArrayList();
@@ -709,8 +711,9 @@ namespace Conecta
 			catch (System.Exception ex)
 			{
 				 MessageBox.Show(ex.Message, "Erro - Incluindo Documentos");
-
+				 return false;
 			}
+			return true;
 		}
 
         /// <summary>
