@@ -241,7 +241,7 @@ namespace Conecta.Tests
         /// <summary>
         /// Um servidor SMTP mínimo: aceita uma conexão e devolve o diálogo recebido.
         /// </summary>
-        private static string RecebeEmail(TcpListener tcp)
+        internal static string RecebeEmail(TcpListener tcp)
         {
             using (TcpClient cliente = tcp.AcceptTcpClient())
             {

@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
-using System.Reflection;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using System.Xml;
@@ -149,8 +148,7 @@ namespace Conecta.Tests
         {
             TcpListener tcp = new TcpListener(IPAddress.Loopback, 0);
             tcp.Start();
-            MethodInfo recebe = typeof(AutoriaTests).GetMethod("RecebeEmail", BindingFlags.NonPublic | BindingFlags.Static);
-            Task<string> recebido = Task.Run(() => (string)recebe.Invoke(null, new object[] { tcp }));
+            Task<string> recebido = Task.Run(() => AutoriaTests.RecebeEmail(tcp));
             Dialogos d = Menu("Envio de Email", f =>
             {
                 Texto(f, "txtEmail", "lab@exemplo.com");

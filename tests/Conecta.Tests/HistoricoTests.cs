@@ -406,9 +406,12 @@ namespace Conecta.Tests
             string rp = Escreve("RP", "OSB", DateTime.Today.AddDays(-3).AddHours(23));
             File.WriteAllText(Path.Combine(_cliente.DirEnvioImagem, "OSB.PDF"), "%PDF");
             string antigo = Escreve("RE", "OSC", DateTime.Today.AddDays(-10));
+            string ri = Escreve("RI", "OSD", DateTime.Today.AddDays(-3));
+            File.WriteAllText(Path.Combine(_cliente.DirEnvioImagem, "OSD$a.jpg"), "");
+            File.WriteAllText(Path.Combine(_cliente.DirEnvioImagem, "OSDX$a.jpg"), "");
             frmWait espera = new frmWait();
             _principal.CarregaDocumentos(espera);
-            Assert.Equal(3, _principal.listView1.Items.Count);
+            Assert.Equal(4, _principal.listView1.Items.Count);
 
             Menu("Excluir Documento por Data", f =>
             {
@@ -418,6 +421,8 @@ namespace Conecta.Tests
             }, DialogResult.Yes);
             Assert.False(File.Exists(rp));
             Assert.False(File.Exists(Path.Combine(_cliente.DirEnvioImagem, "OSB.PDF")));
+            Assert.False(File.Exists(ri) || File.Exists(Path.Combine(_cliente.DirEnvioImagem, "OSD$a.jpg")));
+            Assert.True(File.Exists(Path.Combine(_cliente.DirEnvioImagem, "OSDX$a.jpg")));
             Assert.True(File.Exists(hoje) && File.Exists(antigo));
             Assert.Equal(2, _principal.listView1.Items.Count);
         }
