@@ -110,7 +110,13 @@ namespace Conecta.Tests
                 Controle<TextBox>(doc, "txtChave").Text = "MED01";
                 Controle<TextBox>(doc, "txtOrdemServico").Text = "OS1";
                 Controle<TextBox>(doc, "txtTitulo").Text = "Hemograma";
-                Controle<RichTextBox>(doc, "txtArq").Text = "Normal";
+                RichTextBox texto = Controle<RichTextBox>(doc, "txtArq");
+                texto.Text = "Um forte dia";
+                texto.Select(3, 5);
+                Controle<Button>(doc, "btnNegrito").PerformClick();
+                Controle<CheckBox>(doc, "chkAss").Checked = true;
+                Controle<TextBox>(doc, "txtNomeAss").Text = "dr";
+                Controle<RadioButton>(doc, "rdoCentro").Checked = true;
                 Controle<TextBox>(doc, "txtRegANS").Text = "123456";
                 Controle<TextBox>(doc, "txtNumCarteira").Text = "CART1";
                 Controle<Button>(doc, "btnSalvar").PerformClick();
@@ -122,6 +128,9 @@ namespace Conecta.Tests
             Assert.Equal("123456", lido.regans);
             Assert.Equal(new object[] { "G123" }, lido.numguia.ToArray());
             Assert.Equal(new object[] { new System.Collections.DictionaryEntry("G123", "EX1") }, lido.exameguia.ToArray());
+            string xml = File.ReadAllText(Path.Combine(_cliente.DirEnvio, "LAB01-OS1.XML"));
+            Assert.Contains("Um <b>forte</b> dia", xml);
+            Assert.Contains("<div align='center'><img src='ass/LAB01-dr'></div>", xml);
         }
 
         [Fact]
@@ -315,25 +324,6 @@ namespace Conecta.Tests
             Controle<TextBox>(laudo, "txtChave").Text = "MED01";
             Controle<TextBox>(laudo, "txtOrdemServico").Text = "OS7";
             Controle<TextBox>(laudo, "txtTitulo").Text = "Laudo";
-            Controle<RichTextBox>(laudo, "richTextBox1").Text = "Sem alteracoes";
-            using (new Dialogos())
-                Controle<Button>(laudo, "btnSalvar").PerformClick();
-            laudo.Close();
-
-            string xml = File.ReadAllText(Path.Combine(_cliente.DirEnvio, "LAB01-OS7.XML"));
-            Assert.Contains("<SL_SN>S</SL_SN>", xml);
-            Assert.Contains("<SL_TEXTO><![CDATA[<pre>", xml);
-            Assert.Contains("Sem alteracoes", xml);
-        }
-
-        [Fact]
-        public void LaudoMedicoNegritoNoLugarETextoEscapado()
-        {
-            frmIncluirDocLaudoMedico laudo = new frmIncluirDocLaudoMedico();
-            laudo.Show();
-            Controle<TextBox>(laudo, "txtChave").Text = "MED01";
-            Controle<TextBox>(laudo, "txtOrdemServico").Text = "OS7";
-            Controle<TextBox>(laudo, "txtTitulo").Text = "Laudo";
             RichTextBox texto = Controle<RichTextBox>(laudo, "richTextBox1");
             texto.Text = "Um forte dia: <5 & >2";
             texto.Select(3, 5);
@@ -343,34 +333,9 @@ namespace Conecta.Tests
             laudo.Close();
 
             string xml = File.ReadAllText(Path.Combine(_cliente.DirEnvio, "LAB01-OS7.XML"));
-            Assert.Contains("Um <b>forte</b> dia", xml);
-            Assert.Contains("dia: &lt;5 &amp; &gt;2", xml);
-        }
-
-        [Fact]
-        public void TextoComNegritoEAssinaturaGravaHtml()
-        {
-            frmIncluirDoc doc = new frmIncluirDoc();
-            doc.Show();
-            Controle<ComboBox>(doc, "tpResultado").SelectedIndex = 0;
-            Controle<ComboBox>(doc, "cmbTipoUsuario").SelectedIndex = 1;
-            Controle<TextBox>(doc, "txtChave").Text = "MED01";
-            Controle<TextBox>(doc, "txtOrdemServico").Text = "OS2";
-            Controle<TextBox>(doc, "txtTitulo").Text = "Hemograma";
-            RichTextBox texto = Controle<RichTextBox>(doc, "txtArq");
-            texto.Text = "Um forte dia";
-            texto.Select(3, 5);
-            Controle<Button>(doc, "btnNegrito").PerformClick();
-            Controle<CheckBox>(doc, "chkAss").Checked = true;
-            Controle<TextBox>(doc, "txtNomeAss").Text = "dr";
-            Controle<RadioButton>(doc, "rdoCentro").Checked = true;
-            using (new Dialogos())
-                Controle<Button>(doc, "btnSalvar").PerformClick();
-            doc.Close();
-
-            string xml = File.ReadAllText(Path.Combine(_cliente.DirEnvio, "LAB01-OS2.XML"));
-            Assert.Contains("Um <b>forte</b> dia", xml);
-            Assert.Contains("<div align='center'><img src='ass/LAB01-dr'></div>", xml);
+            Assert.Contains("<SL_SN>S</SL_SN>", xml);
+            Assert.Contains("<SL_TEXTO><![CDATA[<pre>", xml);
+            Assert.Contains("Um <b>forte</b> dia: &lt;5 &amp; &gt;2", xml);
         }
 
         [Fact]
@@ -439,6 +404,9 @@ namespace Conecta.Tests
         public void ExcluirDocumentoApagaXmlEPdf()
         {
             FilaComRp("OS9");
+            FilaComRi("OS1", "a.jpg", "Normal");
+            FilaComRi("OS10", "b.jpg", "Normal");
+            Marca("OS9", "OS1");
             using (new Dialogos(f =>
             {
                 if (f is frmExcluirDoc && f.Tag == null)
@@ -450,9 +418,9 @@ namespace Conecta.Tests
             }))
                 Menu("Excluir Documento").PerformClick();
 
-            Assert.Empty(Fila());
-            Assert.Empty(Directory.GetFiles(_cliente.DirEnvioImagem));
-            Assert.Equal("", Lista());
+            Assert.Equal(new[] { Path.Combine(_cliente.DirEnvio, "LAB01$OS10.XML") }, Fila());
+            Assert.Equal(new[] { "OS10$b.jpg" }, HistoricoTests.Nomes(_cliente.DirEnvioImagem));
+            Assert.Equal("RI;", Lista());
         }
 
         [Fact]
@@ -517,43 +485,13 @@ namespace Conecta.Tests
         }
 
         /// <summary>
-        /// Recarrega a lista principal e marca só a linha do código os (coluna 5).
+        /// Recarrega a lista principal e marca só as linhas dos códigos os (coluna 5).
         /// </summary>
-        private static void Marca(string os)
+        private static void Marca(params string[] os)
         {
             frmPrincipal.GetInstance().CarregaDocumentos(new frmWait());
             foreach (ListViewItem item in frmPrincipal.GetInstance().listView1.Items)
-                item.Checked = item.SubItems[5].Text == os;
-        }
-
-        private string[] Imagens()
-        {
-            string[] nomes = Directory.GetFiles(_cliente.DirEnvioImagem);
-            for (int i = 0; i < nomes.Length; i++)
-                nomes[i] = Path.GetFileName(nomes[i]);
-            Array.Sort(nomes, string.CompareOrdinal);
-            return nomes;
-        }
-
-        [Fact]
-        public void ExcluirRiApagaSoAsImagensDele()
-        {
-            FilaComRi("OS1", "a.jpg", "Normal");
-            FilaComRi("OS10", "b.jpg", "Normal");
-            Marca("OS1");
-            using (new Dialogos(f =>
-            {
-                if (f is frmExcluirDoc && f.Tag == null)
-                {
-                    f.Tag = "";
-                    f.BeginInvoke((Action)Controle<Button>(f, "btnExcluir").PerformClick);
-                }
-                return true;
-            }))
-                Menu("Excluir Documento").PerformClick();
-
-            Assert.Equal(new[] { "OS10$b.jpg" }, Imagens());
-            Assert.Equal(new[] { Path.Combine(_cliente.DirEnvio, "LAB01$OS10.XML") }, Fila());
+                item.Checked = Array.IndexOf(os, item.SubItems[5].Text) >= 0;
         }
 
         /// <summary>
@@ -601,7 +539,7 @@ namespace Conecta.Tests
                 Controle<Button>(f, "btnSalvar").PerformClick();
             });
 
-            Assert.Equal(new[] { "1000$b.jpg", "200$a.jpg" }, Imagens());
+            Assert.Equal(new[] { "1000$b.jpg", "200$a.jpg" }, HistoricoTests.Nomes(_cliente.DirEnvioImagem));
             Assert.False(File.Exists(Path.Combine(_cliente.DirEnvio, "LAB01$100.XML")));
             string xml = File.ReadAllText(Path.Combine(_cliente.DirEnvio, "LAB01$200.XML"), Encoding.GetEncoding(28591));
             Assert.Contains("<SL_COD_DOC>200</SL_COD_DOC>", xml);

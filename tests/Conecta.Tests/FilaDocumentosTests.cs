@@ -59,7 +59,9 @@ namespace Conecta.Tests
             File.WriteAllText(Path.Combine(_envio, "quebrado.XML"), "<S_LINE><SL_TIPO>RE");
             File.SetLastWriteTime(Path.Combine(_envio, "quebrado.XML"), DateTime.Now.AddMinutes(-3));
             string b = Escreve("b.XML", "PAC02", 2);
+            // O primeiro da pasta: a lista segue depois dele.
             File.WriteAllText(Path.Combine(_envio, "c.zip"), "zip");
+            File.SetLastWriteTime(Path.Combine(_envio, "c.zip"), DateTime.Now.AddMinutes(-5));
             int linhasDoLog = -1;
             frmPrincipal principal = frmPrincipal.GetInstance();
 
@@ -80,32 +82,9 @@ namespace Conecta.Tests
             Assert.Equal("PAC01", principal.listView1.Items[0].SubItems[3].Text);
             Assert.Equal(2, linhasDoLog);
             IList erros = ErrosListagem();
-            Assert.Equal(new[] { "quebrado.XML", "c.zip" }, new[] { ((Erros)erros[0]).Arquivo, ((Erros)erros[1]).Arquivo });
+            Assert.Equal(new[] { "c.zip", "quebrado.XML" }, new[] { ((Erros)erros[0]).Arquivo, ((Erros)erros[1]).Arquivo });
             Assert.True(File.Exists(_pasta + "Arquivos_Errados/LAB01/quebrado.XML"));
             Assert.False(File.Exists(Path.Combine(_envio, "quebrado.XML")));
-        }
-
-        [Fact]
-        public void ArquivoDeExtensaoInvalidaNaoInterrompeALista()
-        {
-            File.WriteAllText(Path.Combine(_envio, "c.zip"), "zip");
-            File.SetLastWriteTime(Path.Combine(_envio, "c.zip"), DateTime.Now.AddMinutes(-5));
-            string a = Escreve("a.XML", "PAC01", 4);
-            string b = Escreve("b.XML", "PAC02", 2);
-            frmPrincipal principal = frmPrincipal.GetInstance();
-
-            using (Dialogos dialogos = new Dialogos(f =>
-            {
-                f.Close();
-                return true;
-            }))
-            {
-                principal.CarregaDocumentos(Espera(false));
-                Assert.Contains("Foi encontrado 1 arquivo errado", dialogos.Mensagens[0]);
-            }
-
-            Assert.Equal("2 documentos a enviar", principal.lblNumDocs.Text);
-            Assert.Equal(new[] { a, b }, new[] { principal.listView1.Items[0].Tag, principal.listView1.Items[1].Tag });
         }
 
         [Fact]

@@ -276,7 +276,7 @@ namespace Conecta.Tests
             Assert.Contains("src='RI/LAB01/OS6$a.jpg'", corrigido);
         }
 
-        private static string[] Nomes(string pasta)
+        internal static string[] Nomes(string pasta)
         {
             string[] nomes = Directory.GetFiles(pasta);
             for (int i = 0; i < nomes.Length; i++)
