@@ -50,9 +50,9 @@ namespace Conecta
             try
             {
                 List<string> linhas = new List<string>();
-                foreach (Transacoes t in new TransacoesDAO().ObterListaTransacoesPeriodo(ConectaApp.ClienteAtual.Chave, inicio, fim, ""))
+                foreach (Transacoes transacao in new TransacoesDAO().ObterListaTransacoesPeriodo(ConectaApp.ClienteAtual.Chave, inicio, fim, ""))
                 {
-                    linhas.Add(LinhaLog(t.Dtenvio, t.Numdoc, t.Servico, t.Titulo, t.Chave, t.Tpusua));
+                    linhas.Add(LinhaLog(transacao.Dtenvio, transacao.Numdoc, transacao.Servico, transacao.Titulo, transacao.Chave, transacao.Tpusua));
                 }
                 GravaLog(txtArquivo.Text, linhas);
                 this.Close();
