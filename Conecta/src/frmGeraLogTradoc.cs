@@ -68,10 +68,10 @@ namespace Conecta
                 List<string> linhas = new List<string>();
                 if (lista != null && lista.Tables.Count > 0)
                 {
-                    foreach (DataRow r in lista.Tables[0].Rows)
+                    foreach (DataRow registro in lista.Tables[0].Rows)
                     {
-                        linhas.Add(frmGeraLogEnvio.LinhaLog(Convert.ToDateTime(r["dtenvio"]), r["numdoc"].ToString(), r["servico"].ToString(),
-                            r["titulo"].ToString(), r["chave"].ToString(), r["tpusua"].ToString()));
+                        linhas.Add(frmGeraLogEnvio.LinhaLog(Convert.ToDateTime(registro["dtenvio"]), registro["numdoc"].ToString(), registro["servico"].ToString(),
+                            registro["titulo"].ToString(), registro["chave"].ToString(), registro["tpusua"].ToString()));
                     }
                 }
                 this.Cursor = Cursors.Default;
