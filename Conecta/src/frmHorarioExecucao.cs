@@ -31,16 +31,16 @@ namespace Conecta
             chkAtivar.Checked = ConectaApp.TarefaAgendada();
             if (ConectaApp.ExisteTarefa())
             {
-                TaskScheduler.Task t = new TaskScheduler.ScheduledTasks().OpenTask("Auto Conecta");
-                if (t != null)
+                TaskScheduler.Task tarefa = new TaskScheduler.ScheduledTasks().OpenTask("Auto Conecta");
+                if (tarefa != null)
                 {
-                    foreach (TaskScheduler.Trigger trigger in t.Triggers)
+                    foreach (TaskScheduler.Trigger trigger in tarefa.Triggers)
                     {
                         TaskScheduler.DailyTrigger diario = trigger as TaskScheduler.DailyTrigger;
                         if (diario != null)
                             txtHora.Text = string.Format("{0:00}:{1:00}", diario.StartHour, diario.StartMinute);
                     }
-                    t.Close();
+                    tarefa.Close();
                 }
             }
             XmlDocument xmlAutomatico = Configuracoes.PegaConfiguracaoFormAutomatico();
@@ -62,22 +62,22 @@ namespace Conecta
                 }
 
                 // A tarefa é recriada com o novo horário; CriaTarefa não substitui uma existente.
-                TaskScheduler.ScheduledTasks st = new TaskScheduler.ScheduledTasks();
+                TaskScheduler.ScheduledTasks tarefas = new TaskScheduler.ScheduledTasks();
                 if (ConectaApp.ExisteTarefa())
-                    st.DeleteTask("Auto Conecta");
-                TaskScheduler.Task t = ConectaApp.CriaTarefa();
-                t.Triggers.Add(new TaskScheduler.DailyTrigger((short)hora.Hour, (short)hora.Minute));
-                t.SetAccountInformation(Environment.UserName, null);
-                t.Save();
-                t.Close();
+                    tarefas.DeleteTask("Auto Conecta");
+                TaskScheduler.Task tarefa = ConectaApp.CriaTarefa();
+                tarefa.Triggers.Add(new TaskScheduler.DailyTrigger((short)hora.Hour, (short)hora.Minute));
+                tarefa.SetAccountInformation(Environment.UserName, null);
+                tarefa.Save();
+                tarefa.Close();
             }
             else if (ConectaApp.ExisteTarefa())
             {
                 // Desativada, a tarefa fica com o status que TarefaAgendada lê como não agendada.
-                TaskScheduler.Task t = new TaskScheduler.ScheduledTasks().OpenTask("Auto Conecta");
-                t.Enabled = false;
-                t.Save();
-                t.Close();
+                TaskScheduler.Task tarefa = new TaskScheduler.ScheduledTasks().OpenTask("Auto Conecta");
+                tarefa.Enabled = false;
+                tarefa.Save();
+                tarefa.Close();
             }
 
             XmlDocument xmlAutomatico = Configuracoes.PegaConfiguracaoFormAutomatico();
