@@ -13,7 +13,7 @@ using Xunit;
 namespace Conecta.Tests
 {
     /// <summary>
-    /// Os diálogos que escrevem documentos e SMS na fila (J14-J24).
+    /// Os diálogos que escrevem documentos e SMS na fila.
     /// </summary>
     public class AutoriaTests
     {
