@@ -409,8 +409,7 @@ namespace Conecta.Tests
             string ri = Escreve("RI", "OSD", DateTime.Today.AddDays(-3));
             File.WriteAllText(Path.Combine(_cliente.DirEnvioImagem, "OSD$a.jpg"), "");
             File.WriteAllText(Path.Combine(_cliente.DirEnvioImagem, "OSDX$a.jpg"), "");
-            frmWait espera = new frmWait();
-            _principal.CarregaDocumentos(espera);
+            _principal.CarregaDocumentos(new frmWait());
             Assert.Equal(4, _principal.listView1.Items.Count);
 
             Menu("Excluir Documento por Data", f =>
