@@ -136,8 +136,8 @@ namespace Conecta.Tests
         [Fact]
         public void ChaveCadastradaGeraPdfESms()
         {
-            using (PortalTeste p = new PortalTeste())
-            using (Dialogos d = new Dialogos(f =>
+            using (PortalTeste portal = new PortalTeste())
+            using (Dialogos dialogos = new Dialogos(f =>
             {
                 if (f is frmConfiguraChaveCad)
                 {
@@ -153,11 +153,11 @@ namespace Conecta.Tests
                 return true;
             }))
             {
-                p.Cliente("LAB01", "abc123", "www.lab.example");
-                p.Usuario("LAB01", "1;PAC01;P;MARIA SILVA;maria@x.example;11987654321;;");
-                p.Usuario("LAB01", "2;MED01;M;JOSE SOUZA;;;;");
+                portal.Cliente("LAB01", "abc123", "www.lab.example");
+                portal.Usuario("LAB01", "1;PAC01;P;MARIA SILVA;maria@x.example;11987654321;;");
+                portal.Usuario("LAB01", "2;MED01;M;JOSE SOUZA;;;;");
                 Menu("Incluir Doc. Chave Cadastrada").PerformClick();
-                Assert.Equal(new[] { "Arquivos gerados com sucesso!" }, d.Mensagens);
+                Assert.Equal(new[] { "Arquivos gerados com sucesso!" }, dialogos.Mensagens);
             }
             Assert.Equal(2, frmPrincipal.GetInstance().listView1.Items.Count);
 
@@ -181,10 +181,10 @@ namespace Conecta.Tests
             ListBox arquivos = Controle<ListBox>(lote, "lstArquivos");
             arquivos.Items.Add(Pdf("OS001.pdf"));
             arquivos.Items.Add(Pdf("OS002.pdf"));
-            using (Dialogos d = new Dialogos())
+            using (Dialogos dialogos = new Dialogos())
             {
                 Controle<Button>(lote, "btnGerar").PerformClick();
-                Assert.Equal(new[] { "Arquivos gerados com sucesso!" }, d.Mensagens);
+                Assert.Equal(new[] { "Arquivos gerados com sucesso!" }, dialogos.Mensagens);
             }
             Assert.Equal("RP;RP;", Lista());
 
@@ -234,10 +234,10 @@ namespace Conecta.Tests
             TextBox numeros = Controle<TextBox>(lote, "txtNumeros");
             numeros.Text = "11987654321\r\n123\r\n";
             Controle<TextBox>(lote, "txtMensagem").Text = "Resultado pronto";
-            using (Dialogos d = new Dialogos())
+            using (Dialogos dialogos = new Dialogos())
             {
                 Controle<Button>(lote, "btnSalvar").PerformClick();
-                Assert.Contains("123", d.Mensagens[0]);
+                Assert.Contains("123", dialogos.Mensagens[0]);
                 Assert.Empty(Fila());
 
                 numeros.Text = "11987654321\r\n1133334444\r\n";
@@ -254,28 +254,28 @@ namespace Conecta.Tests
         {
             using (TcpClient cliente = tcp.AcceptTcpClient())
             {
-                StreamReader r = new StreamReader(cliente.GetStream(), Encoding.ASCII);
-                StreamWriter w = new StreamWriter(cliente.GetStream(), Encoding.ASCII) { AutoFlush = true, NewLine = "\r\n" };
+                StreamReader leitor = new StreamReader(cliente.GetStream(), Encoding.ASCII);
+                StreamWriter escritor = new StreamWriter(cliente.GetStream(), Encoding.ASCII) { AutoFlush = true, NewLine = "\r\n" };
                 StringBuilder recebido = new StringBuilder();
                 string linha;
-                w.WriteLine("220 teste");
-                while ((linha = r.ReadLine()) != null)
+                escritor.WriteLine("220 teste");
+                while ((linha = leitor.ReadLine()) != null)
                 {
                     recebido.AppendLine(linha);
                     if (linha.StartsWith("DATA"))
                     {
-                        w.WriteLine("354 dados");
-                        while ((linha = r.ReadLine()) != ".")
+                        escritor.WriteLine("354 dados");
+                        while ((linha = leitor.ReadLine()) != ".")
                             recebido.Append(linha.EndsWith("=") ? linha.TrimEnd('=') : linha + "\n");
-                        w.WriteLine("250 ok");
+                        escritor.WriteLine("250 ok");
                     }
                     else if (linha.StartsWith("QUIT"))
                     {
-                        w.WriteLine("221 fim");
+                        escritor.WriteLine("221 fim");
                         break;
                     }
                     else
-                        w.WriteLine("250 ok");
+                        escritor.WriteLine("250 ok");
                 }
                 return recebido.ToString();
             }
@@ -295,7 +295,7 @@ namespace Conecta.Tests
             frmPrincipal principal = frmPrincipal.GetInstance();
             principal.CarregaDocumentos(new frmWait());
             principal.listView1.Items[0].Checked = true;
-            using (Dialogos d = new Dialogos(f =>
+            using (Dialogos dialogos = new Dialogos(f =>
             {
                 if (f is frmEnviarPara && f.Tag == null)
                 {
@@ -308,7 +308,7 @@ namespace Conecta.Tests
             }))
             {
                 Menu("Enviar para").PerformClick();
-                Assert.Equal(new[] { "1 documento(s) enviado(s) para dest@x.example." }, d.Mensagens);
+                Assert.Equal(new[] { "1 documento(s) enviado(s) para dest@x.example." }, dialogos.Mensagens);
             }
             tcp.Stop();
             Assert.Contains("RCPT TO:<dest@x.example>", recebido.Result);
@@ -351,10 +351,10 @@ namespace Conecta.Tests
             Controle<ListBox>(doc, "lstImagens").Items.Add(Pdf("raio.jpg"));
             Controle<CheckBox>(doc, "chkAss").Checked = true;
             Controle<TextBox>(doc, "txtNomeAss").Text = "dr";
-            using (Dialogos d = new Dialogos())
+            using (Dialogos dialogos = new Dialogos())
             {
                 Controle<Button>(doc, "btnSalvar").PerformClick();
-                Assert.Equal(new[] { "Você deve escolher o alinhamento da assinatura." }, d.Mensagens);
+                Assert.Equal(new[] { "Você deve escolher o alinhamento da assinatura." }, dialogos.Mensagens);
             }
             doc.Close();
             Assert.Empty(Fila());
@@ -384,7 +384,7 @@ namespace Conecta.Tests
             Controle<TextBox>(localizar, "txtLocalizar").Text = "raio";
             Controle<Button>(localizar, "BtnLocalizar").PerformClick();
             Controle<ListView>(localizar, "lvwLocaliza").Items[0].Checked = true;
-            using (Dialogos d = new Dialogos(f =>
+            using (Dialogos dialogos = new Dialogos(f =>
             {
                 if (f.GetType().Name == "DialogForm")
                     EscolheArquivos(f, Pdf("complemento.pdf"));
@@ -392,7 +392,7 @@ namespace Conecta.Tests
             }))
             {
                 Controle<Button>(localizar, "btnIncluirDocApartir").PerformClick();
-                Assert.Equal(new[] { "Arquivo salvo com sucesso!" }, d.Mensagens);
+                Assert.Equal(new[] { "Arquivo salvo com sucesso!" }, dialogos.Mensagens);
             }
 
             Assert.Contains("<SL_COD_DOC>OS8-1</SL_COD_DOC>", File.ReadAllText(Path.Combine(_cliente.DirEnvio, "OS8-1.XML")));
@@ -428,12 +428,12 @@ namespace Conecta.Tests
         {
             frmEditarGuiasExames editar = new frmEditarGuiasExames();
             editar.Show();
-            using (Dialogos d = new Dialogos())
+            using (Dialogos dialogos = new Dialogos())
             {
                 Controle<TextBox>(editar, "txtGuia").Text = "G-1";
                 Controle<Button>(editar, "btnIncluirGuia").PerformClick();
                 Controle<Button>(editar, "btnOK").PerformClick();
-                Assert.Equal(new[] { "A Guia deve possuir apenas letras ou números.", "Informe ao menos uma Guia." }, d.Mensagens);
+                Assert.Equal(new[] { "A Guia deve possuir apenas letras ou números.", "Informe ao menos uma Guia." }, dialogos.Mensagens);
             }
             Assert.NotEqual(DialogResult.OK, editar.DialogResult);
             Assert.Empty(editar.Guias);
@@ -446,11 +446,11 @@ namespace Conecta.Tests
             frmIncluirSMS sms = new frmIncluirSMS(frmIncluirSMS.tipo.Inclui, "");
             sms.Show();
             Controle<TextBox>(sms, "txtMensagem").Text = "Resultado pronto";
-            using (Dialogos d = new Dialogos())
+            using (Dialogos dialogos = new Dialogos())
             {
                 Controle<Button>(sms, "btnSalvar").PerformClick();
-                Assert.Single(d.Mensagens);
-                Assert.StartsWith("Informe o celular", d.Mensagens[0]);
+                Assert.Single(dialogos.Mensagens);
+                Assert.StartsWith("Informe o celular", dialogos.Mensagens[0]);
             }
             Assert.Empty(Fila());
         }
@@ -463,10 +463,10 @@ namespace Conecta.Tests
             Controle<RadioButton>(lote, "rdoMedico").Checked = true;
             Controle<CheckBox>(lote, "chkChaveIgualOS").Checked = true;
             Controle<CheckBox>(lote, "chkTituloIgualOS").Checked = true;
-            using (Dialogos d = new Dialogos())
+            using (Dialogos dialogos = new Dialogos())
             {
                 Controle<Button>(lote, "btnGerar").PerformClick();
-                Assert.Equal(new[] { "Nenhum arquivo foi selecionado." }, d.Mensagens);
+                Assert.Equal(new[] { "Nenhum arquivo foi selecionado." }, dialogos.Mensagens);
             }
             Assert.Empty(Fila());
         }
@@ -500,7 +500,7 @@ namespace Conecta.Tests
         /// </summary>
         private static System.Collections.Generic.List<string> AlteraDocumento(Action<Form> age)
         {
-            using (Dialogos d = new Dialogos(f =>
+            using (Dialogos dialogos = new Dialogos(f =>
             {
                 if (f is frmEditarGuiasExames && f.Tag == null)
                 {
@@ -523,7 +523,7 @@ namespace Conecta.Tests
             }))
             {
                 Menu("Alterar Documento").PerformClick();
-                return d.Mensagens;
+                return dialogos.Mensagens;
             }
         }
 

@@ -58,12 +58,12 @@ namespace Conecta.Tests
             principal.HabilitaMenus();
             Assert.True(principal.menuAlternarCliente.Enabled);
 
-            using (Dialogos d = new Dialogos { Resposta = DialogResult.Yes })
+            using (Dialogos dialogos = new Dialogos { Resposta = DialogResult.Yes })
             {
                 frmExcluirCliente f = Abre(new frmExcluirCliente());
                 Assert.Equal("LAB02", Assert.Single(((ComboBox)f.Controls.Find("cbxCliente", true)[0]).Items));
                 Clica(f, "btnExcluir");
-                Assert.Single(d.Mensagens);
+                Assert.Single(dialogos.Mensagens);
             }
 
             ObterListaDeClientes lista = new ObterListaDeClientes("");
@@ -90,14 +90,14 @@ namespace Conecta.Tests
         [Fact]
         public void AlterarSenhaRecusadaPeloPortalEAceita()
         {
-            using (PortalTeste p = new PortalTeste())
-            using (Dialogos d = new Dialogos())
+            using (PortalTeste portal = new PortalTeste())
+            using (Dialogos dialogos = new Dialogos())
             {
-                p.Cliente("LAB01", "abc123", "site");
+                portal.Cliente("LAB01", "abc123", "site");
                 // O cadastro local diverge do portal: o portal recusa a troca e nada muda.
                 ConectaApp.SetaClienteAtual(Cliente("LAB01", "velho1"));
                 AlteraSenha("velho1", "novo12");
-                Assert.Contains("Cliente ou senha inválidos.", d.Mensagens[0]);
+                Assert.Contains("Cliente ou senha inválidos.", dialogos.Mensagens[0]);
                 Assert.Equal("velho1", new ClientesDAO().ObterClientesPelaChave("LAB01").Senha);
 
                 ConectaApp.SetaClienteAtual(Cliente("LAB01", "abc123"));
@@ -118,9 +118,9 @@ namespace Conecta.Tests
             frmInformaSenhaProtecao f = Abre(new frmInformaSenhaProtecao());
             Digita(f, "txtSenha", senha);
             Clica(f, "btnOK");
-            DialogResult r = f.DialogResult;
+            DialogResult resultado = f.DialogResult;
             f.Dispose();
-            return r;
+            return resultado;
         }
 
         [Fact]
@@ -133,10 +133,10 @@ namespace Conecta.Tests
             Clica(f, "btnOK");
             Assert.Equal(frmPrincipal.GetInstance().getMD5Hash("segura"), new ClientesDAO().ObterClientesPelaChave("LAB01").SenhaProtecao);
 
-            using (Dialogos d = new Dialogos())
+            using (Dialogos dialogos = new Dialogos())
             {
                 Assert.Equal(DialogResult.None, InformaSenha("errada"));
-                Assert.Equal("Senha de segurança inválida.", Assert.Single(d.Mensagens));
+                Assert.Equal("Senha de segurança inválida.", Assert.Single(dialogos.Mensagens));
                 Assert.Equal(DialogResult.OK, InformaSenha("segura"));
                 Assert.Equal(DialogResult.OK, InformaSenha(Configuracoes.CalculaSenhaMestra("LAB01")));
             }

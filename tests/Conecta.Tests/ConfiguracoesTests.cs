@@ -113,7 +113,7 @@ namespace Conecta.Tests
         [Fact]
         public void PortaNaoNumericaRecusada()
         {
-            Dialogos d = Menu("Conexão Internet", f =>
+            Dialogos dialogos = Menu("Conexão Internet", f =>
             {
                 Marca(f, "chkUsaProxy", true);
                 Texto(f, "txtHttp", "proxy.local");
@@ -122,7 +122,7 @@ namespace Conecta.Tests
                 Controle<Button>(f, "btnCancelar").PerformClick();
             });
 
-            Assert.Contains("A porta deve ser numérica.", d.Mensagens);
+            Assert.Contains("A porta deve ser numérica.", dialogos.Mensagens);
             Assert.Null(ServicoWS.GetProxyCredentials());
         }
 
@@ -149,7 +149,7 @@ namespace Conecta.Tests
             TcpListener tcp = new TcpListener(IPAddress.Loopback, 0);
             tcp.Start();
             Task<string> recebido = Task.Run(() => AutoriaTests.RecebeEmail(tcp));
-            Dialogos d = Menu("Envio de Email", f =>
+            Dialogos dialogos = Menu("Envio de Email", f =>
             {
                 Texto(f, "txtEmail", "lab@exemplo.com");
                 Texto(f, "txtSmtp", "127.0.0.1");
@@ -159,7 +159,7 @@ namespace Conecta.Tests
             });
             tcp.Stop();
 
-            Assert.Contains("E-mail de teste enviado para lab@exemplo.com.", d.Mensagens);
+            Assert.Contains("E-mail de teste enviado para lab@exemplo.com.", dialogos.Mensagens);
             Assert.Contains("Reply-To: lab@exemplo.com", recebido.Result);
         }
 
@@ -198,7 +198,7 @@ namespace Conecta.Tests
         [Fact]
         public void HorarioInvalidoRecusado()
         {
-            Dialogos d = Menu("Horário de Envio SMS", f =>
+            Dialogos dialogos = Menu("Horário de Envio SMS", f =>
             {
                 Texto(f, "txtHoraInicio", "25:00");
                 Texto(f, "txtHoraFim", "18:00");
@@ -206,7 +206,7 @@ namespace Conecta.Tests
                 Controle<Button>(f, "btnCancelar").PerformClick();
             });
 
-            Assert.Contains("Informe horários válidos (HH:mm).", d.Mensagens);
+            Assert.Contains("Informe horários válidos (HH:mm).", dialogos.Mensagens);
             Assert.Equal("", Gravado().HoraFimSms);
         }
 
