@@ -59,99 +59,99 @@ namespace Portal
 
         // ---------------- envioservidor ----------------
 
-        private Resposta Autenticacao(Pedido p)
+        private Resposta Autenticacao(Pedido pedido)
         {
-            string token = p.Texto("strCripto");
+            string token = pedido.Texto("strCripto");
             string[] cliente;
-            string r = Autenticar(p.Texto("strCliente"), p.Texto("strSenha"), p.Texto("strSenhaAntiga"), out cliente);
+            string resultado = Autenticar(pedido.Texto("strCliente"), pedido.Texto("strSenha"), pedido.Texto("strSenhaAntiga"), out cliente);
             if (cliente != null)
                 token = NovaSessao(cliente[0]);
-            return new Resposta(r).Ref("strCripto", token);
+            return new Resposta(resultado).Ref("strCripto", token);
         }
 
-        private Resposta AutenticacaoParmJSON(Pedido p)
+        private Resposta AutenticacaoParmJSON(Pedido pedido)
         {
-            string token = p.Texto("strCripto");
-            string json = p.Texto("parmjson");
+            string token = pedido.Texto("strCripto");
+            string json = pedido.Texto("parmjson");
             string[] cliente;
-            string r = Autenticar(p.Texto("strCliente"), p.Texto("strSenha"), null, out cliente);
+            string resultado = Autenticar(pedido.Texto("strCliente"), pedido.Texto("strSenha"), null, out cliente);
             if (cliente != null)
             {
                 token = NovaSessao(cliente[0]);
                 json = "{\"NM_SITE\":\"" + Json(cliente[2]) + "\",\"DT_SERVER\":\"" + DateTime.Now.ToString(FormatoData, CultureInfo.InvariantCulture)
                      + "\",\"MAX_SIZE_PDF\":\"10485760\",\"MAX_SIZE_IMG\":\"2097152\"}";
             }
-            return new Resposta(r).Ref("strCripto", token).Ref("parmjson", json);
+            return new Resposta(resultado).Ref("strCripto", token).Ref("parmjson", json);
         }
 
-        private Resposta GetVersaoConecta(Pedido p)
+        private Resposta GetVersaoConecta(Pedido pedido)
         {
             string versao = Versao();
             if (versao == null)
-                return new Resposta(false).Ref("versaoAtual", p.Texto("versaoAtual")).Ref("strErro", Erro(3, "Versão não disponível."));
+                return new Resposta(false).Ref("versaoAtual", pedido.Texto("versaoAtual")).Ref("strErro", Erro(3, "Versão não disponível."));
             return new Resposta(true).Ref("versaoAtual", versao).Ref("strErro", "");
         }
 
-        private Resposta VerificarVersao(Pedido p)
+        private Resposta VerificarVersao(Pedido pedido)
         {
             string erro = null;
             string versao = null;
-            if (ClienteDe(p.Texto("strCripto")) == null)
+            if (ClienteDe(pedido.Texto("strCripto")) == null)
                 erro = Erro(1, "Cliente não autenticado.");
             else if ((versao = Versao()) == null)
                 erro = Erro(3, "Versão não disponível.");
             if (erro != null)
-                return new Resposta(false).Ref("versao", p.Texto("versao")).Ref("strErro", erro);
+                return new Resposta(false).Ref("versao", pedido.Texto("versao")).Ref("strErro", erro);
             return new Resposta(true).Ref("versao", versao).Ref("strErro", "");
         }
 
-        private Resposta BuscaListaPacientesDoCliente(Pedido p)
+        private Resposta BuscaListaPacientesDoCliente(Pedido pedido)
         {
-            string cliente = ClienteDaChave(p.Texto("strCripto"), p.Texto("Chave"));
+            string cliente = ClienteDaChave(pedido.Texto("strCripto"), pedido.Texto("Chave"));
             if (cliente == null)
                 return new Resposta(false).Ref("lista", null).Ref("Erro", Erro(1, "Cliente não autenticado."));
 
             string[] nomes = { "id_usua", "cd_usucli", "tp_usua", "nm_dadusu", "nm_dadusu_email", "cd_dadusu_tel_movel", "no_dadusu_regans", "cd_dadusu_carteira" };
             DataSet ds = new DataSet("Lista");
-            DataTable t = ds.Tables.Add("Usuarios");
-            t.Columns.Add(nomes[0], typeof(int));
+            DataTable tabela = ds.Tables.Add("Usuarios");
+            tabela.Columns.Add(nomes[0], typeof(int));
             for (int i = 1; i < nomes.Length; i++)
-                t.Columns.Add(nomes[i], typeof(string));
+                tabela.Columns.Add(nomes[i], typeof(string));
             foreach (string linha in Linhas(Path.Combine("usuarios", cliente + ".txt")))
             {
-                string[] c = Campos(linha, nomes.Length);
-                DataRow r = t.NewRow();
+                string[] campos = Campos(linha, nomes.Length);
+                DataRow registro = tabela.NewRow();
                 int id;
-                r[0] = int.TryParse(c[0].Trim(), out id) ? (object)id : DBNull.Value;
+                registro[0] = int.TryParse(campos[0].Trim(), out id) ? (object)id : DBNull.Value;
                 for (int i = 1; i < nomes.Length; i++)
-                    r[i] = c[i];
-                t.Rows.Add(r);
+                    registro[i] = campos[i];
+                tabela.Rows.Add(registro);
             }
             ds.AcceptChanges();
             return new Resposta(true).Ref("lista", ds).Ref("Erro", "");
         }
 
-        private Resposta UploadFile(Pedido p)
+        private Resposta UploadFile(Pedido pedido)
         {
-            string cliente = ClienteDe(p.Texto("strCripto"));
+            string cliente = ClienteDe(pedido.Texto("strCripto"));
             if (cliente == null)
                 return new Resposta(false).Ref("strErro", Erro(1, "Cliente não autenticado."));
-            string nome = Path.GetFileName((p.Texto("strFileName") ?? "").Replace('\\', '/').Trim());
+            string nome = Path.GetFileName((pedido.Texto("strFileName") ?? "").Replace('\\', '/').Trim());
             if (nome.Length == 0 || nome == "." || nome == "..")
                 return new Resposta(false).Ref("strErro", Erro(12, "Nome do arquivo não informado."));
             string dir = Path.Combine(pasta, "recebidos", Seguro(cliente), "arquivos");
             Directory.CreateDirectory(dir);
-            File.WriteAllBytes(Path.Combine(dir, nome), p.Bytes("objFile"));
+            File.WriteAllBytes(Path.Combine(dir, nome), pedido.Bytes("objFile"));
             return new Resposta(true).Ref("strErro", "");
         }
 
-        private Resposta InsereLaudoResultadoAberto(Pedido p)
+        private Resposta InsereLaudoResultadoAberto(Pedido pedido)
         {
-            string cliente = ClienteDe(p.Texto("Cripto"));
-            string[] chaves = Claros(p.Lista("Chaves"));
-            string senha = Claro(p.Texto("Senha"));
-            string cdLaudo = p.Texto("CdLaudo");
-            char tpUsu = p.Caractere("tpUsu");
+            string cliente = ClienteDe(pedido.Texto("Cripto"));
+            string[] chaves = Claros(pedido.Lista("Chaves"));
+            string senha = Claro(pedido.Texto("Senha"));
+            string cdLaudo = pedido.Texto("CdLaudo");
+            char tpUsu = pedido.Caractere("tpUsu");
             string texto = null;
             string erro = null;
             if (cliente == null)
@@ -166,7 +166,7 @@ namespace Portal
             {
                 try
                 {
-                    texto = Descompactar(p.Bytes("textoCompress"));
+                    texto = Descompactar(pedido.Bytes("textoCompress"));
                 }
                 catch (Exception)
                 {
@@ -184,52 +184,52 @@ namespace Portal
             cfg.Encoding = Utf8;
             cfg.CheckCharacters = false; // o texto pode ter caracteres de controle (ex.: \f)
             cfg.NewLineHandling = NewLineHandling.Entitize;
-            using (XmlWriter w = XmlWriter.Create(Path.Combine(dir, Seguro(cdLaudo) + ".xml"), cfg))
+            using (XmlWriter xml = XmlWriter.Create(Path.Combine(dir, Seguro(cdLaudo) + ".xml"), cfg))
             {
-                w.WriteStartElement("documento");
-                w.WriteElementString("Cliente", cliente);
-                w.WriteElementString("Recebido", agora.ToString(FormatoData, CultureInfo.InvariantCulture));
-                w.WriteElementString("Cripto", p.Texto("Cripto") ?? "");
-                EscreverLista(w, "Chaves", chaves);
-                w.WriteElementString("Senha", senha ?? "");
+                xml.WriteStartElement("documento");
+                xml.WriteElementString("Cliente", cliente);
+                xml.WriteElementString("Recebido", agora.ToString(FormatoData, CultureInfo.InvariantCulture));
+                xml.WriteElementString("Cripto", pedido.Texto("Cripto") ?? "");
+                EscreverLista(xml, "Chaves", chaves);
+                xml.WriteElementString("Senha", senha ?? "");
                 foreach (string nome in new[] { "CdLaudo", "Servico", "Titulo", "Formatacao", "textoCompress", "idInst", "tamanhoArq" })
-                    w.WriteElementString(nome, p.Texto(nome) ?? "");
-                w.WriteElementString("tpUsu", tpUsu == '\0' ? "" : tpUsu.ToString());
-                w.WriteElementString("dtReal", p.Texto("dtReal") ?? "");
-                w.WriteElementString("regAns", p.Texto("regAns") ?? "");
-                w.WriteElementString("numCarteira", Claro(p.Texto("numCarteira")) ?? "");
-                EscreverLista(w, "numGuia", Claros(p.Lista("numGuia")));
-                EscreverLista(w, "exameGuia", p.Lista("exameGuia") ?? new string[0]);
+                    xml.WriteElementString(nome, pedido.Texto(nome) ?? "");
+                xml.WriteElementString("tpUsu", tpUsu == '\0' ? "" : tpUsu.ToString());
+                xml.WriteElementString("dtReal", pedido.Texto("dtReal") ?? "");
+                xml.WriteElementString("regAns", pedido.Texto("regAns") ?? "");
+                xml.WriteElementString("numCarteira", Claro(pedido.Texto("numCarteira")) ?? "");
+                EscreverLista(xml, "numGuia", Claros(pedido.Lista("numGuia")));
+                EscreverLista(xml, "exameGuia", pedido.Lista("exameGuia") ?? new string[0]);
                 foreach (string nome in new[] { "examesJson", "laudoAberto", "tipoLA" })
-                    w.WriteElementString(nome, p.Texto(nome) ?? "");
-                w.WriteElementString("Texto", texto);
-                w.WriteEndElement();
+                    xml.WriteElementString(nome, pedido.Texto(nome) ?? "");
+                xml.WriteElementString("Texto", texto);
+                xml.WriteEndElement();
             }
             Acrescentar(Path.Combine("transacoes", Seguro(cliente) + ".txt"),
-                Linha(agora.ToString(FormatoData, CultureInfo.InvariantCulture), cdLaudo, p.Texto("Servico"), p.Texto("Titulo"), chaves[0],
+                Linha(agora.ToString(FormatoData, CultureInfo.InvariantCulture), cdLaudo, pedido.Texto("Servico"), pedido.Texto("Titulo"), chaves[0],
                       tpUsu == '\0' ? "" : tpUsu.ToString()));
             return new Resposta(true).Ref("Erro", "");
         }
 
-        private Resposta BuscaTransacoesDocumento(Pedido p)
+        private Resposta BuscaTransacoesDocumento(Pedido pedido)
         {
-            string cliente = ClienteDaChave(p.Texto("strCripto"), p.Texto("Chave"));
+            string cliente = ClienteDaChave(pedido.Texto("strCripto"), pedido.Texto("Chave"));
             if (cliente == null)
                 return new Resposta(false).Ref("listatradoc", null).Ref("Erro", Erro(1, "Cliente não autenticado."));
-            DateTime desde = p.Data("Data");
+            DateTime desde = pedido.Data("Data");
 
             DataSet ds = new DataSet("Lista");
-            DataTable t = ds.Tables.Add("Transacoes");
-            t.Columns.Add("dtenvio", typeof(DateTime)).DateTimeMode = DataSetDateTime.Unspecified;
+            DataTable tabela = ds.Tables.Add("Transacoes");
+            tabela.Columns.Add("dtenvio", typeof(DateTime)).DateTimeMode = DataSetDateTime.Unspecified;
             foreach (string nome in new[] { "numdoc", "servico", "titulo", "chave", "tpusua" })
-                t.Columns.Add(nome, typeof(string));
+                tabela.Columns.Add(nome, typeof(string));
             foreach (string linha in Linhas(Path.Combine("transacoes", Seguro(cliente) + ".txt")))
             {
-                string[] c = Campos(linha, 6);
+                string[] campos = Campos(linha, 6);
                 DateTime data;
-                if (!DateTime.TryParseExact(c[0].Trim(), FormatoData, CultureInfo.InvariantCulture, DateTimeStyles.None, out data) || data < desde)
+                if (!DateTime.TryParseExact(campos[0].Trim(), FormatoData, CultureInfo.InvariantCulture, DateTimeStyles.None, out data) || data < desde)
                     continue;
-                t.Rows.Add(data, c[1], c[2], c[3], c[4], c[5]);
+                tabela.Rows.Add(data, campos[1], campos[2], campos[3], campos[4], campos[5]);
             }
             ds.AcceptChanges();
             return new Resposta(true).Ref("listatradoc", ds).Ref("Erro", "");
@@ -237,21 +237,21 @@ namespace Portal
 
         // ---------------- EnvioSmsSline ----------------
 
-        private Resposta AutenticacaoSms(Pedido p)
+        private Resposta AutenticacaoSms(Pedido pedido)
         {
-            string token = p.Texto("cripto");
+            string token = pedido.Texto("cripto");
             string[] cliente;
-            string r = Autenticar(p.Texto("cliente"), p.Texto("senha"), null, out cliente);
+            string resultado = Autenticar(pedido.Texto("cliente"), pedido.Texto("senha"), null, out cliente);
             if (cliente != null)
                 token = NovaSessao(cliente[0]);
-            return new Resposta(r).Ref("cripto", token);
+            return new Resposta(resultado).Ref("cripto", token);
         }
 
-        private Resposta EnvioSmsDiretoScheduleTipoParm(Pedido p)
+        private Resposta EnvioSmsDiretoScheduleTipoParm(Pedido pedido)
         {
-            string cliente = ClienteDe(p.Texto("cripto"));
-            string numero = (p.Texto("numcelular") ?? "").Trim();
-            string mensagem = p.Texto("mensagem");
+            string cliente = ClienteDe(pedido.Texto("cripto"));
+            string numero = (pedido.Texto("numcelular") ?? "").Trim();
+            string mensagem = pedido.Texto("mensagem");
             string erro = null;
             if (cliente == null)
                 erro = Erro(1, "Cliente não autenticado.");
@@ -263,16 +263,16 @@ namespace Portal
                 return new Resposta(false).Ref("erro", erro);
 
             Acrescentar(Path.Combine("sms", Seguro(cliente) + ".txt"),
-                Linha(DateTime.Now.ToString(FormatoData, CultureInfo.InvariantCulture), p.Texto("tiposms"), p.Texto("remetente"), numero, p.Texto("schedule"))
+                Linha(DateTime.Now.ToString(FormatoData, CultureInfo.InvariantCulture), pedido.Texto("tiposms"), pedido.Texto("remetente"), numero, pedido.Texto("schedule"))
                 + ";" + UmaLinha(mensagem)); // a mensagem é o último campo e pode conter ';'
             return new Resposta(true).Ref("erro", "");
         }
 
-        private Resposta RetornaArquivoRespostaSMS(Pedido p)
+        private Resposta RetornaArquivoRespostaSMS(Pedido pedido)
         {
-            string cliente = ClienteDe(p.Texto("cripto"));
+            string cliente = ClienteDe(pedido.Texto("cripto"));
             if (cliente == null)
-                return new Resposta(false).Ref("lista", p.Texto("lista")).Ref("ultimoid", p.Numero("ultimoid"))
+                return new Resposta(false).Ref("lista", pedido.Texto("lista")).Ref("ultimoid", pedido.Numero("ultimoid"))
                                           .Ref("erro", Erro(1, "Cliente não autenticado."));
             long controle = Controle(cliente);
             long ultimo = controle;
@@ -288,14 +288,14 @@ namespace Portal
             return new Resposta(true).Ref("lista", string.Join("\r\n", novas)).Ref("ultimoid", ultimo).Ref("erro", "");
         }
 
-        private Resposta RespostaSMSAtualizaControle(Pedido p)
+        private Resposta RespostaSMSAtualizaControle(Pedido pedido)
         {
-            string cliente = ClienteDe(p.Texto("cripto"));
+            string cliente = ClienteDe(pedido.Texto("cripto"));
             if (cliente == null)
                 return new Resposta(false).Ref("erro", Erro(1, "Cliente não autenticado."));
             Directory.CreateDirectory(Path.Combine(pasta, "respostas"));
             File.WriteAllText(Path.Combine(pasta, "respostas", Seguro(cliente) + ".controle"),
-                p.Numero("noControle").ToString(CultureInfo.InvariantCulture), Utf8);
+                pedido.Numero("noControle").ToString(CultureInfo.InvariantCulture), Utf8);
             return new Resposta(true).Ref("erro", "");
         }
 
@@ -311,25 +311,25 @@ namespace Portal
             List<string> linhas = Linhas("clientes.txt");
             for (int i = 0; i < linhas.Count && chave.Length > 0; i++)
             {
-                string[] c = Campos(linhas[i], 3);
-                if (c[0].Trim() != chave)
+                string[] campos = Campos(linhas[i], 3);
+                if (campos[0].Trim() != chave)
                     continue;
                 if (senhaAntiga.Length == 0)
                 {
-                    if (c[1] != senha)
+                    if (campos[1] != senha)
                         break;
                 }
                 else
                 {
                     // troca de senha
-                    if (c[1] != senhaAntiga)
+                    if (campos[1] != senhaAntiga)
                         break;
-                    c[1] = senha;
-                    linhas[i] = string.Join(";", c);
+                    campos[1] = senha;
+                    linhas[i] = string.Join(";", campos);
                     File.WriteAllText(Path.Combine(pasta, "clientes.txt"), string.Join(Environment.NewLine, linhas) + Environment.NewLine, Utf8);
                 }
-                c[0] = c[0].Trim();
-                cliente = c;
+                campos[0] = campos[0].Trim();
+                cliente = campos;
                 return "ok";
             }
             return Erro(2, "Cliente ou senha inválidos.");
@@ -363,15 +363,15 @@ namespace Portal
         private string Versao()
         {
             string arq = Path.Combine(pasta, "versao.txt");
-            string v = File.Exists(arq) ? File.ReadAllText(arq, Encoding.UTF8).Trim() : "";
-            return v.Length > 0 ? v : null;
+            string versao = File.Exists(arq) ? File.ReadAllText(arq, Encoding.UTF8).Trim() : "";
+            return versao.Length > 0 ? versao : null;
         }
 
         private long Controle(string cliente)
         {
             string arq = Path.Combine(pasta, "respostas", Seguro(cliente) + ".controle");
-            long n;
-            return File.Exists(arq) && long.TryParse(File.ReadAllText(arq, Encoding.UTF8).Trim(), out n) ? n : 0;
+            long controle;
+            return File.Exists(arq) && long.TryParse(File.ReadAllText(arq, Encoding.UTF8).Trim(), out controle) ? controle : 0;
         }
 
         /// <summary>Linhas não vazias do arquivo (relativo à pasta de dados); vazio se não existir.</summary>
@@ -380,9 +380,9 @@ namespace Portal
             List<string> linhas = new List<string>();
             string arq = Path.Combine(pasta, relativo);
             if (File.Exists(arq))
-                foreach (string l in File.ReadAllLines(arq, Encoding.UTF8))
-                    if (l.Trim().Length > 0)
-                        linhas.Add(l);
+                foreach (string linha in File.ReadAllLines(arq, Encoding.UTF8))
+                    if (linha.Trim().Length > 0)
+                        linhas.Add(linha);
             return linhas;
         }
 
@@ -403,26 +403,26 @@ namespace Portal
         /// <summary>Divide a linha em campos, completando com "" até o mínimo pedido.</summary>
         private static string[] Campos(string linha, int minimo)
         {
-            string[] c = linha.Split(';');
-            if (c.Length < minimo)
-                Array.Resize(ref c, minimo);
-            for (int i = 0; i < c.Length; i++)
-                c[i] = c[i] ?? "";
-            return c;
+            string[] campos = linha.Split(';');
+            if (campos.Length < minimo)
+                Array.Resize(ref campos, minimo);
+            for (int i = 0; i < campos.Length; i++)
+                campos[i] = campos[i] ?? "";
+            return campos;
         }
 
         /// <summary>Junta campos numa linha; ';' e quebras de linha dentro deles viram ',' e ' '.</summary>
         private static string Linha(params string[] campos)
         {
-            string[] c = new string[campos.Length];
+            string[] limpos = new string[campos.Length];
             for (int i = 0; i < campos.Length; i++)
-                c[i] = UmaLinha(campos[i]).Replace(';', ',');
-            return string.Join(";", c);
+                limpos[i] = UmaLinha(campos[i]).Replace(';', ',');
+            return string.Join(";", limpos);
         }
 
-        private static string UmaLinha(string s)
+        private static string UmaLinha(string texto)
         {
-            return (s ?? "").Replace("\r\n", " ").Replace('\r', ' ').Replace('\n', ' ');
+            return (texto ?? "").Replace("\r\n", " ").Replace('\r', ' ').Replace('\n', ' ');
         }
 
         /// <summary>Nome seguro para arquivo (sem separadores de pasta).</summary>
@@ -431,8 +431,8 @@ namespace Portal
             StringBuilder sb = new StringBuilder();
             foreach (char ch in nome.Trim())
                 sb.Append(Array.IndexOf(Path.GetInvalidFileNameChars(), ch) >= 0 || ch == '/' || ch == '\\' || ch == ':' ? '_' : ch);
-            string s = sb.ToString();
-            return s.Length == 0 || s == "." || s == ".." ? "_" : s;
+            string seguro = sb.ToString();
+            return seguro.Length == 0 || seguro == "." || seguro == ".." ? "_" : seguro;
         }
 
         // ---------------- auxiliares ----------------
@@ -456,18 +456,18 @@ namespace Portal
         {
             if (textos == null)
                 return new string[0];
-            string[] r = new string[textos.Length];
+            string[] claros = new string[textos.Length];
             for (int i = 0; i < textos.Length; i++)
-                r[i] = Claro(textos[i]) ?? "";
-            return r;
+                claros[i] = Claro(textos[i]) ?? "";
+            return claros;
         }
 
-        private static void EscreverLista(XmlWriter w, string nome, string[] itens)
+        private static void EscreverLista(XmlWriter xml, string nome, string[] itens)
         {
-            w.WriteStartElement(nome);
+            xml.WriteStartElement(nome);
             foreach (string item in itens)
-                w.WriteElementString("string", item ?? "");
-            w.WriteEndElement();
+                xml.WriteElementString("string", item ?? "");
+            xml.WriteEndElement();
         }
 
         private static string Descompactar(byte[] dados)
@@ -479,10 +479,10 @@ namespace Portal
                 return sr.ReadToEnd();
         }
 
-        private static string Json(string s)
+        private static string Json(string texto)
         {
             StringBuilder sb = new StringBuilder();
-            foreach (char ch in s ?? "")
+            foreach (char ch in texto ?? "")
             {
                 if (ch == '"' || ch == '\\')
                     sb.Append('\\').Append(ch);

@@ -64,13 +64,13 @@ namespace Portal
 
         private void Escutar()
         {
-            HttpListener o = ouvinte;
-            while (o != null && o.IsListening)
+            HttpListener ouvinteAtual = ouvinte;
+            while (ouvinteAtual != null && ouvinteAtual.IsListening)
             {
                 HttpListenerContext ctx;
                 try
                 {
-                    ctx = o.GetContext();
+                    ctx = ouvinteAtual.GetContext();
                 }
                 catch (Exception)
                 {
@@ -159,47 +159,47 @@ namespace Portal
                 return;
             }
 
-            Enviar(ctx, 200, "text/xml; charset=utf-8", Envelope(w =>
+            Enviar(ctx, 200, "text/xml; charset=utf-8", Envelope(xml =>
             {
-                w.WriteStartElement(nome + "Response", ns);
-                Escrever(w, nome + "Result", resp.Resultado, ns);
+                xml.WriteStartElement(nome + "Response", ns);
+                Escrever(xml, nome + "Result", resp.Resultado, ns);
                 foreach (KeyValuePair<string, object> campo in resp.Refs)
-                    Escrever(w, campo.Key, campo.Value, ns);
-                w.WriteEndElement();
+                    Escrever(xml, campo.Key, campo.Value, ns);
+                xml.WriteEndElement();
             }));
         }
 
-        private static void Escrever(XmlWriter w, string nome, object valor, string ns)
+        private static void Escrever(XmlWriter xml, string nome, object valor, string ns)
         {
             if (valor == null)
                 return; // nulo: elemento omitido, o cliente recebe null
-            w.WriteStartElement(nome, ns);
+            xml.WriteStartElement(nome, ns);
             DataSet ds = valor as DataSet;
             if (ds != null)
             {
-                ds.WriteXmlSchema(w);
-                ds.WriteXml(w, XmlWriteMode.DiffGram);
+                ds.WriteXmlSchema(xml);
+                ds.WriteXml(xml, XmlWriteMode.DiffGram);
             }
             else if (valor is bool)
-                w.WriteString((bool)valor ? "true" : "false");
+                xml.WriteString((bool)valor ? "true" : "false");
             else if (valor is long)
-                w.WriteString(XmlConvert.ToString((long)valor));
+                xml.WriteString(XmlConvert.ToString((long)valor));
             else if (valor is int)
-                w.WriteString(XmlConvert.ToString((int)valor));
+                xml.WriteString(XmlConvert.ToString((int)valor));
             else
-                w.WriteString(valor.ToString());
-            w.WriteEndElement();
+                xml.WriteString(valor.ToString());
+            xml.WriteEndElement();
         }
 
         private static void Falha(HttpListenerContext ctx, string codigo, string texto)
         {
-            Enviar(ctx, 500, "text/xml; charset=utf-8", Envelope(w =>
+            Enviar(ctx, 500, "text/xml; charset=utf-8", Envelope(xml =>
             {
-                w.WriteStartElement("soap", "Fault", NsSoap);
-                w.WriteElementString("faultcode", codigo);
-                w.WriteElementString("faultstring", texto);
-                w.WriteElementString("detail", "");
-                w.WriteEndElement();
+                xml.WriteStartElement("soap", "Fault", NsSoap);
+                xml.WriteElementString("faultcode", codigo);
+                xml.WriteElementString("faultstring", texto);
+                xml.WriteElementString("detail", "");
+                xml.WriteEndElement();
             }));
         }
 
@@ -210,17 +210,17 @@ namespace Portal
             cfg.NewLineHandling = NewLineHandling.Entitize; // preserva \r\n nos textos
             using (MemoryStream ms = new MemoryStream())
             {
-                using (XmlWriter w = XmlWriter.Create(ms, cfg))
+                using (XmlWriter xml = XmlWriter.Create(ms, cfg))
                 {
-                    w.WriteStartDocument();
-                    w.WriteStartElement("soap", "Envelope", NsSoap);
-                    w.WriteAttributeString("xmlns", "xsi", null, "http://www.w3.org/2001/XMLSchema-instance");
-                    w.WriteAttributeString("xmlns", "xsd", null, "http://www.w3.org/2001/XMLSchema");
-                    w.WriteStartElement("soap", "Body", NsSoap);
-                    corpo(w);
-                    w.WriteEndElement();
-                    w.WriteEndElement();
-                    w.WriteEndDocument();
+                    xml.WriteStartDocument();
+                    xml.WriteStartElement("soap", "Envelope", NsSoap);
+                    xml.WriteAttributeString("xmlns", "xsi", null, "http://www.w3.org/2001/XMLSchema-instance");
+                    xml.WriteAttributeString("xmlns", "xsd", null, "http://www.w3.org/2001/XMLSchema");
+                    xml.WriteStartElement("soap", "Body", NsSoap);
+                    corpo(xml);
+                    xml.WriteEndElement();
+                    xml.WriteEndElement();
+                    xml.WriteEndDocument();
                 }
                 return ms.ToArray();
             }
@@ -240,11 +240,11 @@ namespace Portal
         {
             if (pai == null)
                 return null;
-            foreach (XmlNode n in pai.ChildNodes)
+            foreach (XmlNode no in pai.ChildNodes)
             {
-                XmlElement e = n as XmlElement;
-                if (e != null && (nomeLocal == null || e.LocalName == nomeLocal))
-                    return e;
+                XmlElement elemento = no as XmlElement;
+                if (elemento != null && (nomeLocal == null || elemento.LocalName == nomeLocal))
+                    return elemento;
             }
             return null;
         }
@@ -262,27 +262,27 @@ namespace Portal
 
         private XmlElement Elemento(string nome)
         {
-            XmlElement e = Servidor.PrimeiroFilho(op, nome);
-            if (e == null || e.GetAttribute("nil", "http://www.w3.org/2001/XMLSchema-instance") == "true")
+            XmlElement elemento = Servidor.PrimeiroFilho(op, nome);
+            if (elemento == null || elemento.GetAttribute("nil", "http://www.w3.org/2001/XMLSchema-instance") == "true")
                 return null;
-            return e;
+            return elemento;
         }
 
         public string Texto(string nome)
         {
-            XmlElement e = Elemento(nome);
-            return e == null ? null : e.InnerText;
+            XmlElement elemento = Elemento(nome);
+            return elemento == null ? null : elemento.InnerText;
         }
 
         public string[] Lista(string nome)
         {
-            XmlElement e = Elemento(nome);
-            if (e == null)
+            XmlElement elemento = Elemento(nome);
+            if (elemento == null)
                 return null;
             List<string> itens = new List<string>();
-            foreach (XmlNode n in e.ChildNodes)
+            foreach (XmlNode no in elemento.ChildNodes)
             {
-                XmlElement item = n as XmlElement;
+                XmlElement item = no as XmlElement;
                 if (item != null)
                     itens.Add(item.GetAttribute("nil", "http://www.w3.org/2001/XMLSchema-instance") == "true" ? null : item.InnerText);
             }
@@ -291,14 +291,14 @@ namespace Portal
 
         public byte[] Bytes(string nome)
         {
-            string s = Texto(nome);
-            return string.IsNullOrWhiteSpace(s) ? new byte[0] : Convert.FromBase64String(s.Trim());
+            string texto = Texto(nome);
+            return string.IsNullOrWhiteSpace(texto) ? new byte[0] : Convert.FromBase64String(texto.Trim());
         }
 
         public long Numero(string nome)
         {
-            string s = Texto(nome);
-            return string.IsNullOrWhiteSpace(s) ? 0 : XmlConvert.ToInt64(s.Trim());
+            string texto = Texto(nome);
+            return string.IsNullOrWhiteSpace(texto) ? 0 : XmlConvert.ToInt64(texto.Trim());
         }
 
         /// <summary>char chega como o seu valor inteiro.</summary>
@@ -309,8 +309,8 @@ namespace Portal
 
         public DateTime Data(string nome)
         {
-            string s = Texto(nome);
-            return string.IsNullOrWhiteSpace(s) ? DateTime.MinValue : XmlConvert.ToDateTime(s.Trim(), XmlDateTimeSerializationMode.Local);
+            string texto = Texto(nome);
+            return string.IsNullOrWhiteSpace(texto) ? DateTime.MinValue : XmlConvert.ToDateTime(texto.Trim(), XmlDateTimeSerializationMode.Local);
         }
     }
 
