@@ -151,34 +151,34 @@ namespace TaskScheduler
             linhas.Add("Creator=" + Creator);
             linhas.Add("Priority=" + Priority);
             linhas.Add("Enabled=" + Enabled);
-            foreach (Trigger t in Triggers)
-                linhas.Add(t.Gravar());
+            foreach (Trigger gatilho in Triggers)
+                linhas.Add(gatilho.Gravar());
             File.WriteAllLines(_arquivo, linhas.ToArray());
         }
 
         internal static Task Ler(string arquivo)
         {
-            Task t = new Task(arquivo);
+            Task tarefa = new Task(arquivo);
             foreach (string linha in File.ReadAllLines(arquivo))
             {
-                int i = linha.IndexOf('=');
-                if (i < 0) continue;
-                string nome = linha.Substring(0, i), valor = linha.Substring(i + 1);
+                int igual = linha.IndexOf('=');
+                if (igual < 0) continue;
+                string nome = linha.Substring(0, igual), valor = linha.Substring(igual + 1);
                 switch (nome)
                 {
-                    case "ApplicationName": t.ApplicationName = valor; break;
-                    case "WorkingDirectory": t.WorkingDirectory = valor; break;
-                    case "Comment": t.Comment = valor; break;
-                    case "Creator": t.Creator = valor; break;
-                    case "Priority": t.Priority = (ProcessPriorityClass)Enum.Parse(typeof(ProcessPriorityClass), valor); break;
-                    case "Enabled": t.Enabled = bool.Parse(valor); break;
+                    case "ApplicationName": tarefa.ApplicationName = valor; break;
+                    case "WorkingDirectory": tarefa.WorkingDirectory = valor; break;
+                    case "Comment": tarefa.Comment = valor; break;
+                    case "Creator": tarefa.Creator = valor; break;
+                    case "Priority": tarefa.Priority = (ProcessPriorityClass)Enum.Parse(typeof(ProcessPriorityClass), valor); break;
+                    case "Enabled": tarefa.Enabled = bool.Parse(valor); break;
                     case "Daily":
-                        string[] hm = valor.Split(':');
-                        t.Triggers.Add(new DailyTrigger(short.Parse(hm[0]), short.Parse(hm[1])));
+                        string[] horaMinuto = valor.Split(':');
+                        tarefa.Triggers.Add(new DailyTrigger(short.Parse(horaMinuto[0]), short.Parse(horaMinuto[1])));
                         break;
                 }
             }
-            return t;
+            return tarefa;
         }
 
         public void Close()
