@@ -546,33 +546,33 @@ namespace WelteTix
             }
             return xmlDoc;
         }
-        public static string CriptografaGuias(string p)
+        public static string CriptografaGuias(string guias)
         {
             string CriptoAtual = "";
-            string X = "";
+            string guiasCriptografadas = "";
             ArrayList arrNumGuiaOld = new ArrayList();
 
             //Separa varias guias
-            foreach (string s in ParseToArray(p, ";"))
+            foreach (string s in ParseToArray(guias, ";"))
             {
                 arrNumGuiaOld.Add(Cripto.Cripto.GeraCripto(s, ref CriptoAtual));
             }
 
-            ParseToString(arrNumGuiaOld, ref X, ";");
+            ParseToString(arrNumGuiaOld, ref guiasCriptografadas, ";");
 
-            return X;
+            return guiasCriptografadas;
         }
         public static string MontaDadosOper(string regans, string carteira, ArrayList numguia)
         {
-            string X = "";
+            string guias = "";
             if (string.IsNullOrEmpty(regans))
             {
                 return "";
             }
             else
             {
-                ParseToString(numguia, ref X, ";");
-                return (regans + ";" + carteira + ";" + X);
+                ParseToString(numguia, ref guias, ";");
+                return (regans + ";" + carteira + ";" + guias);
             }
         }
 
