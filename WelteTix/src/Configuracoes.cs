@@ -791,10 +791,10 @@ namespace WelteTix
             parser.WriteFile(iniPath, data);
         }
 
-        public static string getTipoSms(int i)
+        public static string getTipoSms(int indice)
         {
             var tipo = "";
-            switch (i)
+            switch (indice)
             {
                 case 0:
                     tipo = "A"; //API
@@ -818,10 +818,10 @@ namespace WelteTix
             return tipo;
         }
 
-        public static int getIndexTipoSms(string p)
+        public static int getIndexTipoSms(string tipo)
         {
             var index = -1;
-            switch (p)
+            switch (tipo)
             {
                 case "A": //API
                     index = 0;
