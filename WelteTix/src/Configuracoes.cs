@@ -850,10 +850,10 @@ namespace WelteTix
             if (Configuracoes.ReadAppConfig() != DateTime.Today.ToShortDateString())
             {
                 Configuracoes.UpdateAppConfig();
-                var d = new TransacoesDAO();
-                d.ExcluirMaior15dias();
-                var b = new ErrosDAO();
-                b.ExcluirMaior60dias();
+                var transacoesDAO = new TransacoesDAO();
+                transacoesDAO.ExcluirMaior15dias();
+                var errosDAO = new ErrosDAO();
+                errosDAO.ExcluirMaior60dias();
             }
 
         }
