@@ -340,9 +340,7 @@ namespace WelteTix
             IniData data = parser.ReadFile(iniPath);
 
             //Inteiro com separador de decimal SEMPRE ponto, qualquer que seja a regional - nem Inglês
-            var hour = int.Parse(data["Settings"]["ReSendHour"], System.Globalization.CultureInfo.InvariantCulture);
-
-            return hour; 
+            return int.Parse(data["Settings"]["ReSendHour"], System.Globalization.CultureInfo.InvariantCulture);
         }
 
         public static bool BuscaTransacao()
@@ -368,8 +366,7 @@ namespace WelteTix
             parser.WriteFile(iniPath, data);
             if (buscar == "S")
             {
-                var service = new AtualizaDataConexao(chave, DateTime.MinValue);
-                _handler.Run(service);
+                _handler.Run(new AtualizaDataConexao(chave, DateTime.MinValue));
             }
         }
 
