@@ -714,8 +714,7 @@ namespace WelteTix.DAO
         {
             // The column order here follows GetAllColumnsForSelect. Rows are read by column name,
             // not by position.
-            string sql = string.Concat("SELECT " + ClientesDIC.GetAllColumnsForSelect(), " FROM ", ClientesDIC.TABLE);
-            return sql;
+            return string.Concat("SELECT " + ClientesDIC.GetAllColumnsForSelect(), " FROM ", ClientesDIC.TABLE);
         }
 
         #endregion
