@@ -445,7 +445,7 @@ namespace Conecta
             this.SizeGripStyle = System.Windows.Forms.SizeGripStyle.Show;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "Laudo Médico";
-            this.Load += new System.EventHandler(this.frmIncluirDoc_Load);
+            this.Load += new System.EventHandler(this.frmIncluirDocLaudoMedico_Load);
             this.Panel1.ResumeLayout(false);
             this.groupBox1.ResumeLayout(false);
             this.groupBox1.PerformLayout();
@@ -458,7 +458,7 @@ namespace Conecta
 
         ClientesDAO clientesDAO = new ClientesDAO();
 
-        private void frmIncluirDoc_Load(object sender, System.EventArgs e)
+        private void frmIncluirDocLaudoMedico_Load(object sender, System.EventArgs e)
         {
             PreencheDDLTpusu();
             // Must run after PreencheDDLTpusu, because SelectedIndex 1 throws
