@@ -851,8 +851,8 @@ namespace Conecta
                 "", "",
                 "", "", "",
                 "",
-                (ArrayList)null, (ArrayList)null,
-                criptografado, (string)null,
+                null, null,
+                criptografado, null,
                 ref sb);
         }
 
