@@ -1033,7 +1033,7 @@ namespace Conecta
             string strReturn = "";
             string Color;
             bool Bold, Italic, Underlined;
-            string Align;
+            string FontName;
             string Justification = "";
             double Size;
             int zero = 0;
@@ -1054,8 +1054,7 @@ namespace Conecta
                 Bold = Box.SelectionFont.Bold;
                 Italic = Box.SelectionFont.Italic;
                 Underlined = Box.SelectionFont.Underline;
-                // Align holds the font family name. The alignment is kept in Justification.
-                Align = Box.SelectionFont.FontFamily.Name;
+                FontName = Box.SelectionFont.FontFamily.Name;
                 // Size keeps its fraction for the comparisons, but the tag rounds it with
                 // Convert.ToInt32, half to even. For example, 8.25 gives 8pt, 8.5 gives 8pt and
                 // 9.5 gives 10pt.
@@ -1064,7 +1063,7 @@ namespace Conecta
                 // comparisons below match those three.
                 Justification = Box.SelectionAlignment.ToString();
                 // start HTML-String build with specific font tags
-                strReturn = strReturn + "<span style=\"font-family: " + Align + "; font-size: " + Convert.ToInt32(Size).ToString() + "pt; color: " + Color + "\">";
+                strReturn = strReturn + "<span style=\"font-family: " + FontName + "; font-size: " + Convert.ToInt32(Size).ToString() + "pt; color: " + Color + "\">";
                 // build the aligning tags
                 if (Justification.ToUpper() == "CENTER")
                 {
@@ -1104,7 +1103,7 @@ namespace Conecta
                     Box.Select(i, 1);
 
                     // check if style info changed
-                    if (Box.SelectionColor.ToKnownColor().ToString() != Color | Box.SelectionFont.FontFamily.Name != Align | Box.SelectionFont.Size != Size)
+                    if (Box.SelectionColor.ToKnownColor().ToString() != Color | Box.SelectionFont.FontFamily.Name != FontName | Box.SelectionFont.Size != Size)
                     {
                         // write a new font start-tag
                         strReturn = strReturn + "</span><span style=\"font-family: " + Box.SelectionFont.FontFamily.Name + "; font-size: " + Convert.ToInt32(Box.SelectionFont.Size).ToString() + "pt; color: " + Box.SelectionColor.ToKnownColor().ToString() + "\">";
@@ -1185,7 +1184,7 @@ namespace Conecta
                     Bold = Box.SelectionFont.Bold;
                     Italic = Box.SelectionFont.Italic;
                     Underlined = Box.SelectionFont.Underline;
-                    Align = Box.SelectionFont.FontFamily.Name;
+                    FontName = Box.SelectionFont.FontFamily.Name;
                     Size = Box.SelectionFont.Size;
                     Justification = Box.SelectionAlignment.ToString();
                 }
