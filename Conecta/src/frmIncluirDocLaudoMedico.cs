@@ -1036,7 +1036,6 @@ namespace Conecta
             string FontName;
             string Justification = "";
             double Size;
-            int zero = 0;
             // The length is kept so the whole text can be selected again once the conversion is
             // done.
             int rtbtextlenght = Box.TextLength;
@@ -1212,7 +1211,7 @@ namespace Conecta
 
                 // Every Box.Select above moved the selection, so the whole text is left selected
                 // afterwards.
-                Box.Select(zero, rtbtextlenght);
+                Box.Select(0, rtbtextlenght);
 
                 return strReturn;
 
