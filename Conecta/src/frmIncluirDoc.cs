@@ -1664,11 +1664,11 @@ namespace Conecta
             return (true);
         }
 
-        private bool ValidaCaracterOperadoraCarteira(string p)
+        private bool ValidaCaracterOperadoraCarteira(string texto)
         {
             try
             {
-                foreach (char c in p)
+                foreach (char c in texto)
                 {
                     if ("ABCDEFGHIJKLMNOPQRSTUVWXYZabcdefghijklmnopqrstuvwxyz1234567890".IndexOf(c) == -1)
                         return false;

@@ -795,12 +795,12 @@ namespace Conecta
         /// Returns true only if every character is an ASCII letter or digit. An empty string
         /// passes, and accented letters such as ç fail.
         /// </summary>
-        private bool ValidaCaracterOperadoraCarteira(string p)
+        private bool ValidaCaracterOperadoraCarteira(string texto)
         {
             try
             {
                 string strPermitidos = "ABCDEFGHIJKLMNOPQRSTUVWXYZabcdefghijklmnopqrstuvwxyz1234567890";
-                foreach (char chrPerm in p)
+                foreach (char chrPerm in texto)
                 {
                     if (strPermitidos.IndexOf(chrPerm) == -1)
                     {
