@@ -1308,9 +1308,9 @@ namespace Conecta
                     #endregion
 
                     #region COPIA A IMAGEM PARA O DIRETÓRIO DE IMAGENS E RENOMEIA
-                    foreach (Object obj in this.lstImagens.Items)
+                    foreach (Object arquivo in this.lstImagens.Items)
                     {
-                        FileInfo imagem = new FileInfo(obj.ToString());
+                        FileInfo imagem = new FileInfo(arquivo.ToString());
                         // The copy name, order of service + "$" + original file name (e.g.
                         // "123$exame.jpg"), is the one RetornaConteudoRI puts in the img src.
                         // Overwrite is on, so saving the same order again replaces earlier copies.
@@ -1758,9 +1758,9 @@ namespace Conecta
 
             if (this.lstImagens.Items.Count > 0)
             {
-                foreach (Object obj in this.lstImagens.Items)
+                foreach (Object arquivo in this.lstImagens.Items)
                 {
-                    FileInfo imagem = new FileInfo(obj.ToString());
+                    FileInfo imagem = new FileInfo(arquivo.ToString());
                     // This src path must match the name the image is copied under in
                     // SalvaDocumento: "RI/" + Chave + "/" + order of service + "$" + file name.
                     // For Chave "LAB1", order "123" and "exame.jpg" it gives
@@ -2111,9 +2111,9 @@ namespace Conecta
 
                     if (this.lstImagens.Items.Count > 0)
                     {
-                        foreach (Object obj in this.lstImagens.Items)
+                        foreach (Object arquivo in this.lstImagens.Items)
                         {
-                            FileInfo imagem = new FileInfo(obj.ToString());
+                            FileInfo imagem = new FileInfo(arquivo.ToString());
                             sb.AppendLine("<center><img name=\"imgRI\" src='" + imagem.FullName + "' width ='100%'></center>");
                         }
                     }
