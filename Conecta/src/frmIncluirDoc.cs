@@ -1858,7 +1858,7 @@ namespace Conecta
             Underline = Box.SelectionFont.Underline;
 
             //Captura a fonte do primeiro caracter
-            strFont = Box.SelectionFont.FontFamily.Name; Decimal intSize = Convert.ToDecimal(Box.SelectionFont.Size);
+            strFont = Box.SelectionFont.FontFamily.Name; Decimal fontSize = Convert.ToDecimal(Box.SelectionFont.Size);
 
             // alinhamentos
             _strAlinha = Box.SelectionAlignment.ToString();
@@ -1866,7 +1866,7 @@ namespace Conecta
 
 
             //converte cor para HTML e a adiciona no tag de abertura
-            StrRet = StrRet + "<span style=\"font-family: " + strFont + "; font-size: " + Convert.ToInt32(intSize).ToString() + "pt; color: " + fntcolstr + "\">";
+            StrRet = StrRet + "<span style=\"font-family: " + strFont + "; font-size: " + Convert.ToInt32(fontSize).ToString() + "pt; color: " + fntcolstr + "\">";
 
             // converte alinhamento
             if (_strAlinha.ToUpper() == "CENTER")
@@ -1915,7 +1915,7 @@ namespace Conecta
 
                 // A new span opens when the color name, family or size changes. The earlier span
                 // is closed first, so spans never nest.
-                if (Box.SelectionColor.ToKnownColor().ToString() != fntcolstr | (Box.SelectionFont.FontFamily.Name != strFont | Box.SelectionFont.Size != Convert.ToSingle(intSize)))
+                if (Box.SelectionColor.ToKnownColor().ToString() != fntcolstr | (Box.SelectionFont.FontFamily.Name != strFont | Box.SelectionFont.Size != Convert.ToSingle(fontSize)))
                 {
                     //converte a cor para HTML
                     StrRet = StrRet + "</span><span style=\"font-family: " + Box.SelectionFont.FontFamily.Name + "; font-size: " + Convert.ToInt32(Box.SelectionFont.Size).ToString() + "pt; color: " + Box.SelectionColor.ToKnownColor().ToString() + "\">";
@@ -1995,7 +1995,7 @@ namespace Conecta
                 Underline = Box.SelectionFont.Underline;
 
                 strFont = Box.SelectionFont.FontFamily.Name;
-                intSize = Convert.ToDecimal(Box.SelectionFont.Size);
+                fontSize = Convert.ToDecimal(Box.SelectionFont.Size);
 
                 _strAlinha = Box.SelectionAlignment.ToString();
                 _strAlAText = _strAlinha;
