@@ -71,7 +71,7 @@ namespace Conecta
         internal Label label2;
         private GroupBox groupBox1;
         internal ListBox lstImagens;
-        internal Button button1;
+        internal Button btnRemoverImagem;
         /// <summary>
         /// Guide numbers for the insurer block, kept in the order the editor returns them.
         /// </summary>
@@ -171,7 +171,7 @@ namespace Conecta
             this.label2 = new System.Windows.Forms.Label();
             this.groupBox1 = new System.Windows.Forms.GroupBox();
             this.lstImagens = new System.Windows.Forms.ListBox();
-            this.button1 = new System.Windows.Forms.Button();
+            this.btnRemoverImagem = new System.Windows.Forms.Button();
             this.groupBox2 = new System.Windows.Forms.GroupBox();
             this.btnEditGuiaExame = new System.Windows.Forms.Button();
             this.label3 = new System.Windows.Forms.Label();
@@ -794,17 +794,17 @@ namespace Conecta
             this.lstImagens.TabIndex = 77;
             this.lstImagens.TabStop = false;
             // 
-            // button1
+            // btnRemoverImagem
             // 
-            this.button1.Font = new System.Drawing.Font("Trebuchet MS", 8.25F);
-            this.button1.ImageAlign = System.Drawing.ContentAlignment.BottomCenter;
-            this.button1.Location = new System.Drawing.Point(476, 99);
-            this.button1.Name = "button1";
-            this.button1.Size = new System.Drawing.Size(84, 26);
-            this.button1.TabIndex = 78;
-            this.button1.Text = "Remover";
-            this.button1.TextAlign = System.Drawing.ContentAlignment.TopCenter;
-            this.button1.Click += new System.EventHandler(this.button1_Click);
+            this.btnRemoverImagem.Font = new System.Drawing.Font("Trebuchet MS", 8.25F);
+            this.btnRemoverImagem.ImageAlign = System.Drawing.ContentAlignment.BottomCenter;
+            this.btnRemoverImagem.Location = new System.Drawing.Point(476, 99);
+            this.btnRemoverImagem.Name = "btnRemoverImagem";
+            this.btnRemoverImagem.Size = new System.Drawing.Size(84, 26);
+            this.btnRemoverImagem.TabIndex = 78;
+            this.btnRemoverImagem.Text = "Remover";
+            this.btnRemoverImagem.TextAlign = System.Drawing.ContentAlignment.TopCenter;
+            this.btnRemoverImagem.Click += new System.EventHandler(this.btnRemoverImagem_Click);
             // 
             // groupBox2
             // 
@@ -877,7 +877,7 @@ namespace Conecta
             this.CancelButton = this.btnCancelar;
             this.ClientSize = new System.Drawing.Size(727, 574);
             this.Controls.Add(this.groupBox2);
-            this.Controls.Add(this.button1);
+            this.Controls.Add(this.btnRemoverImagem);
             this.Controls.Add(this.lstImagens);
             this.Controls.Add(this.groupBox1);
             this.Controls.Add(this.lblSenha);
@@ -2416,7 +2416,7 @@ namespace Conecta
         /// <summary>
         /// With nothing selected no file is removed.
         /// </summary>
-        private void button1_Click(object sender, EventArgs e)
+        private void btnRemoverImagem_Click(object sender, EventArgs e)
         {
             if (lstImagens.SelectedIndex > -1)
             {
