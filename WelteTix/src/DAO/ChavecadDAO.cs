@@ -122,15 +122,15 @@ namespace WelteTix.DAO
         /// Obtem Chavecad Paciente
         /// </summary>
         /// <param name="cliente"></param>
-        /// <param name="context"></param>
+        /// <param name="nmDadusu"></param>
         /// <returns></returns>
-        public Chavecad ObterChavecadPaciente(string cliente, string context)
+        public Chavecad ObterChavecadPaciente(string cliente, string nmDadusu)
         {
             // Both sides are uppercased, so the match on client and name ignores case. Calling
-            // with a null cliente or context throws before any query runs.
+            // with a null cliente or nmDadusu throws before any query runs.
             _persistencia.ItensPersistencia = new ArrayList();
             _persistencia.AdicionarItemPersistencia("@cd_cliente", cliente.ToUpper());
-            _persistencia.AdicionarItemPersistencia("@nm_dadusu", context.ToUpper());
+            _persistencia.AdicionarItemPersistencia("@nm_dadusu", nmDadusu.ToUpper());
 
             string sql = ObterCabecalhoSqlParaChavecad();
             sql += " WHERE UPPER(cd_cliente) = @cd_cliente AND UPPER(nm_dadusu) = @nm_dadusu";
@@ -141,15 +141,15 @@ namespace WelteTix.DAO
         /// Obtem Chavecad Médico
         /// </summary>
         /// <param name="cliente"></param>
-        /// <param name="context"></param>
+        /// <param name="cdUsucli"></param>
         /// <returns></returns>
-        public Chavecad ObterChavecadMedico(string cliente, string context)
+        public Chavecad ObterChavecadMedico(string cliente, string cdUsucli)
         {
             // Same case-insensitive match as the patient lookup, but on cd_usucli in place of the
             // name.
             _persistencia.ItensPersistencia = new ArrayList();
             _persistencia.AdicionarItemPersistencia("@cd_cliente", cliente.ToUpper());
-            _persistencia.AdicionarItemPersistencia("@cd_usucli", context.ToUpper());
+            _persistencia.AdicionarItemPersistencia("@cd_usucli", cdUsucli.ToUpper());
 
             string sql = ObterCabecalhoSqlParaChavecad();
             sql += " WHERE UPPER(cd_cliente) = @cd_cliente AND UPPER(cd_usucli) = @cd_usucli";
