@@ -234,12 +234,12 @@ namespace WelteTix.DAO
         /// <summary>
         /// Obtém a IList das transacoes pelo numero de documento
         /// </summary>
-        /// <param name="doc1"></param>
+        /// <param name="doc"></param>
         /// <returns>lista de transacoes</returns>
-        public IList ObterListaTransacoesDocumento(Documento doc1)
+        public IList ObterListaTransacoesDocumento(Documento doc)
         {
-            QueryResult resultado = ObterBDQueryResultDocReenvio(doc1.cliente, doc1.servico, doc1.tpusu, doc1.chaves[0].ToString(),
-                                                                 doc1.senha, doc1.documento);
+            QueryResult resultado = ObterBDQueryResultDocReenvio(doc.cliente, doc.servico, doc.tpusu, doc.chaves[0].ToString(),
+                                                                 doc.senha, doc.documento);
             /* Carrega todos os objetos na lista transacoes, 
             * a partir do resultado da query */
             IList ret = new ArrayList();
