@@ -64,16 +64,16 @@ namespace WelteTix
                 if (numguia.Count > 0)
                 {
                     oper.OPER_NUMGUIA = new List<OPERNUMGUIA>();
-                    foreach (string obj in numguia)
+                    foreach (string guia in numguia)
                     {
-                        OPERNUMGUIA item = new OPERNUMGUIA() { text = obj };
+                        OPERNUMGUIA item = new OPERNUMGUIA() { text = guia };
                         if (exameguia != null)
                         {
                             item.OPER_EXAME = new List<string>();
 
                             foreach (DictionaryEntry entry in exameguia)
                             {
-                                if (entry.Key.ToString() == obj)
+                                if (entry.Key.ToString() == guia)
                                 {
                                     item.OPER_EXAME.Add(entry.Value.ToString());
                                 }
