@@ -118,8 +118,8 @@ namespace WelteTix
         /// </summary>
         public static WebProxy GetProxyCredentials()
         {
-            NetworkCredential _credential = null;
-            WebProxy _proxy = null; 
+            NetworkCredential credential = null;
+            WebProxy proxy = null; 
             
             if (File.Exists(Configuracoes.PegaCaminhoApp() + "Conecta.proxy.xml"))
             {
@@ -131,19 +131,19 @@ namespace WelteTix
 
                 if (xnProxySettings.Attributes["UsaProxy"].Value == "S")
                 {
-                    _credential = new NetworkCredential(xnProxySettings.Attributes["Usuario"].Value,
+                    credential = new NetworkCredential(xnProxySettings.Attributes["Usuario"].Value,
                                                         xnProxySettings.Attributes["Senha"].Value);
 
-                    _proxy = new WebProxy(xnProxySettings.Attributes["HTTP"].Value,
+                    proxy = new WebProxy(xnProxySettings.Attributes["HTTP"].Value,
                                           int.Parse(xnProxySettings.Attributes["Porta"].Value,
                                                     CultureInfo.InvariantCulture));
 
-                    _proxy.Credentials = _credential;
+                    proxy.Credentials = credential;
 
                 }
             }
 
-            return _proxy;
+            return proxy;
         }
 
         public void DisposeInstance()
