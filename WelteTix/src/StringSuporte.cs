@@ -27,17 +27,17 @@ namespace WelteTix
         /// <returns></returns>
         public static string ExtraiNomeArquivo(string nomeArqCompleto)
         {
-            int p;
+            int posBarra;
             int pos = 0;
 
             // Only backslashes separate folders. "C:\in\TX_1.xml" gives "TX_1.xml", and a name
             // with no backslash comes back whole.
-            p = nomeArqCompleto.IndexOf(@"\", pos);
+            posBarra = nomeArqCompleto.IndexOf(@"\", pos);
 
-            while (p != -1)
+            while (posBarra != -1)
             {
-                pos = p + 1;
-                p = nomeArqCompleto.IndexOf(@"\", pos);
+                pos = posBarra + 1;
+                posBarra = nomeArqCompleto.IndexOf(@"\", pos);
             }
 
             return nomeArqCompleto.Substring(pos);
