@@ -22,8 +22,8 @@ namespace WelteTix
                 // Matches file names that start with documento. Each match adds the file path.
                 if (Path.GetFileName(sFileName).IndexOf(documento) == 0)
                 {
-                    var rd = new FileInfo(sFileName);
-                    tamanho = tamanho + Convert.ToInt32(rd.Length);
+                    var info = new FileInfo(sFileName);
+                    tamanho = tamanho + Convert.ToInt32(info.Length);
                     lista.Add(sFileName);
                 }
             }
