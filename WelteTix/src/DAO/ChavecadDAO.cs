@@ -298,8 +298,7 @@ namespace WelteTix.DAO
         /// <returns></returns>
         private string ObterCabecalhoSqlParaChavecad()
         {
-            string ret = "SELECT " + ChavecadDIC.GetAllColumnsForSelect() + " FROM CHAVECAD";
-            return ret;
+            return "SELECT " + ChavecadDIC.GetAllColumnsForSelect() + " FROM CHAVECAD";
         }
     }
 }

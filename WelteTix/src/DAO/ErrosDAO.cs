@@ -215,8 +215,7 @@ namespace WelteTix.DAO
         /// <returns></returns>
         private string ObterCabecalhoSqlParaErros()
         {
-            string ret = "SELECT " + ErrosDIC.GetAllColumnsForSelect() + " FROM ERROS";
-            return ret;
+            return "SELECT " + ErrosDIC.GetAllColumnsForSelect() + " FROM ERROS";
         }
 
         /// <summary>

@@ -180,8 +180,7 @@ namespace WelteTix.DAO
         /// <returns></returns>
         private string ObterCabecalhoSqlParaMensagem()
         {
-            string ret = "SELECT " + MensagemDIC.GetAllColumnsForSelect() + " FROM MENSAGEM";
-            return ret;
+            return "SELECT " + MensagemDIC.GetAllColumnsForSelect() + " FROM MENSAGEM";
         }
         /// <summary>
         /// Verifica se objeto Mensagem existe no banco de dados

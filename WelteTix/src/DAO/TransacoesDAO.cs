@@ -173,8 +173,7 @@ namespace WelteTix.DAO
         /// <returns></returns>
         private string ObterCabecalhoSqlParaTransacoes()
         {
-            string ret = "SELECT " + TransacoesDIC.GetAllColumnsForSelect() + " FROM TRANSACOES";
-            return ret;
+            return "SELECT " + TransacoesDIC.GetAllColumnsForSelect() + " FROM TRANSACOES";
         }
 
         /// <summary>
