@@ -256,8 +256,7 @@ namespace WelteTix.DAO
         {
             string sql = ObterCabecalhoSqlParaChavecad() + " WHERE tp_usua in ('M','O') ORDER BY nm_dadusu";
             BDAdapter bda = BDFactory.GetAdapter();
-            QueryResult resultado = bda.GetData(sql, null);
-            return resultado;
+            return bda.GetData(sql, null);
         }
         /// <summary>
         /// Cria objeto Chavecad

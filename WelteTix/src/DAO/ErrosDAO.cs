@@ -148,9 +148,7 @@ namespace WelteTix.DAO
             
             // Executa consulta
             BDAdapter bda = BDFactory.GetAdapter();
-            QueryResult resultado = bda.GetData(sql, _persistencia.ItensPersistencia);
-
-            return resultado;
+            return bda.GetData(sql, _persistencia.ItensPersistencia);
         }
 
         /// <summary>
@@ -173,9 +171,7 @@ namespace WelteTix.DAO
                 _persistencia.AdicionarItemPersistencia("@sequencia", sequencia);
             
             BDAdapter bda = BDFactory.GetAdapter();
-            QueryResult resultado = bda.GetData(sql, _persistencia.ItensPersistencia);
-
-            return resultado;
+            return bda.GetData(sql, _persistencia.ItensPersistencia);
         }
        
         /// <summary>
@@ -290,9 +286,7 @@ namespace WelteTix.DAO
             _persistencia.AdicionarItemPersistencia("@coderro", coderro);
             // Executa consulta
             BDAdapter bda = BDFactory.GetAdapter();
-            QueryResult resultado = bda.GetData(sql, _persistencia.ItensPersistencia);
-
-            return resultado;
+            return bda.GetData(sql, _persistencia.ItensPersistencia);
         }
         
         /// <summary>

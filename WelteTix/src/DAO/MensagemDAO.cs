@@ -144,7 +144,6 @@ namespace WelteTix.DAO
         /// <returns></returns>
         private QueryResult ObterBDQueryResult(string chave)
         {
-           QueryResult resultado;
             string sql = ObterCabecalhoSqlParaMensagem();
            
             // Executa consulta
@@ -153,9 +152,7 @@ namespace WelteTix.DAO
             sql += " WHERE " + MensagemDIC.COL_CD_CLIENTE + " = @" + MensagemDIC.COL_CD_CLIENTE;
             _persistencia.ItensPersistencia = new ArrayList();
             _persistencia.AdicionarItemPersistencia("@" + MensagemDIC.COL_CD_CLIENTE, chave);
-            resultado = bda.GetData(sql, _persistencia.ItensPersistencia);
-            
-            return resultado;
+            return bda.GetData(sql, _persistencia.ItensPersistencia);
         }
 
         /// <summary>

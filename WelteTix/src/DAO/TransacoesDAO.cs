@@ -134,9 +134,7 @@ namespace WelteTix.DAO
                 _persistencia.AdicionarItemPersistencia("@chave", chave);
             }
             BDAdapter bda = BDFactory.GetAdapter();
-            QueryResult resultado = bda.GetData(sql, _persistencia.ItensPersistencia);
-
-            return resultado;
+            return bda.GetData(sql, _persistencia.ItensPersistencia);
         }
        
         /// <summary>
@@ -223,9 +221,7 @@ namespace WelteTix.DAO
             }
             // Executa consulta
             BDAdapter bda = BDFactory.GetAdapter();
-            QueryResult resultado = bda.GetData(sql, _persistencia.ItensPersistencia);
-
-             return resultado;
+            return bda.GetData(sql, _persistencia.ItensPersistencia);
         }
 
 
@@ -275,9 +271,7 @@ namespace WelteTix.DAO
             _persistencia.AdicionarItemPersistencia("@numdoc", documento);
             // Executa consulta
             BDAdapter bda = BDFactory.GetAdapter();
-            QueryResult resultado = bda.GetData(sql, _persistencia.ItensPersistencia);
-
-            return resultado;
+            return bda.GetData(sql, _persistencia.ItensPersistencia);
         }
         
         /// <summary>
