@@ -265,7 +265,7 @@ namespace WelteTix.DAO
         /// <returns></returns>
         private static Chavecad CriarObjetoChavecad(QueryResult dados)
         {
-            Chavecad chavecad = new Chavecad(
+            return new Chavecad(
                 dados["cd_cliente"].Trim(),
                 Conversor.ConverterParaInteiro(dados["id_usua"]),
                 dados["cd_usucli"].Trim(),
@@ -277,8 +277,6 @@ namespace WelteTix.DAO
                 dados["cd_dadusu_carteira"].Trim(),
                 DAO.ChavecadDAO.FormataCampoLista(dados["nm_dadusu"].Trim(), dados["cd_usucli"].Trim())
             );
-
-            return chavecad;
         }
 
         /// <summary>

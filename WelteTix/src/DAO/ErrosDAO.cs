@@ -181,7 +181,7 @@ namespace WelteTix.DAO
         /// <returns></returns>
         private static Erros CriarObjetoErro(QueryResult dadosDoErro)
         {
-                 Erros erros = new Erros(
+            return new Erros(
                     Conversor.ConverterParaInteiro(dadosDoErro["sequencia"].Trim()),
                     dadosDoErro["codigo"].Trim(),
                     dadosDoErro["arquivo"].Trim(),
@@ -201,8 +201,6 @@ namespace WelteTix.DAO
                     dadosDoErro["dadosoper"].Trim(),
                     dadosDoErro["tipo"].Trim()
                     );
-
-                return erros;
         }
 
          /// <summary>

@@ -162,13 +162,11 @@ namespace WelteTix.DAO
         /// <returns></returns>
         private static Mensagem CriarObjetoMensagem(QueryResult dados)
         {
-            Mensagem mensagem = new Mensagem(
+            return new Mensagem(
                 dados["cd_cliente"].Trim(),
                 dados["tipo_sms"].Trim(),
                 dados["ds_mensagem"].Trim()
             );
-
-            return mensagem;
         }
 
         /// <summary>

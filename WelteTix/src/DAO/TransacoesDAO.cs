@@ -144,7 +144,7 @@ namespace WelteTix.DAO
         /// <returns></returns>
         private static Transacoes CriarObjetoTransacao(QueryResult dadosDaTransacao)
         {
-                 Transacoes transacoes = new Transacoes(
+            return new Transacoes(
                     Conversor.ConverterParaInteiro(dadosDaTransacao["sequencia"].Trim()),
                     dadosDaTransacao["codigo"].Trim(),
                     dadosDaTransacao["arquivo"].Trim(),
@@ -161,8 +161,6 @@ namespace WelteTix.DAO
                     dadosDaTransacao["msgsms"].Trim(),
                     dadosDaTransacao["dadosoper"].Trim()
                     );
-
-                return transacoes;
         }
 
          /// <summary>
