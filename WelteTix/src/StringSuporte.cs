@@ -69,8 +69,7 @@ namespace WelteTix
         {
             // en-US fixes "/" as the date separator and keeps the output independent of the
             // machine culture.
-            CultureInfo ci = new CultureInfo("en-US");
-            return data.ToString(@"yyyy/MM/dd HH:mm:ss", ci);
+            return data.ToString(@"yyyy/MM/dd HH:mm:ss", new CultureInfo("en-US"));
         }
 
         /// <summary>
