@@ -903,7 +903,7 @@ namespace Conecta
                             {
                                 // Only this one status value counts as not scheduled. A task with
                                 // triggers and any other status is reported as scheduled.
-                                if ((int)t.Status == 267010)  // Não esta em Execução
+                                if (t.Status == TaskScheduler.TaskStatus.Disabled)  // Não esta em Execução
                                 {
                                     Existe = false;
                                 }
