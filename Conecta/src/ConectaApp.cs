@@ -351,18 +351,18 @@ namespace Conecta
                 {
                     // CP rows open nothing. SMS rows open the SMS editor. Every other type opens
                     // the document editor with the file path held in the item Tag.
-                    if (((System.Windows.Forms.ListViewItem)listview.SelectedItems[0]).SubItems[1].Text == "CP")
+                    if (listview.SelectedItems[0].SubItems[1].Text == "CP")
                         return;
-                    if (((System.Windows.Forms.ListViewItem)listview.SelectedItems[0]).SubItems[1].Text == "SMS")
+                    if (listview.SelectedItems[0].SubItems[1].Text == "SMS")
                     {
                         frmIncluirSMS f = new frmIncluirSMS(frmIncluirSMS.tipo.Altera
-                            , ((System.Windows.Forms.ListViewItem)listview.SelectedItems[0]).Tag.ToString());
+                            , listview.SelectedItems[0].Tag.ToString());
                         f.ShowDialog();
                     }
                     else
                     {
                         frmAlterarDoc frDoc = new frmAlterarDoc();
-                        frDoc.arquivo = ((System.Windows.Forms.ListViewItem)listview.SelectedItems[0]).Tag.ToString();
+                        frDoc.arquivo = listview.SelectedItems[0].Tag.ToString();
                         frDoc.ShowDialog();
                     }
                     
@@ -370,22 +370,22 @@ namespace Conecta
                 else
                     if (listview.Tag.ToString().ToUpper() == "SLENVIO")
                     {
-                        if (((System.Windows.Forms.ListViewItem)listview.SelectedItems[0]).Tag != null)
+                        if (listview.SelectedItems[0].Tag != null)
                         {
                             frmDocsTrans frTransf = new frmDocsTrans();
                             // In the sent and error lists, the item Tag holds a sequence number
                             // that must convert to Int32.
-                            frTransf.sequencia = Convert.ToInt32(((System.Windows.Forms.ListViewItem)listview.SelectedItems[0]).Tag);
+                            frTransf.sequencia = Convert.ToInt32(listview.SelectedItems[0].Tag);
                             frTransf.ShowDialog();
                         }
                     }
                     else
                         if (listview.Tag.ToString().ToUpper() == "SLERRO")
                         {
-                            if (((System.Windows.Forms.ListViewItem)listview.SelectedItems[0]).Tag != null)
+                            if (listview.SelectedItems[0].Tag != null)
                             {
                                 frmLogErro frLogErro = new frmLogErro();
-                                frLogErro.sequencia = Convert.ToInt32(((System.Windows.Forms.ListViewItem)listview.SelectedItems[0]).Tag);
+                                frLogErro.sequencia = Convert.ToInt32(listview.SelectedItems[0].Tag);
                                 frLogErro.ShowDialog();
                             }
                         }
