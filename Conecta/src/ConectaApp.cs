@@ -725,10 +725,10 @@ namespace Conecta
         {
             bool retorno = false;
             XmlDocument xmlDoc = new XmlDocument();
-            string arqProxy = AppPath + @"SLineOpCripto.xml";
+            string arqOpCripto = AppPath + @"SLineOpCripto.xml";
             try
             {
-                xmlDoc.Load(arqProxy);
+                xmlDoc.Load(arqOpCripto);
 
                 // A file with no <Settings> element throws here, and that error is not caught.
                 foreach (XmlNode Node in xmlDoc.GetElementsByTagName("Settings")[0].ChildNodes)
@@ -751,12 +751,12 @@ namespace Conecta
             }
             catch (System.IO.FileNotFoundException)
             {
-                XmlTextWriter writer = new XmlTextWriter(arqProxy, System.Text.Encoding.UTF8);
+                XmlTextWriter writer = new XmlTextWriter(arqOpCripto, System.Text.Encoding.UTF8);
                 writer.Formatting = Formatting.Indented; //set the formatting of the file being written
                 writer.WriteProcessingInstruction("xml", "version='1.0' encoding='UTF-8'");
                 writer.WriteStartElement("Settings");
                 writer.Close();
-                xmlDoc.Load(arqProxy);
+                xmlDoc.Load(arqOpCripto);
 
                 XmlNode xmlnode = xmlDoc.DocumentElement;
                 XmlElement subnode = xmlDoc.CreateElement("Converte");
@@ -766,7 +766,7 @@ namespace Conecta
                 xmlnode.AppendChild(subnode);
                 xmlnode.AppendChild(subnode2);
 
-                xmlDoc.Save(arqProxy);
+                xmlDoc.Save(arqOpCripto);
                 pathorigem = "";
                 retorno = false;
             }
@@ -778,10 +778,10 @@ namespace Conecta
         {
             bool found = false;
             XmlDocument xmlDoc = new XmlDocument();
-            string arqProxy = AppPath + @"OrdemColunas.xml";
+            string arqOrdemColunas = AppPath + @"OrdemColunas.xml";
             try
             {
-                xmlDoc.Load(arqProxy);
+                xmlDoc.Load(arqOrdemColunas);
 
                 foreach (XmlNode Node in xmlDoc.GetElementsByTagName("Settings")[0].ChildNodes)
                 {
@@ -804,17 +804,17 @@ namespace Conecta
                     xmlnode.AppendChild(subnode);
                     
                     // The file is saved only when a new client entry has to be added.
-                    xmlDoc.Save(arqProxy);
+                    xmlDoc.Save(arqOrdemColunas);
                 }
             }
             catch (System.IO.FileNotFoundException)
             {
-                XmlTextWriter writer = new XmlTextWriter(arqProxy, System.Text.Encoding.UTF8);
+                XmlTextWriter writer = new XmlTextWriter(arqOrdemColunas, System.Text.Encoding.UTF8);
                 writer.Formatting = Formatting.Indented; //set the formatting of the file being written
                 writer.WriteProcessingInstruction("xml", "version='1.0' encoding='UTF-8'");
                 writer.WriteStartElement("Settings");
                 writer.Close();
-                xmlDoc.Load(arqProxy);
+                xmlDoc.Load(arqOrdemColunas);
 
                 XmlNode xmlnode = xmlDoc.DocumentElement;
                 XmlElement subnode = xmlDoc.CreateElement("Config");
@@ -823,7 +823,7 @@ namespace Conecta
                 xmlnode.AppendChild(subnode);
                 
                 
-                xmlDoc.Save(arqProxy);
+                xmlDoc.Save(arqOrdemColunas);
             }
 
             return xmlDoc;
@@ -838,19 +838,19 @@ namespace Conecta
         public static XmlDocument PegaConfiguracaoLote()
         {
             XmlDocument xmlDoc = new XmlDocument();
-            string arqProxy = AppPath + @"Conecta.lote.xml";
+            string arqLote = AppPath + @"Conecta.lote.xml";
             try
             {
-                xmlDoc.Load(arqProxy);
+                xmlDoc.Load(arqLote);
             }
             catch (System.IO.FileNotFoundException)
             {
-                XmlTextWriter writer = new XmlTextWriter(arqProxy, System.Text.Encoding.UTF8);
+                XmlTextWriter writer = new XmlTextWriter(arqLote, System.Text.Encoding.UTF8);
                 writer.Formatting = Formatting.Indented; //set the formatting of the file being written
                 writer.WriteProcessingInstruction("xml", "version='1.0' encoding='UTF-8'");
                 writer.WriteStartElement("Settings");
                 writer.Close();
-                xmlDoc.Load(arqProxy);
+                xmlDoc.Load(arqLote);
 
                 XmlNode xmlnode = xmlDoc.DocumentElement;
                 XmlElement subnode = xmlDoc.CreateElement("Configuracao");
@@ -865,7 +865,7 @@ namespace Conecta
                 subnode.SetAttribute("TituloIgualOS", "N");
                 subnode.SetAttribute("RegAns", "");
 
-                xmlDoc.Save(arqProxy);
+                xmlDoc.Save(arqLote);
             }
 
             return xmlDoc;
