@@ -117,9 +117,9 @@ namespace Conecta
                     {
                         // The SQLite file must already exist. A missing file stops startup instead
                         // of creating an empty database.
-                        string conectado = Configuracoes.PegaCaminhoApp()+ "SLConecta.sqlite";
-                        if (!File.Exists(conectado))
-                            throw new System.Exception("Arquivo " + conectado + " não encontrado!");
+                        string arquivoBanco = Configuracoes.PegaCaminhoApp()+ "SLConecta.sqlite";
+                        if (!File.Exists(arquivoBanco))
+                            throw new System.Exception("Arquivo " + arquivoBanco + " não encontrado!");
                     }
                     catch (System.Exception erro)
                     {
