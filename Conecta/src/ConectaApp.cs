@@ -513,9 +513,9 @@ namespace Conecta
             {
                 // A new file with a unique name is created and then deleted, so no file already in
                 // the folder is touched. Every failure, not only access denied, returns false.
-                string noFile = dirEnvio + @"\temp" + Guid.NewGuid().ToString("N") + ".txt";
-                System.IO.File.Create(noFile).Close();
-                System.IO.File.Delete(noFile);
+                string arquivoTeste = dirEnvio + @"\temp" + Guid.NewGuid().ToString("N") + ".txt";
+                System.IO.File.Create(arquivoTeste).Close();
+                System.IO.File.Delete(arquivoTeste);
                 return true;
             }
             catch (UnauthorizedAccessException)
