@@ -582,11 +582,11 @@ namespace Conecta
             sb.AppendLine(@"</xsl:stylesheet>");
 
             // CreateText overwrites any stylesheet already at this path.
-            FileInfo InputFile = new FileInfo(arquivoXSLT);
-            StreamWriter rdfWriter = InputFile.CreateText();
-            rdfWriter.WriteLine(sb);
-            rdfWriter.Flush();
-            rdfWriter.Close();
+            FileInfo arquivo = new FileInfo(arquivoXSLT);
+            StreamWriter xsltWriter = arquivo.CreateText();
+            xsltWriter.WriteLine(sb);
+            xsltWriter.Flush();
+            xsltWriter.Close();
         }
 
         public static bool ExisteTarefa()
