@@ -961,10 +961,10 @@ namespace Conecta
                 // Version strings are compared part by part, so "5.42" is below "5.43" and "6.1".
                 // Both strings must be two to four numbers with dots, or Version throws and the
                 // outer catch rethrows.
-                var V1 = new Version(versaoAtual);
-                var V2 = new Version(versao);
+                var versaoInstalada = new Version(versaoAtual);
+                var versaoDisponivel = new Version(versao);
 
-                if (V1 < V2)
+                if (versaoInstalada < versaoDisponivel)
                 {
                     bool Erro;
                     Erro = false;
