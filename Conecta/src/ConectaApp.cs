@@ -152,9 +152,9 @@ namespace Conecta
                 // closeQuery, the method returns without showing the login.
                 if (oCliente.ListaObtida.Count == 0)
                 {
-                    frmCadastro cm = new frmCadastro();
-                    cm.ShowDialog();
-                    if (cm.closeQuery == true)
+                    frmCadastro fCad = new frmCadastro();
+                    fCad.ShowDialog();
+                    if (fCad.closeQuery == true)
                         return;
                 }
                 System.Threading.Thread.Sleep(1000);
