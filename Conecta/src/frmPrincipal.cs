@@ -740,7 +740,7 @@ namespace Conecta
             // 
             this.menuQuebraPagina.Index = 12;
             this.menuQuebraPagina.Text = "Quebra de Página";
-            this.menuQuebraPagina.Click += new EventHandler(this.menuItem3_Click);
+            this.menuQuebraPagina.Click += new EventHandler(this.menuQuebraPagina_Click);
             // 
             // menuNomeRemSMS
             // 
@@ -2432,7 +2432,7 @@ namespace Conecta
             frmConfigurarconexao.Dispose();
         }
 
-        private void menuItem3_Click(object sender, EventArgs e)
+        private void menuQuebraPagina_Click(object sender, EventArgs e)
         {
             WelteTix.Dominio.Clientes cliente = new WelteTix.Dominio.Clientes();
             frmQuebraPagina fQuebraPagina = new frmQuebraPagina();
