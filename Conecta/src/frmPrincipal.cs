@@ -171,7 +171,7 @@ namespace Conecta
         /// Written by bw_DoWork and read by IncluirDocumentoPaciente after the wait dialog closes.
         /// It is true only if the last refresh finished without an exception.
         /// </summary>
-        private bool __AtualizaUsuariosDoCliente;
+        private bool usuariosAtualizados;
 
         #endregion
 
@@ -2695,7 +2695,7 @@ namespace Conecta
             // worker before the wait dialog closes.
             AtualizaUsuariosDoCliente(true);
 
-            if (__AtualizaUsuariosDoCliente)
+            if (usuariosAtualizados)
             {
                 frmIncluirDocChaveCad frm = new frmIncluirDocChaveCad();
                 if (frm.DialogResult == DialogResult.OK)
@@ -2755,14 +2755,14 @@ namespace Conecta
                 chamada.AtualizaChaveCad();
 
                 // Set only after AtualizaChaveCad returns without throwing.
-                __AtualizaUsuariosDoCliente = true;
+                usuariosAtualizados = true;
             }
             catch (Exception ex)
             {
                 // The exception is handled here, so RunWorkerCompleted still closes the wait form.
                 bw.CancelAsync();
                 MessageBox.Show(ex.Message, "Erro");
-                __AtualizaUsuariosDoCliente = false;
+                usuariosAtualizados = false;
             }
         }
 
