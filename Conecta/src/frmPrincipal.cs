@@ -1304,11 +1304,10 @@ namespace Conecta
         /// <remarks></remarks>
         public void HabilitaMenus()
         {
-            string __chave = "";
-            ObterListaDeClientes h = new ObterListaDeClientes(__chave);
-            _handler.Run(h);
+            ObterListaDeClientes listaClientes = new ObterListaDeClientes("");
+            _handler.Run(listaClientes);
             // With only one client registered, deleting and switching clients are disabled.
-            if (h.ListaObtida.Count > 1)
+            if (listaClientes.ListaObtida.Count > 1)
             {
                 menuExcluirCliente.Enabled = true;
                 menuAlternarCliente.Enabled = true;
