@@ -2660,15 +2660,15 @@ namespace Conecta
                 MessageBox.Show("Você precisa marcar pelo menos um resultado na lista.", "Conecta SeldeTia - Atenção!");
                 return;
             }
-            frmEnviarPara frmAlterarNomeArq = new frmEnviarPara();
-            frmAlterarNomeArq.ShowDialog();
+            frmEnviarPara fEnviarPara = new frmEnviarPara();
+            fEnviarPara.ShowDialog();
 
         }
 
         private void menuItem9_Click(object sender, EventArgs e)
         {
-            frmConfigurarEmail r = new frmConfigurarEmail();
-            r.ShowDialog();
+            frmConfigurarEmail fConfigEmail = new frmConfigurarEmail();
+            fConfigEmail.ShowDialog();
         }
 
         private void menuItem10_Click(object sender, EventArgs e)
