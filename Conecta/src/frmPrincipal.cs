@@ -2577,9 +2577,7 @@ namespace Conecta
                 //Reordena as colunas
                 for (int i = 0; i < listView1.Columns.Count; i++)
                 {
-                    int ordenarPor = 0;
-                    ordenarPor = int.Parse(arrayColuna[i].ToString(), CultureInfo.InvariantCulture);
-                    listView1.Columns[i].DisplayIndex = ordenarPor;
+                    listView1.Columns[i].DisplayIndex = int.Parse(arrayColuna[i].ToString(), CultureInfo.InvariantCulture);
                 }
 
             }
