@@ -14,10 +14,10 @@ namespace Conecta
 
 		}
 		
-		public GuiaExame(int indice, ArrayList guias, ArrayList lista){
+		public GuiaExame(int indice, ArrayList guias, ArrayList exames){
 			this._indice = indice;
 			this._guias = guias;
-			this._exames = lista;
+			this._exames = exames;
 		}
 		
 		/// <summary>
@@ -58,29 +58,29 @@ namespace Conecta
 		/// <summary>
 		/// Adiciona no indicie especificado, oque foi passado como parametro de Guia de Exame.
 		/// </summary>
-		public void Add(GuiaExame f){
+		public void Add(GuiaExame guia){
 			try{
 				foreach(GuiaExame i in m_coll){
 					// An existing Indice is updated in place, keeping the first object and its
 					// list position; the passed object is not stored.
-					if(i.Indice == f.Indice){
-						i.Guias = f.Guias;
-						i.Exames = f.Exames;
+					if(i.Indice == guia.Indice){
+						i.Guias = guia.Guias;
+						i.Exames = guia.Exames;
 						return;
 					}
 				}
-				m_coll.Add(f);
+				m_coll.Add(guia);
 			}catch(Exception e){
 				// Rethrows with a prefix; the original exception type and stack trace are lost.
 				throw new Exception("GuiaExameCollection - " + e.Message);
 			}
 		}
-		public void Remove(GuiaExame f){
+		public void Remove(GuiaExame guia){
 			for(int i = 0; i < m_coll.Count;i++){
 				// Matches by reference, so an equal Indice on a different object does not remove
 				// the entry.
-				if(f == m_coll[i]){
-					m_coll.Remove(f);
+				if(guia == m_coll[i]){
+					m_coll.Remove(guia);
 					return;
 				}
 			}
