@@ -125,7 +125,7 @@ namespace Conecta
 
     private void frmExcluirDoc_Load(object sender, EventArgs e)
     {
-      int num = 0;
+      int quantidade = 0;
       foreach (ListViewItem listViewItem in frmPrincipal.GetInstance().listView1.Items)
       {
         if (listViewItem.Checked)
@@ -139,13 +139,13 @@ namespace Conecta
           listItem.SubItems.Add(listViewItem.SubItems[1]);
           listItem.Checked = true;
           listItem.Tag = listViewItem.Tag;
-          ++num;
+          ++quantidade;
         }
       }
-      if (num == 1)
-        this.label.Text = "Confirma a exclusão de " + num.ToString() + " documento listado abaixo ?";
+      if (quantidade == 1)
+        this.label.Text = "Confirma a exclusão de " + quantidade.ToString() + " documento listado abaixo ?";
       else
-        this.label.Text = "Confirma a exclusão dos " + num.ToString() + " documentos listados abaixo ?";
+        this.label.Text = "Confirma a exclusão dos " + quantidade.ToString() + " documentos listados abaixo ?";
     }
 
     private void btnCancelar_Click(object sender, EventArgs e)
@@ -157,7 +157,7 @@ namespace Conecta
 
     private void btnExcluir_Click(object sender, EventArgs e)
     {
-      int num = 0;
+      int quantidade = 0;
       foreach (ListViewItem listViewItem in this.listviewEx.Items)
       {
         // Only rows still checked here are deleted. The count covers every checked row, whether or
@@ -165,7 +165,7 @@ namespace Conecta
         if (listViewItem.Checked)
         {
             File.Delete(listViewItem.Tag.ToString());
-          ++num;
+          ++quantidade;
         }
         // SubItems[4] holds the main list's column 1, a type code. "RP" removes one PDF named by
         // the document code; "RI" removes every image file whose name starts with that code + "$".
@@ -177,10 +177,10 @@ namespace Conecta
             ExcluiImagem(codigoDoc);
         }
       }
-      if (num == 1)
-        MessageBox.Show("Foi excluído " + num.ToString() + " documento com sucesso.", "Excluir Documentos - Sucesso!");
+      if (quantidade == 1)
+        MessageBox.Show("Foi excluído " + quantidade.ToString() + " documento com sucesso.", "Excluir Documentos - Sucesso!");
       else
-        MessageBox.Show("Foram excluídos " + num.ToString() + " documentos com sucesso.", "Excluir Documentos - Sucesso!");
+        MessageBox.Show("Foram excluídos " + quantidade.ToString() + " documentos com sucesso.", "Excluir Documentos - Sucesso!");
 
         frmPrincipal.GetInstance().MostraDocumento(false);
         frmPrincipal.GetInstance().listView1.Refresh();
