@@ -189,13 +189,13 @@ namespace Conecta
 
     private static void ExcluiImagem(string codigoDoc)
     {
-      string dirAbertos = ConectaApp.DirImagem;
-      foreach (string file in Directory.GetFiles(dirAbertos))
+      string dirImagem = ConectaApp.DirImagem;
+      foreach (string file in Directory.GetFiles(dirImagem))
       {
         // The substring skips the directory and one separator, so DirImagem must not end in a
         // separator. The document's images are named code + "$" + original name, so only names
         // starting with that prefix are deleted.
-        if (file.Substring(dirAbertos.Length + 1, file.Length - dirAbertos.Length - 1).IndexOf(codigoDoc + "$") == 0)
+        if (file.Substring(dirImagem.Length + 1, file.Length - dirImagem.Length - 1).IndexOf(codigoDoc + "$") == 0)
           File.Delete(file);
       }
     }
