@@ -60,7 +60,7 @@ namespace Conecta
 		
 	    private void LocalizaDocumento()
 		{
-            var flag = false;
+            var encontrou = false;
             try
 			{
 				lvwLocaliza.BeginUpdate();
@@ -70,27 +70,27 @@ namespace Conecta
 				// the error.
 				foreach (ListViewItem item in listviewdoc.Items)
 				{
-                    int i;
+                    int posicao;
 					if (rdoTitulo.Checked)
 					{
                         // The search is a case-insensitive substring match. The search button
                         // stays disabled while the text is empty, because an empty string would
                         // match every row.
-                        i = item.SubItems[2].Text.ToLower().IndexOf(txtLocalizar.Text.ToLower());
+                        posicao = item.SubItems[2].Text.ToLower().IndexOf(txtLocalizar.Text.ToLower());
                     }else if (rdoChave.Checked)
                     {
-						i = item.SubItems[3].Text.ToLower().IndexOf(txtLocalizar.Text.ToLower());
+						posicao = item.SubItems[3].Text.ToLower().IndexOf(txtLocalizar.Text.ToLower());
                         // The additional key is searched only when the main key has no match.
-                        if (i == -1) { i = item.SubItems[6].Text.ToLower().IndexOf(txtLocalizar.Text.ToLower()); }
+                        if (posicao == -1) { posicao = item.SubItems[6].Text.ToLower().IndexOf(txtLocalizar.Text.ToLower()); }
                     }
                     else
 					{
-						i = item.SubItems[5].Text.ToLower().IndexOf(txtLocalizar.Text.ToLower());
+						posicao = item.SubItems[5].Text.ToLower().IndexOf(txtLocalizar.Text.ToLower());
 					}
 
-                    if (i >= 0)
+                    if (posicao >= 0)
                     {
-                        flag = true;
+                        encontrou = true;
                         // Text and Tag both hold the source row's Tag. Result columns become 0
                         // tag, 1 title, 2 key, 3 document code.
                         var lvwItem = new ListViewItem
@@ -109,7 +109,7 @@ namespace Conecta
 				lvwLocaliza.EndUpdate();
 				// Load shrinks the window to height 96. Finding results asks for 346, and
 				// MaximumSize caps that at 345, which reveals the list and buttons.
-				if (!flag) { MessageBox.Show("Texto não localizado!", "Localizar Texto - Atenção"); }
+				if (!encontrou) { MessageBox.Show("Texto não localizado!", "Localizar Texto - Atenção"); }
 				else
 				{
 					Size = new Size(Size.Width, 346);
