@@ -180,7 +180,7 @@ namespace Conecta
             this.BtnMarcaEnvio.TabIndex = 8;
             this.BtnMarcaEnvio.Text = "Marcar para Envio";
             this.BtnMarcaEnvio.UseVisualStyleBackColor = false;
-            this.BtnMarcaEnvio.Click += new System.EventHandler(this.button1_Click);
+            this.BtnMarcaEnvio.Click += new System.EventHandler(this.BtnMarcaEnvio_Click);
             // 
             // btnIncluirDocApartir
             // 

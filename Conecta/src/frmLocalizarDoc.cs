@@ -191,7 +191,7 @@ namespace Conecta
         /// <summary>
         /// Only "SLERRO" selects rows. Every other tipo marks rows for sending.
         /// </summary>
-        private void button1_Click(object sender, EventArgs e) 
+        private void BtnMarcaEnvio_Click(object sender, EventArgs e) 
         {
             if (__tipo == "SLERRO"){ Selecionar(); }
             else MarcarParaEnvio();
