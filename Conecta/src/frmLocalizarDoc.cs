@@ -205,10 +205,10 @@ namespace Conecta
                 {
                     // FindItemWithText without a prefix flag does a prefix match on item text
                     // only. The first source row starting with this tag gets checked.
-                    ListViewItem item2 = listviewdoc.FindItemWithText(item.Tag.ToString(), false, 0);
-                    if (item2 != null)
+                    ListViewItem itemDoc = listviewdoc.FindItemWithText(item.Tag.ToString(), false, 0);
+                    if (itemDoc != null)
                     {
-                        item2.Checked = true;
+                        itemDoc.Checked = true;
                     }
                 }
                 
@@ -224,10 +224,10 @@ namespace Conecta
                 if (item.Checked)
                 {
                     // This is an exact match on any subitem, using the result's key column.
-                    ListViewItem item2 = listviewdoc.FindItemWithText(item.SubItems[2].Text, true, 0, false);
-                    if (item2 != null)
+                    ListViewItem itemDoc = listviewdoc.FindItemWithText(item.SubItems[2].Text, true, 0, false);
+                    if (itemDoc != null)
                     {
-                        item2.Selected = true;
+                        itemDoc.Selected = true;
                     }
                 }
                 
