@@ -241,15 +241,15 @@ namespace Conecta
 
             // More than one checked row is refused. With none checked, sequencia stays "0" and is
             // passed on as is.
-            int chk = 0;
+            int marcados = 0;
             string sequencia;
 
-            foreach(ListViewItem  j in lvwLocaliza.Items)
+            foreach(ListViewItem  item in lvwLocaliza.Items)
             {
-                if (j.Checked) { chk ++; }
+                if (item.Checked) { marcados ++; }
             }
  
-            if (chk > 1 )
+            if (marcados > 1 )
             {
                 MessageBox.Show("Você deve selecionar apenas 1 documento", "Atenção");
                 return ;
