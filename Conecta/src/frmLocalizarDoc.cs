@@ -285,7 +285,7 @@ namespace Conecta
         {
             var culture = new System.Globalization.CultureInfo("pt-BR");
             string fileimagem = "";
-            var chaves = new System.Collections.ArrayList();
+            var partes = new System.Collections.ArrayList();
             var trans = new Transacoes();
 
             // This is a prefix match over item text and all subitems, so the first row starting
@@ -296,13 +296,13 @@ namespace Conecta
             
             // Item text is ";"-separated, and its second part is the user type. It needs at least
             // two parts.
-            chaves = WelteTix.Configuracoes.ParseToArray(item.Text, ";");
+            partes = WelteTix.Configuracoes.ParseToArray(item.Text, ";");
             
             trans.Arquivo = item.Tag.ToString();
             trans.Servico = item.SubItems[1].Text.ToString().Trim();
             trans.Titulo = item.SubItems[2].Text.ToString().Trim();
             trans.Chave = item.SubItems[3].Text.ToString().Trim();
-            trans.Tpusua = chaves[1].ToString();
+            trans.Tpusua = partes[1].ToString();
             trans.Senha = item.SubItems[4].Text.ToString().Trim();
             trans.Numdoc = item.SubItems[5].Text.ToString().Trim();
             trans.Chaveadic = item.SubItems[6].Text.ToString().Trim();
