@@ -299,14 +299,14 @@ namespace Conecta
             partes = WelteTix.Configuracoes.ParseToArray(item.Text, ";");
             
             trans.Arquivo = item.Tag.ToString();
-            trans.Servico = item.SubItems[1].Text.ToString().Trim();
-            trans.Titulo = item.SubItems[2].Text.ToString().Trim();
-            trans.Chave = item.SubItems[3].Text.ToString().Trim();
+            trans.Servico = item.SubItems[1].Text.Trim();
+            trans.Titulo = item.SubItems[2].Text.Trim();
+            trans.Chave = item.SubItems[3].Text.Trim();
             trans.Tpusua = partes[1].ToString();
-            trans.Senha = item.SubItems[4].Text.ToString().Trim();
-            trans.Numdoc = item.SubItems[5].Text.ToString().Trim();
-            trans.Chaveadic = item.SubItems[6].Text.ToString().Trim();
-            trans.DadosOper =  item.SubItems[10].Text.ToString().Trim();
+            trans.Senha = item.SubItems[4].Text.Trim();
+            trans.Numdoc = item.SubItems[5].Text.Trim();
+            trans.Chaveadic = item.SubItems[6].Text.Trim();
+            trans.DadosOper =  item.SubItems[10].Text.Trim();
             
             // Only services RP and RE continue to the PDF picker. Everything else is refused.
             if (trans.Servico == "RP" | trans.Servico=="RE")
