@@ -438,10 +438,8 @@ namespace Conecta
         private string RetornaTextoLaudo(string filename)
         {
             var xmlDoc = new System.Xml.XmlDocument();
-            string texto = "";
             xmlDoc.Load(filename);
-            texto = xmlDoc.GetElementsByTagName("SL_TEXTO").Item(0).InnerText.ToString();
-            return texto;
+            return xmlDoc.GetElementsByTagName("SL_TEXTO").Item(0).InnerText;
         }
 	}
 }
