@@ -406,29 +406,29 @@ namespace Conecta
 		}
 
 
-        private void RetornaConteudoRP(ref StringBuilder sb, string chaves, Transacoes context)
+        private void RetornaConteudoRP(ref StringBuilder sb, string chaveadic, Transacoes transacoes)
         {
-            var sl = new System.Collections.ArrayList();
-            var extraparams = new System.Collections.ArrayList();
+            var dadosOper = new System.Collections.ArrayList();
+            var guias = new System.Collections.ArrayList();
             string tpAtiv = "PDF";
-            string tp = "";
+            string tpusua = "";
             string resultado = "";
-            string status = "";
-            string tpenvio = "";
+            string regans = "";
+            string carteira = "";
 
-            tp = context.Tpusua.ToString();
-            sl = WelteTix.Configuracoes.ParseToArray(context.DadosOper, ";");
+            tpusua = transacoes.Tpusua.ToString();
+            dadosOper = WelteTix.Configuracoes.ParseToArray(transacoes.DadosOper, ";");
 
-            // A non-empty DadosOper needs at least three parts: status, send type and one extra
-            // parameter. When it is empty, these stay blank and extraparams stays empty.
-            if ((sl.Count > 0))
+            // A non-empty DadosOper needs at least three parts: RegANS, carteira and one guide.
+            // When it is empty, these stay blank and guias stays empty.
+            if ((dadosOper.Count > 0))
             {
-                status = sl[0].ToString();
-                tpenvio = sl[1].ToString();
-                extraparams.Add(sl[2].ToString());
+                regans = dadosOper[0].ToString();
+                carteira = dadosOper[1].ToString();
+                guias.Add(dadosOper[2].ToString());
             }
 
-            WelteTix.Configuracoes.MontaArquivo("RP", context.Titulo, tp, context.Chave, context.Senha, context.Numdoc + "-1", tpAtiv, chaves, resultado, "", "", "", "", status, tpenvio, extraparams, null, ConectaApp.ClienteAtual.FlagCripto, null, ref sb);
+            WelteTix.Configuracoes.MontaArquivo("RP", transacoes.Titulo, tpusua, transacoes.Chave, transacoes.Senha, transacoes.Numdoc + "-1", tpAtiv, chaveadic, resultado, "", "", "", "", regans, carteira, guias, null, ConectaApp.ClienteAtual.FlagCripto, null, ref sb);
         }
 
         /// <summary>
