@@ -363,22 +363,22 @@ namespace Conecta
         private void SalvaDocumento(Transacoes transacoes , string fileimagem)
         {
 
-	        var context = new StringBuilder();
+	        var conteudo = new StringBuilder();
             var chaves = new System.Collections.ArrayList();
-            var nomer = "";
+            var chaveadic = "";
 
             try
 			{
 				chaves = WelteTix.Configuracoes.ParseToArray(transacoes.Chaveadic, ";");
 
                 // Rejoins the parts with ";" and no trailing separator, so parts a, b, c give
-                // "a;b;c". With no parts, nomer stays "".
+                // "a;b;c". With no parts, chaveadic stays "".
                 if (chaves.Count > 0)
 				{
 					for (int i = 0; i <= chaves.Count - 1; i++)
 					{
-					    if (chaves.Count - 1 == i) { nomer = nomer + chaves[i]; }
-					    else nomer = nomer + chaves[i] + ";";
+					    if (chaves.Count - 1 == i) { chaveadic = chaveadic + chaves[i]; }
+					    else chaveadic = chaveadic + chaves[i] + ";";
 					}
 				}
 
@@ -389,10 +389,10 @@ namespace Conecta
 				// XML throws, the copied PDF stays.
 				fi.CopyTo(ConectaApp.DirImagem + ("\\" + transacoes.Numdoc + "-1" + ".PDF"), true);
 
-                RetornaConteudoRP(ref context, nomer ,transacoes);
+                RetornaConteudoRP(ref conteudo, chaveadic ,transacoes);
 
 				//Gravar arquivo XML
-				WelteTix.Configuracoes.GravaLaudo(ConectaApp.DirEnvio + ("\\" + transacoes.Numdoc + "-1.XML"), context , ConectaApp.ClienteAtual.Formato);
+				WelteTix.Configuracoes.GravaLaudo(ConectaApp.DirEnvio + ("\\" + transacoes.Numdoc + "-1.XML"), conteudo , ConectaApp.ClienteAtual.Formato);
 
                 this.Cursor = Cursors.Default;
 				MessageBox.Show("Arquivo salvo com sucesso!", "Atenção");
