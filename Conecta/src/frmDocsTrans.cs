@@ -36,26 +36,26 @@ namespace Conecta
         {
             ObterTransacoes cmd = new ObterTransacoes(sequencia);
             new CommandHandler().Run(cmd);
-            Transacoes t = cmd.transacoes;
-            if (t == null)
+            Transacoes transacao = cmd.transacoes;
+            if (transacao == null)
             {
                 MessageBox.Show("Sequencia não encontrada !", "Atenção", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 return;
             }
             string[,] dados = {
-                { "Data do Envio", t.Dtenvio.ToString(new CultureInfo("pt-BR")) },
-                { "Tipo", t.Servico },
-                { "Título", t.Titulo },
-                { "Chave", t.Chave },
-                { "Senha", t.Senha },
-                { "Cód. do Documento", t.Numdoc },
-                { "Chaves Adicionais", t.Chaveadic },
-                { "Chave Permanente", t.Tpusua },
-                { "Formatação", t.Formato },
-                { "Realização", t.DtReal },
-                { "Torpedo SMS", t.MsgSms },
-                { "Dados Operadora de Saude", t.DadosOper },
-                { "Nome do Arquivo", t.Arquivo } };
+                { "Data do Envio", transacao.Dtenvio.ToString(new CultureInfo("pt-BR")) },
+                { "Tipo", transacao.Servico },
+                { "Título", transacao.Titulo },
+                { "Chave", transacao.Chave },
+                { "Senha", transacao.Senha },
+                { "Cód. do Documento", transacao.Numdoc },
+                { "Chaves Adicionais", transacao.Chaveadic },
+                { "Chave Permanente", transacao.Tpusua },
+                { "Formatação", transacao.Formato },
+                { "Realização", transacao.DtReal },
+                { "Torpedo SMS", transacao.MsgSms },
+                { "Dados Operadora de Saude", transacao.DadosOper },
+                { "Nome do Arquivo", transacao.Arquivo } };
             for (int i = 0; i < dados.GetLength(0); i++)
             {
                 lvwDados.Items.Add(dados[i, 0]).SubItems.Add(dados[i, 1]);
