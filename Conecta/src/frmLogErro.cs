@@ -503,7 +503,7 @@ namespace Conecta
          this.btnproximo.Size = new System.Drawing.Size(26, 23);
          this.btnproximo.TabIndex = 66;
          this.btnproximo.UseVisualStyleBackColor = true;
-         this.btnproximo.Click += new System.EventHandler(this.button3_Click);
+         this.btnproximo.Click += new System.EventHandler(this.btnproximo_Click);
          // 
          // btnanterior
          // 
@@ -513,7 +513,7 @@ namespace Conecta
          this.btnanterior.Size = new System.Drawing.Size(26, 23);
          this.btnanterior.TabIndex = 65;
          this.btnanterior.UseVisualStyleBackColor = true;
-         this.btnanterior.Click += new System.EventHandler(this.button2_Click);
+         this.btnanterior.Click += new System.EventHandler(this.btnanterior_Click);
          // 
          // groupBox1
          // 
@@ -1347,7 +1347,7 @@ namespace Conecta
 
       }
 
-        private void button2_Click(object sender, EventArgs e)
+        private void btnanterior_Click(object sender, EventArgs e)
         {
             // Going back from the first row asks before wrapping to the last; answering No leaves
             // the current record shown.
@@ -1370,7 +1370,7 @@ namespace Conecta
 
         }
 
-        private void button3_Click(object sender, EventArgs e)
+        private void btnproximo_Click(object sender, EventArgs e)
         {
             // Going forward from the last row asks before wrapping to the first.
             if ((itemIndex + 1) > (lvw.Items.Count - 1))
