@@ -922,7 +922,7 @@ namespace Conecta
                 MessageBox.Show("A Carteira deve possuir 20 caracteres no máximo.", "Atenção!");
                 return false;
             }
-            else if (Configuracoes.ValidaCaracterOperadora(carteira, Configuracoes.TipoCampoOper.CAMPO_CARTEIRA) == false)
+            else if (Configuracoes.ValidaCaracterOperadora(carteira, Configuracoes.TipoCampoOper.Carteira) == false)
             {
                 MessageBox.Show("A Carteira deve possuir apenas letras ou números.", "Atenção!");
                 return false;
@@ -944,7 +944,7 @@ namespace Conecta
                     MessageBox.Show("Por favor, informe a Guia.", "Atenção!");
                     return false;
                 }
-                else if (Configuracoes.ValidaCaracterOperadora(g1, Configuracoes.TipoCampoOper.CAMPO_GUIA_NUM_NORMALMENTE_IGUAL_SEQUENCIAL) == false)
+                else if (Configuracoes.ValidaCaracterOperadora(g1, Configuracoes.TipoCampoOper.Guia) == false)
                 {
                     MessageBox.Show("A Guia deve possuir apenas letras ou números.", "Atenção!");
                     return false;

@@ -1094,7 +1094,7 @@ namespace Conecta
 
          if (!string.IsNullOrEmpty(txtNumCarteira.Text))
          {
-             if (!Configuracoes.ValidaCaracterOperadora(txtNumCarteira.Text, Configuracoes.TipoCampoOper.tcoCarteira))
+             if (!Configuracoes.ValidaCaracterOperadora(txtNumCarteira.Text, Configuracoes.TipoCampoOper.Carteira))
              {
                  MessageBox.Show("O campo Carteira deve ser alfanumérico.", "Atenção!");
                  txtNumCarteira.Focus();
@@ -1109,7 +1109,7 @@ namespace Conecta
              // Every guide in the list must pass the character check, not only the selected one.
              for (int i = 0; i < listBoxGuias.Items.Count; i++)
              {
-                 if (!Configuracoes.ValidaCaracterOperadora(listBoxGuias.Items[i].ToString(), Configuracoes.TipoCampoOper.tcoGuia))
+                 if (!Configuracoes.ValidaCaracterOperadora(listBoxGuias.Items[i].ToString(), Configuracoes.TipoCampoOper.Guia))
                  {
                      MessageBox.Show("O campo Guia deve ser alfanumérico.", "Atenção!");
                      txtNumCarteira.Focus();
