@@ -83,10 +83,9 @@ namespace Conecta
 		internal System.Windows.Forms.TextBox txtNumCarteira;
 		private System.Windows.Forms.GroupBox groupBox1;
 		/// <summary>
-		/// Not a control. The SMS type read from the document is kept here and written back
-		/// unchanged.
+		/// The SMS type read from the document is kept here and written back unchanged.
 		/// </summary>
-		private string txtTipoSms = "";
+		private string _tipoSms = "";
 		private System.Windows.Forms.ListBox listBoxExames;
 		private System.Windows.Forms.ListBox listBoxGuias;
 		internal System.Windows.Forms.Label label2;
@@ -862,7 +861,7 @@ namespace Conecta
 			txtCelular.Text = doc.celular;
 			txtMensagemSMS.Text = doc.msg_sms;
 			txtDataRealizacao.Text= doc.dt_real;
-			txtTipoSms = doc.smstipo;
+			_tipoSms = doc.smstipo;
 			txtRegAns.Text = doc.regans;
 			txtNumCarteira.Text = doc.carteira;
 			
@@ -1028,7 +1027,7 @@ namespace Conecta
 				// this builder afterwards.
 				Configuracoes.MontaArquivo(this.txtServico.Text, this.txtTitulo.Text,this.txtTpUsu.Text,
 					this.txtChave.Text,this.txtSenha.Text,this.txtDocumento.Text, this.txtFormatacao.Text,
-					_chavesAdicionais, this.txtArq.Text,this.txtCelular.Text,this.txtMensagemSMS.Text, txtTipoSms, this.txtDataRealizacao.Text,
+					_chavesAdicionais, this.txtArq.Text,this.txtCelular.Text,this.txtMensagemSMS.Text, _tipoSms, this.txtDataRealizacao.Text,
 					this.txtRegAns.Text, this.txtNumCarteira.Text, _numguia, _exameguia, ConectaApp.ClienteAtual.FlagCripto, _examesJson, ref sb);
 
 				// Returning here leaves the image files, the file name and the outgoing folder
