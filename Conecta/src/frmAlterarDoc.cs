@@ -829,7 +829,6 @@ namespace Conecta
 
 		private void BuscaDocumento()
 		{			
-			ArrayList antigo = new ArrayList();
 			string operadora = null;
 			Comunicador.TipoLedoc ledoc = Comunicador.TipoLedoc.DocumentoCompleto;
 			Documento doc = new Documento();
@@ -880,8 +879,6 @@ namespace Conecta
 				CarregaListBoxExames(_numguia[0].ToString(),_exameguia);
 			}
 
-			antigo.Clear();
-		
 			// Extra keys are stored as one ";"-separated string, for example "ABC;DEF" gives two
 			// list items.
 			foreach (string itemarray in Configuracoes.ParseToArray(doc.chavesadicionais, (";")))
