@@ -881,9 +881,9 @@ namespace Conecta
 
 			// Extra keys are stored as one ";"-separated string, for example "ABC;DEF" gives two
 			// list items.
-			foreach (string itemarray in Configuracoes.ParseToArray(doc.chavesadicionais, (";")))
+			foreach (string chave in Configuracoes.ParseToArray(doc.chavesadicionais, (";")))
 			{
-				lstAdicionais.Items.Add((String.Copy(Convert.ToString(itemarray))));
+				lstAdicionais.Items.Add(String.Copy(chave));
 			}
 			
 			if (lstAdicionais.Items.Count ==0) 
