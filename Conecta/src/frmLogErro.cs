@@ -1264,14 +1264,14 @@ namespace Conecta
           }
       }
       /// <summary>
-      /// Splits p on ";": the first item is RegANS, the second the carteira, and the rest are
+      /// Splits dadosOper on ";": the first item is RegANS, the second the carteira, and the rest are
       /// guides. Example: "123456;C1;G1;G2" gives RegANS 123456, carteira C1 and guides G1, G2.
       /// </summary>
-      private void SeparaDadosOper(string p, ref string regans,
+      private void SeparaDadosOper(string dadosOper, ref string regans,
               ref string carteira, ref ArrayList guias)
       {
          ArrayList arrayRetorno = new ArrayList();
-         arrayRetorno = Configuracoes.ParseToArray(p, ";");
+         arrayRetorno = Configuracoes.ParseToArray(dadosOper, ";");
          for (int i = 0; i < arrayRetorno.Count; i++)
          {
              if (i == 0) //regans
