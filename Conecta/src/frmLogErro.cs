@@ -1258,9 +1258,9 @@ namespace Conecta
       {
           listBoxGuias.Items.Clear();
           // Every element must be a string, or the foreach cast throws.
-          foreach (string a in _numguia)
+          foreach (string guia in _numguia)
           {
-              listBoxGuias.Items.Add(a.ToString());
+              listBoxGuias.Items.Add(guia.ToString());
           }
       }
       /// <summary>
