@@ -811,8 +811,7 @@ namespace Conecta
 
                // Guides and exams are kept under entry 1; the save path and the editor read and
                // write that entry.
-               GuiaExame GE = new GuiaExame(1, doc.numguia, doc.exameguia);
-               ExamesGuia.Items.Add(GE);
+               ExamesGuia.Items.Add(new GuiaExame(1, doc.numguia, doc.exameguia));
                CarregaListBoxGuias(doc.numguia);
                listBoxExames.Items.Clear();
                if (doc.numguia.Count > 0)
@@ -1219,8 +1218,7 @@ namespace Conecta
 
             // The error record is removed last, so any exception above leaves it in place for
             // another try.
-            ExcluirErros ee = new ExcluirErros(this.sequencia, "");
-            _handler.Run(ee);
+            _handler.Run(new ExcluirErros(this.sequencia, ""));
 
          }
          catch (Exception ex)
