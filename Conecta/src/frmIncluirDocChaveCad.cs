@@ -446,14 +446,14 @@ namespace Conecta
 		}
 
         /// <summary>
-        /// This returns p repeated p_2 times. A count of zero or less gives an empty string.
+        /// This returns texto repeated vezes times. A count of zero or less gives an empty string.
         /// </summary>
-        private string replicate(string p, int p_2)
+        private string replicate(string texto, int vezes)
         {
             string s = "";
-            for (int i = 0; i < p_2;i++)
+            for (int i = 0; i < vezes;i++)
             {
-                s += p;
+                s += texto;
             }
             return s;
             
