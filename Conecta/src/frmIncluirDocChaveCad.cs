@@ -395,22 +395,22 @@ namespace Conecta
                         int n = dataGridView1.Rows.Add();
                         // The name check rejects dots in the base name, so the extension text
                         // occurs only once and Replace removes just the trailing ".pdf".
-                        string objText = objFileInfo.Name.Replace(objFileInfo.Extension, "");
-                        string objText2 = objFileInfo.Name.Replace(objFileInfo.Extension, "");
+                        string numeroDoc = objFileInfo.Name.Replace(objFileInfo.Extension, "");
+                        string nomeBase = objFileInfo.Name.Replace(objFileInfo.Extension, "");
                         // Padding to 20 keeps Substring(0, 20) from throwing on short names, and
                         // Trim drops the padding again. For example, "RES123" stays "RES123", and
                         // a 25-character name keeps its first 20 characters, which fits the
                         // 20-character limit of the document column.
-                        objText += replicate(" ", 20);
-                        objText = objText.Substring(0,20).Trim();
-                        dataGridView1.Rows[n].Cells["documento"].Value = objText;
+                        numeroDoc += replicate(" ", 20);
+                        numeroDoc = numeroDoc.Substring(0,20).Trim();
+                        dataGridView1.Rows[n].Cells["documento"].Value = numeroDoc;
                         dataGridView1.Rows[n].Cells["arquivo"].Value = objFileInfo.FullName;
                         if (enviaPaciente == true)
                         {
                             dataGridView1.Rows[n].Cells["chave"].Value = chaveCad.CdUsucli;
                             // The title uses the full base name, not the 20-character document
                             // number, and ValidaTitulo checks only that it is not empty.
-                            dataGridView1.Rows[n].Cells["titulo"].Value = chaveCad.NmDadusu + " - " + objText2;
+                            dataGridView1.Rows[n].Cells["titulo"].Value = chaveCad.NmDadusu + " - " + nomeBase;
                             if (enviaMedico == true)
                             {
                                 dataGridView1.Rows[n].Cells["chaveadic"].Value = _chavemedico;
@@ -419,7 +419,7 @@ namespace Conecta
                         else
                         {
                             dataGridView1.Rows[n].Cells["chave"].Value = _chavemedico;
-                            dataGridView1.Rows[n].Cells["titulo"].Value = objText2;
+                            dataGridView1.Rows[n].Cells["titulo"].Value = nomeBase;
                         }
                         if (enviaOperadora == true)
                         {
