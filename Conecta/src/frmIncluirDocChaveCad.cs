@@ -936,15 +936,15 @@ namespace Conecta
         /// </summary>
         private bool ValidaGuia(string autorizacao)
         {
-            ArrayList g = Configuracoes.ParseToArray(autorizacao, ";");
-            foreach (string g1 in g)
+            ArrayList guias = Configuracoes.ParseToArray(autorizacao, ";");
+            foreach (string numGuia in guias)
             {
-                if (g1 == null || g1 == "")
+                if (numGuia == null || numGuia == "")
                 {
                     MessageBox.Show("Por favor, informe a Guia.", "Atenção!");
                     return false;
                 }
-                else if (Configuracoes.ValidaCaracterOperadora(g1, Configuracoes.TipoCampoOper.Guia) == false)
+                else if (Configuracoes.ValidaCaracterOperadora(numGuia, Configuracoes.TipoCampoOper.Guia) == false)
                 {
                     MessageBox.Show("A Guia deve possuir apenas letras ou números.", "Atenção!");
                     return false;
