@@ -732,13 +732,9 @@ namespace Conecta
         {
             string FlagCripto = ConectaApp.ClienteAtual.FlagCripto;
             string liberaCliente = "";
-            string chaveTmp = "";
-            string senhaTmp = "";
             string chaveMedTmp = "";
             
             liberaCliente = "S";
-            chaveTmp = chave;
-            senhaTmp = senha;
 
             if (enviaMedico == true)
             {
@@ -746,7 +742,7 @@ namespace Conecta
             }
             
             //Consultas feitas do Metodo montaArquivo da classe configurações
-            WelteTix.Configuracoes.MontaArquivo("RP", titulo, liberaCliente, chaveTmp, senhaTmp, documento, "PDF", chaveMedTmp, "", "", "", "", "", _regans, carteira, guias, exameguias, FlagCripto, null, ref sb);
+            WelteTix.Configuracoes.MontaArquivo("RP", titulo, liberaCliente, chave, senha, documento, "PDF", chaveMedTmp, "", "", "", "", "", _regans, carteira, guias, exameguias, FlagCripto, null, ref sb);
 
         }
 
