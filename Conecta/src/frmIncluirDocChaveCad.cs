@@ -44,10 +44,10 @@ namespace Conecta
                 enviaMedico = frmCCC.EnviaMedico;
                 enviaOperadora = frmCCC.EnviaOperadora;
 
-                ChavecadDAO ChaveCadTemp = new ChavecadDAO();
+                ChavecadDAO chavecadDAO = new ChavecadDAO();
                 // This must run before ConfiguraGridView and PreencheGridView, which read _regans,
                 // the name, the key and the wallet from this record.
-                chaveCad = ChaveCadTemp.ObterChavecadPelaChave(ConectaApp.ClienteAtual.Chave, _idUsua);
+                chaveCad = chavecadDAO.ObterChavecadPelaChave(ConectaApp.ClienteAtual.Chave, _idUsua);
 
                 ConfiguraGridView();
 				if (PreencheGridView())
