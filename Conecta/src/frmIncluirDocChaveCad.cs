@@ -784,8 +784,7 @@ namespace Conecta
                 {
                     guias = frmEditar.Guias;
                     exameguias = frmEditar.Exames;
-                    GuiaExame g = new GuiaExame(e.RowIndex, guias, exameguias);
-                    ExamesGuia.Items.Add(g);
+                    ExamesGuia.Items.Add(new GuiaExame(e.RowIndex, guias, exameguias));
 
 
                     DataGridViewButtonCell buttonCell = (DataGridViewButtonCell)dataGridView1[e.ColumnIndex, e.RowIndex];
