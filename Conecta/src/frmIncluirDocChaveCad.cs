@@ -806,10 +806,10 @@ namespace Conecta
             StringBuilder sb = new StringBuilder();
             this.Cursor = System.Windows.Forms.Cursors.WaitCursor;
             Configuracoes.MontaArquivo("SMS", "", "", "", "", "", "", "", "", chaveCad.CdDadusuTelMovel.Trim(), titulo,"O","",null,null,null,null, "N", null, ref sb);
-            System.IO.StreamWriter sr = new StreamWriter(filePath);
-            sr.Write(sb.ToString());
-            sr.Flush();
-            sr.Close();
+            System.IO.StreamWriter sw = new StreamWriter(filePath);
+            sw.Write(sb.ToString());
+            sw.Flush();
+            sw.Close();
         }
 
         /// <summary>
