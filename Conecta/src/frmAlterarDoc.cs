@@ -36,7 +36,7 @@ namespace Conecta
 		/// Set only after a successful validation and save. Closing uses it to refresh the main
 		/// window, so a cancel does not refresh.
 		/// </summary>
-		private bool CloseQuery;
+		private bool DocSalvo;
 		internal System.Windows.Forms.TextBox txtNomeArq;
 		internal System.Windows.Forms.Label Label12;
 		internal System.Windows.Forms.TextBox txtTpUsu;
@@ -991,7 +991,7 @@ namespace Conecta
 				// keeps the form open with the user's edits.
 				if (!SalvarDocumento())
 					return;
-				CloseQuery = true;
+				DocSalvo = true;
 				this.Close();
 			}
 
@@ -1300,7 +1300,7 @@ namespace Conecta
 
 		private void frmAlterarDoc_Closing(object sender, System.ComponentModel.CancelEventArgs e)
 		{
-			if(CloseQuery)
+			if(DocSalvo)
 			{
 				frmPrincipal.GetInstance().MostraDocumento(false);
 			}

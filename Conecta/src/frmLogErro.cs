@@ -22,7 +22,7 @@ namespace Conecta
       private CommandHandler _handler = new CommandHandler();
       public long sequencia = 0;
 
-      bool CloseQuery;
+      bool DocSalvo;
       /// <summary>
       /// Taken from the main form when this form is built; the navigation buttons move through its
       /// rows.
@@ -925,9 +925,9 @@ namespace Conecta
             // A failed save keeps the form open; SalvarDocumento has shown the error.
             if (!SalvarDocumento())
                return;
-            // Closed here, after CloseQuery is set, so Closing calls back into the main form (a
+            // Closed here, after DocSalvo is set, so Closing calls back into the main form (a
             // DialogResult on the button closes the form before this handler runs on Mono).
-            CloseQuery = true;
+            DocSalvo = true;
             this.Close();
          }
       }
@@ -1340,7 +1340,7 @@ namespace Conecta
       private void frmLogErro_Closing(object sender, System.ComponentModel.CancelEventArgs e)
       {
          // MostraDocumento(false) runs only after Salvar was clicked with valid fields.
-         if (CloseQuery)
+         if (DocSalvo)
             Conecta.frmPrincipal.GetInstance().MostraDocumento(false);
 
       }
