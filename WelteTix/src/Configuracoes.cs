@@ -140,11 +140,7 @@ namespace WelteTix
         public enum TipoCampoOper
         {
             Carteira,
-            Guia,
-            tcoCarteira = Carteira,
-            tcoGuia = Guia,
-            CAMPO_CARTEIRA = Carteira,
-            CAMPO_GUIA_NUM_NORMALMENTE_IGUAL_SEQUENCIAL = Guia
+            Guia
         }
 
         public static bool ValidaCaracterOperadora(string campo, TipoCampoOper tipo)
