@@ -6,7 +6,7 @@ using System.Windows.Forms;
 namespace Conecta
 {
     /// <summary>
-    /// Linhas por página do cliente atual. Só coleta o valor; quem chama (menuItem3_Click) o guarda.
+    /// Linhas por página do cliente atual. Só coleta o valor; quem chama (menuQuebraPagina_Click) o guarda.
     /// </summary>
     public class frmQuebraPagina : Form
     {
