@@ -94,7 +94,7 @@ namespace Conecta
             principal.listView1.Tag = tipoLista;
             principal.listView1.EndUpdate();
             principal.lblNumDocs.Text = rotulo;
-            principal.HabilitaDesabilitaBotes(itens.Count > 0);
+            principal.HabilitaDesabilitaBotoes(itens.Count > 0);
         }
         #endregion
 

@@ -1664,9 +1664,9 @@ namespace Conecta
                                       (listaReenvio ? " documento a reenviar" : " documento a enviar");
                 }
                 if (totalDocumentos > 0)
-                    HabilitaDesabilitaBotes(true);
+                    HabilitaDesabilitaBotoes(true);
                 else
-                    HabilitaDesabilitaBotes(false);
+                    HabilitaDesabilitaBotoes(false);
             }
             catch (Exception ex)
             {
@@ -1697,7 +1697,7 @@ namespace Conecta
         /// The toolbar indexes follow the order of the AddRange call: 8 delete, 9 edit, 10 check,
         /// 14 send. Inserting or moving a button in that list shifts them.
         /// </summary>
-        public void HabilitaDesabilitaBotes(Boolean habilita)
+        public void HabilitaDesabilitaBotoes(Boolean habilita)
         {
             if (habilita == true)
             {
@@ -2205,9 +2205,9 @@ namespace Conecta
             frmALogErro.Dispose();
 
             if (ContaDocumentos())
-                HabilitaDesabilitaBotes(true);
+                HabilitaDesabilitaBotoes(true);
             else
-                HabilitaDesabilitaBotes(false);
+                HabilitaDesabilitaBotoes(false);
         }
 
         private bool ContaDocumentos()
