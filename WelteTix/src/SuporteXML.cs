@@ -88,54 +88,54 @@ namespace WelteTix
                 // under SL_OPER below.
                 XmlNodeList nodelist = xmldoc.GetElementsByTagName("S_LINE")[0].ChildNodes;
 
-                foreach (XmlNode node2 in nodelist)
+                foreach (XmlNode campo in nodelist)
                 {
                     // Empty SL_CHAVE and SL_SENHA are left as they are. SL_COD_DOC is encrypted
                     // even when empty.
-                    if ((node2.Name == "SL_CHAVE") && (!string.IsNullOrEmpty(node2.InnerText)))
+                    if ((campo.Name == "SL_CHAVE") && (!string.IsNullOrEmpty(campo.InnerText)))
                     {
                         // s is shared across every call in this method, and its value is not read
                         // here.
-                        node2.InnerText = Cripto.Cripto.GeraCripto(node2.InnerText, ref s);
+                        campo.InnerText = Cripto.Cripto.GeraCripto(campo.InnerText, ref s);
                     }
 
-                    if ((node2.Name == "SL_SENHA") && (!string.IsNullOrEmpty(node2.InnerText)))
+                    if ((campo.Name == "SL_SENHA") && (!string.IsNullOrEmpty(campo.InnerText)))
                     {
-                        node2.InnerText = Cripto.Cripto.GeraCripto(node2.InnerText, ref s);
+                        campo.InnerText = Cripto.Cripto.GeraCripto(campo.InnerText, ref s);
                     }
 
-                    if (node2.Name == "SL_COD_DOC")
+                    if (campo.Name == "SL_COD_DOC")
                     {
-                        node2.InnerText = Cripto.Cripto.GeraCripto(node2.InnerText, ref s);
+                        campo.InnerText = Cripto.Cripto.GeraCripto(campo.InnerText, ref s);
                     }
 
-                    if (node2.Name == "SL_OPER")
+                    if (campo.Name == "SL_OPER")
                     {
-                        foreach (XmlNode node3 in node2.ChildNodes)
+                        foreach (XmlNode campoOper in campo.ChildNodes)
                         {
-                            if (node3.Name == "OPER_REGANS")
+                            if (campoOper.Name == "OPER_REGANS")
                             {
-                                node3.InnerText = Cripto.Cripto.GeraCripto(node3.InnerText, ref s);
+                                campoOper.InnerText = Cripto.Cripto.GeraCripto(campoOper.InnerText, ref s);
                             }
 
-                            if (node3.Name == "OPER_NUMCARTEIRA")
+                            if (campoOper.Name == "OPER_NUMCARTEIRA")
                             {
-                                node3.InnerText = Cripto.Cripto.GeraCripto(node3.InnerText, ref s);
+                                campoOper.InnerText = Cripto.Cripto.GeraCripto(campoOper.InnerText, ref s);
                             }
 
-                            if (node3.Name == "OPER_NUMGUIA")
+                            if (campoOper.Name == "OPER_NUMGUIA")
                             {
                                 // Only the first child node's value is replaced. Setting InnerText
                                 // here would wipe the nested OPER_EXAME elements handled next.
                                 // This assumes the first child is the text node.
-                                string numguia = Cripto.Cripto.GeraCripto(node3.FirstChild.Value.Trim(), ref s);
-                                node3.FirstChild.Value = numguia;
+                                string numguia = Cripto.Cripto.GeraCripto(campoOper.FirstChild.Value.Trim(), ref s);
+                                campoOper.FirstChild.Value = numguia;
 
-                                foreach (XmlNode node4 in node3.ChildNodes)
+                                foreach (XmlNode exame in campoOper.ChildNodes)
                                 {
-                                    if (node4.Name == "OPER_EXAME")
+                                    if (exame.Name == "OPER_EXAME")
                                     {
-                                        node4.InnerText = Cripto.Cripto.GeraCripto(node4.InnerText, ref s);
+                                        exame.InnerText = Cripto.Cripto.GeraCripto(exame.InnerText, ref s);
                                     }
                                 }
                             }
