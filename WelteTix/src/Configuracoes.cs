@@ -185,7 +185,6 @@ namespace WelteTix
         {
             string retorno = "";
             string CriptoAtual;
-            string CriptoAtual2;
             if (campo.Trim().Length == 0)
             {
                 return string.Empty;
@@ -195,12 +194,11 @@ namespace WelteTix
                 return campo;
             }
             CriptoAtual = "";
-            CriptoAtual2 = Cripto.Cripto.VerificaCripto(campo, ref CriptoAtual);
+            retorno = Cripto.Cripto.VerificaCripto(campo, ref CriptoAtual);
             if (CriptoAtual == "ERRO")
             {
                 throw new Exception("O campo deve ser criptografado.");
             }
-            retorno = CriptoAtual2;
             return retorno;
         }
 
@@ -543,15 +541,15 @@ namespace WelteTix
         {
             string CriptoAtual = "";
             string guiasCriptografadas = "";
-            ArrayList arrNumGuiaOld = new ArrayList();
+            ArrayList arrNumGuiaCripto = new ArrayList();
 
             //Separa varias guias
             foreach (string s in ParseToArray(guias, ";"))
             {
-                arrNumGuiaOld.Add(Cripto.Cripto.GeraCripto(s, ref CriptoAtual));
+                arrNumGuiaCripto.Add(Cripto.Cripto.GeraCripto(s, ref CriptoAtual));
             }
 
-            ParseToString(arrNumGuiaOld, ref guiasCriptografadas, ";");
+            ParseToString(arrNumGuiaCripto, ref guiasCriptografadas, ";");
 
             return guiasCriptografadas;
         }
