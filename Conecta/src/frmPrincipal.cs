@@ -1421,8 +1421,9 @@ namespace Conecta
                 bwListaDoc.CancelAsync();
                 MessageBox.Show(ex.Message, "Erro");
             }
-            // Closing this dialog releases the ShowDialog call in MostraDocumento.
-            frmListaDoc.Close();
+            // Setting DialogResult ends this dialog and releases the ShowDialog call in MostraDocumento,
+            // even while the dialog that called MostraDocumento is the active form (Close would be ignored).
+            frmListaDoc.DialogResult = DialogResult.OK;
         }
 
         /// <summary>
