@@ -108,22 +108,15 @@ namespace WelteTix.BD
 
         public override int GetIntValue(string sql, System.Collections.ArrayList cmdParms)
         {
-            SQLiteConnection conn = GetConnection();
-            SQLiteCommand cmd = new SQLiteCommand(sql, conn);
-            int retorno;
-
-            try
+            using (SQLiteConnection conn = GetConnection())
             {
+                SQLiteCommand cmd = new SQLiteCommand(sql, conn);
+
                 PrepareSQLiteCommand(cmd, conn, null, CommandType.Text, sql, cmdParms);
                 // Convert.ToInt32 turns a null result (no rows) into 0 and narrows an Int64 such as a
                 // SQLite COUNT. A value outside the Int32 range throws OverflowException.
-                retorno = Convert.ToInt32(cmd.ExecuteScalar());
+                return Convert.ToInt32(cmd.ExecuteScalar());
             }
-            finally
-            {
-                conn.Close();
-            }
-            return retorno;
         }
 
         /// <summary>
@@ -131,20 +124,13 @@ namespace WelteTix.BD
         /// </summary>
         public override int ExecuteCommand(string sql, System.Collections.ArrayList cmdParms)
         {
-            SQLiteConnection conn = GetConnection();
-            SQLiteCommand cmd = new SQLiteCommand(sql, conn);
-            int retorno;
+            using (SQLiteConnection conn = GetConnection())
+            {
+                SQLiteCommand cmd = new SQLiteCommand(sql, conn);
 
-            try
-            {
                 PrepareSQLiteCommand(cmd, conn, null, CommandType.Text, sql, cmdParms);
-                retorno = cmd.ExecuteNonQuery();
+                return cmd.ExecuteNonQuery();
             }
-            finally
-            {
-                conn.Close();
-            }
-            return retorno;
         }
 
         public override int ExecuteNonQuery(CommandType cmdType, string cmdText, System.Collections.ArrayList cmdParms)
@@ -295,38 +281,24 @@ namespace WelteTix.BD
 
         public override int GetIntValue(string sql, System.Collections.ArrayList cmdParms)
         {
-            SqlConnection conn = GetConnection();
-            SqlCommand cmd = new SqlCommand(sql, conn);
-            int retorno;
+            using (SqlConnection conn = GetConnection())
+            {
+                SqlCommand cmd = new SqlCommand(sql, conn);
 
-            try
-            {
                 PrepareSqlCommand(cmd, conn, null, CommandType.Text, sql, cmdParms);
-                retorno = Convert.ToInt32(cmd.ExecuteScalar());
+                return Convert.ToInt32(cmd.ExecuteScalar());
             }
-            finally
-            {
-                conn.Close();
-            }
-            return retorno;
         }
 
         public override int ExecuteCommand(string sql, System.Collections.ArrayList cmdParms)
         {
-            SqlConnection conn = GetConnection();
-            SqlCommand cmd = new SqlCommand(sql, conn);
-            int retorno;
+            using (SqlConnection conn = GetConnection())
+            {
+                SqlCommand cmd = new SqlCommand(sql, conn);
 
-            try
-            {
                 PrepareSqlCommand(cmd, conn, null, CommandType.Text, sql, cmdParms);
-                retorno = cmd.ExecuteNonQuery();
+                return cmd.ExecuteNonQuery();
             }
-            finally
-            {
-                conn.Close();
-            }
-            return retorno;
         }
 
         public override int ExecuteNonQuery(CommandType cmdType, string cmdText, System.Collections.ArrayList cmdParms)
