@@ -187,7 +187,7 @@ namespace Conecta
         this.Close();
     }
 
-    private static void ExcluiImagem(string codigoDoc)
+    internal static void ExcluiImagem(string codigoDoc)
     {
       string dirImagem = ConectaApp.DirImagem;
       foreach (string file in Directory.GetFiles(dirImagem))

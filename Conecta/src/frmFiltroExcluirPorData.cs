@@ -73,10 +73,7 @@ namespace Conecta
                     }
                     if (item.SubItems[1].Text == "RI")
                     {
-                        foreach (string imagem in Directory.GetFiles(ConectaApp.DirImagem, codigo + "$*"))
-                        {
-                            File.Delete(imagem);
-                        }
+                        frmExcluirDoc.ExcluiImagem(codigo);
                     }
                 }
             }
