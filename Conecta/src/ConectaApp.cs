@@ -1035,6 +1035,14 @@ namespace Conecta
             return text;
         }
 
+        /// <summary>
+        /// The text of a document as HTML text: only &amp;, &lt; and &gt; become entities.
+        /// </summary>
+        internal static string EscapaHtml(string texto)
+        {
+            return texto.Replace("&", "&amp;").Replace("<", "&lt;").Replace(">", "&gt;");
+        }
+
         internal static bool ehXML(string filename)
         {
             // A missing file throws instead of returning false. Any load failure returns false.

@@ -1904,7 +1904,7 @@ namespace Conecta
             }
 
             //Adiciona o primeiro caracter do texto
-            StrRet = StrRet + Box.Text.Substring(0, 1).Replace("&", "&amp;").Replace("<", "&lt;").Replace(">", "&gt;");
+            StrRet = StrRet + ConectaApp.EscapaHtml(Box.Text.Substring(0, 1));
 
             //Corre por cada caracter buscando por atributos alterados
             for (int a = 1; a < Box.Text.Length; a++)
@@ -1986,7 +1986,7 @@ namespace Conecta
                 }
 
                 //Adiciona o caracter em questão
-                StrRet = StrRet + Box.Text.Substring(a, 1).Replace("&", "&amp;").Replace("<", "&lt;").Replace(">", "&gt;");
+                StrRet = StrRet + ConectaApp.EscapaHtml(Box.Text.Substring(a, 1));
 
                 //reatribui as variáveis de verificação
                 fntcolstr = Box.SelectionColor.ToKnownColor().ToString();

@@ -1093,7 +1093,7 @@ namespace Conecta
                     strReturn = strReturn + "<u>";
                 }
                 // add the first char
-                strReturn = strReturn + Box.Text.Substring(0, 1).Replace("&", "&amp;").Replace("<", "&lt;").Replace(">", "&gt;");
+                strReturn = strReturn + ConectaApp.EscapaHtml(Box.Text.Substring(0, 1));
 
                 // loop all chars in the RichTextBox
                 for (int i = 1; i <= Box.Text.Length - 1; i++)
@@ -1173,7 +1173,7 @@ namespace Conecta
 
 
                     // add the char to the output-string
-                    strReturn = strReturn + Box.Text.Substring(i, 1).Replace("&", "&amp;").Replace("<", "&lt;").Replace(">", "&gt;");
+                    strReturn = strReturn + ConectaApp.EscapaHtml(Box.Text.Substring(i, 1));
 
                     // write current style info to compare it with next char
                     Color = Box.SelectionColor.ToKnownColor().ToString();
