@@ -510,14 +510,7 @@ namespace Conecta.Tests
                 else if (f is frmAlterarDoc && f.Tag == null)
                 {
                     f.Tag = "";
-                    f.BeginInvoke((Action)(() =>
-                    {
-                        bool fechou = false;
-                        f.FormClosing += (s, e) => fechou = true;
-                        age(f);
-                        if (!fechou)
-                            f.Close();
-                    }));
+                    Dialogos.Age(f, age);
                 }
                 return true;
             }))

@@ -46,6 +46,21 @@ namespace Conecta.Tests
             }
         }
 
+        /// <summary>
+        /// Entrega o diálogo f a age depois que o tratador volta; se age o deixa aberto, ele é fechado.
+        /// </summary>
+        public static void Age(Form f, Action<Form> age)
+        {
+            f.BeginInvoke(new Action(() =>
+            {
+                bool fechou = false;
+                f.FormClosing += (s, e) => fechou = true;
+                age(f);
+                if (!fechou)
+                    f.Close();
+            }));
+        }
+
         private static string TextoDaMensagem(Form f)
         {
             foreach (FieldInfo campo in f.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic))

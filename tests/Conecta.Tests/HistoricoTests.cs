@@ -159,14 +159,7 @@ namespace Conecta.Tests
                 if (f is frmLogErro && f.Visible && f.Tag == null)
                 {
                     f.Tag = "";
-                    f.BeginInvoke(new Action(() =>
-                    {
-                        bool fechou = false;
-                        f.FormClosing += (s, e) => fechou = true;
-                        age(f);
-                        if (!fechou)
-                            f.Close();
-                    }));
+                    Dialogos.Age(f, age);
                 }
                 return true;
             }))
